@@ -1,0 +1,7 @@
+namespace Job.Admin
+{
+    public partial class Caches
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

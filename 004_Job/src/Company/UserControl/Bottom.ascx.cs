@@ -1,0 +1,22 @@
+using System;
+using Job.Model;
+using Job.BLL;
+using Job.Common;
+using System.Web;
+using System.Web.Security;
+
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace Job.Company.UserControl
+{
+    public partial class Bottom : System.Web.UI.UserControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Job.Common;
+
+namespace Job
+{
+    public partial class Logout : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Job.Common.SoftClass.Instance.RemoveByKey("UserID");
+            Job.Common.SoftClass.Instance.RemoveByKey("UserName");
+            Job.Common.SoftClass.Instance.RemoveByKey("UserRole");
+            Job.Common.SoftClass.Instance.RemoveByKey("UserType");
+            Response.Redirect("/index.aspx");
+        }
+    }
+}

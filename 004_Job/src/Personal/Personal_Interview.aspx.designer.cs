@@ -1,0 +1,13 @@
+namespace Job.Personal
+{
+    public partial class Personal_Interview
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::Job.Personal.UserControl.Top Top1;
+
+        protected global::System.Web.UI.WebControls.Label labNumber;
+
+        protected global::Job.Personal.UserControl.Bottom Bottom1;
+    }
+}

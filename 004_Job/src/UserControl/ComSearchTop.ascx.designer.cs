@@ -1,0 +1,6 @@
+namespace Job.UserControl {
+    
+    
+    public partial class ComSearchTop {
+    }
+}
