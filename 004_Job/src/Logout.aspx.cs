@@ -10,10 +10,10 @@ namespace Job
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Job.Common.SoftClass.Instance.RemoveByKey("UserID");
-            Job.Common.SoftClass.Instance.RemoveByKey("UserName");
-            Job.Common.SoftClass.Instance.RemoveByKey("UserRole");
-            Job.Common.SoftClass.Instance.RemoveByKey("UserType");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserID");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserName");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserRole");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserType");
             Response.Redirect("/index.aspx");
         }
     }

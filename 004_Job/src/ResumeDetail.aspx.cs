@@ -1,6 +1,6 @@
 namespace Job
 {
-    using Job.Common;
+    using global::Job.Common;
     using System;
     using System.Data;
     using System.Data.SqlClient;
@@ -275,7 +275,7 @@ namespace Job
         {
             this.user_ID = "0";
             string cmdText = "select user_ID from [zp_Resume] where res_ID=@res_ID";
-            SqlConnection connection = new SqlConnection(Job.Common.Config.GetConnectionString());
+            SqlConnection connection = new SqlConnection(global::Job.Common.Config.GetConnectionString());
             connection.Open();
             SqlCommand command = new SqlCommand(cmdText, connection);
             command.Parameters.AddWithValue("@res_ID", this.res_ID);

@@ -97,7 +97,7 @@ namespace Job.Admin
         protected void ibut_Login_Click(object sender, ImageClickEventArgs e)
         {
             if (CheckUserLogin() != 0)
-                Talnevia.fun.Info.Alert(info_Content, Page);
+                MessBox.Alert(info_Content, Page);
 
         }
     }

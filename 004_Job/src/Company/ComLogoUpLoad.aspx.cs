@@ -47,7 +47,7 @@ namespace Job.Company
                 if (file.ContentLength == 0) return "error";
 
                 //允许上传的图片格式
-                FileExtension[] allowedExtensions = new FileExtension[] { FileExtension.Gif, FileExtension.Jpg, FileExtension.Png };
+                FileExtension[] allowedExtensions = new FileExtension[] { FileExtension.GIF, FileExtension.JPG, FileExtension.PNG };
                 if (!FileValidation.IsAllowedExtension(file, allowedExtensions))
                 {
                     return "error";

@@ -8,8 +8,8 @@ namespace Job.Company
 {
 public class Company_Interview : System.Web.UI.Page
 {
-    protected Job.Company.UserControl.Top Head;
-    protected Job.Company.UserControl.Bottom btom;
+    protected global::Job.Company.UserControl.Top Head;
+    protected global::Job.Company.UserControl.Bottom btom;
 
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -52,7 +52,7 @@ namespace Job.Job
         /// <returns></returns>
         public string Des(object o)
         {
-            return Job.Common.ConvertHelper.ToLenSubString(Job.Common.StringHelper.HtmlStr(o.ToString()), 130);
+            return global::Job.Common.ConvertHelper.ToLenSubString(global::Job.Common.StringHelper.HtmlStr(o.ToString()), 130);
         }
         /// <summary>
         /// 获取地区
@@ -61,9 +61,9 @@ namespace Job.Job
         public string City(object o1, object o2, object o3)
         {
             List<zp_Model.MBasicTable> list = zp_Biz.BasicTableBiz.Instance.GetCityListCache();
-            List<zp_Model.MBasicTable> list1 = list.Where(p => p.ID == Job.Common.ConvertHelper.ToInt32(o1)).ToList();
-            List<zp_Model.MBasicTable> list2 = list.Where(p => p.ID == Job.Common.ConvertHelper.ToInt32(o2)).ToList();
-            List<zp_Model.MBasicTable> list3 = list.Where(p => p.ID == Job.Common.ConvertHelper.ToInt32(o3)).ToList();
+            List<zp_Model.MBasicTable> list1 = list.Where(p => p.ID == global::Job.Common.ConvertHelper.ToInt32(o1)).ToList();
+            List<zp_Model.MBasicTable> list2 = list.Where(p => p.ID == global::Job.Common.ConvertHelper.ToInt32(o2)).ToList();
+            List<zp_Model.MBasicTable> list3 = list.Where(p => p.ID == global::Job.Common.ConvertHelper.ToInt32(o3)).ToList();
             if (list3.Count > 0) return list3[0].Name;
             else if (list2.Count > 0) return list2[0].Name;
             else if (list1.Count > 0) return list1[0].Name;

@@ -26,7 +26,7 @@ namespace Job.Personal
             System.Data.DataTable dtCertificate = table.GetList("cer_ID,cer_Name", "zp_Certificate").Tables["DDLList"];
             System.Data.DataTable dtPolitical= table.GetList("pol_ID,pol_Name", "zp_Political").Tables["DDLList"];
             System.Data.DataTable dtQualification= table.GetList("qua_ID,qua_Name", "zp_Qualification").Tables["DDLList"];
-            string userId = Job.Common.SoftClass.Instance.GetByKey("UserID");
+            string userId = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
             zp_Biz.zp_UserBasicInfoBiz basic = new zp_Biz.zp_UserBasicInfoBiz();
             zp_Model.zp_UserBasicInfo model = basic.Select_UserBasicInfo(userId);
             string bd = "";

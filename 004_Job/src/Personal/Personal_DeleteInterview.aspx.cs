@@ -38,7 +38,7 @@ namespace Job.Personal
         private void DeletePersonalInterview()
         {
             zp_Biz.Bzp_Interview inter = new zp_Biz.Bzp_Interview();
-            if (inter.DeleteInterview(ID, "0", Job.Common.SoftClass.Instance.GetByKey("UserID").ToString()))
+            if (inter.DeleteInterview(ID, "0", global::Job.Common.SoftClass.Instance.GetByKey("UserID").ToString()))
             {
                 Response.Redirect("Personal_Interview.aspx");
             }
@@ -57,7 +57,7 @@ namespace Job.Personal
             }
             else
             {
-                user_ID = Job.Common.SoftClass.Instance.GetByKey("UserID");
+                user_ID = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
             }
         }
     }

@@ -12,7 +12,7 @@ namespace Job.Personal
     using System.Web.UI.WebControls.WebParts;
     using zp_Biz;
     using zp_Model;
-    using Job.Common;
+    using global::Job.Common;
 
     public class Personal_JobAgent : System.Web.UI.Page
     {

@@ -1,6 +1,6 @@
 namespace Job.Personal
 {
-    using Job.Common;
+    using global::Job.Common;
     using System;
     using System.Data;
     using System.Data.SqlClient;

@@ -20,9 +20,9 @@ namespace Job.Personal
         public string strhtml = string.Empty;
 
         protected HtmlForm form1;
-        protected Job.Personal.UserControl.Top Top1;
+        protected global::Job.Personal.UserControl.Top Top1;
         protected Label labNumber;
-        protected Job.Personal.UserControl.Bottom Bottom1;
+        protected global::Job.Personal.UserControl.Bottom Bottom1;
 
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -13,7 +13,7 @@ namespace Job.Personal
     /// </summary>
     public class Personal_Login : System.Web.UI.Page
     {
-        protected Job.Company.UserControl.Bottom buttomn;
+        protected global::Job.Company.UserControl.Bottom buttomn;
 
         //********************加载方法***********************
         protected void Page_Load(object sender, EventArgs e)

@@ -16,7 +16,7 @@ namespace Job.Personal
 
         public string Interview()
         {
-            string userid = Job.Common.SoftClass.Instance.GetByKey("UserID");
+            string userid = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
             zp_Biz.zp_ResumeBiz Resume = new zp_ResumeBiz();
             int count = default(int);
             DataTable dt_Interv = Resume.GetJobInterPage(userid, "1", "5", out count).Tables[0];
@@ -44,7 +44,7 @@ namespace Job.Personal
 
         public string FavoriteInfo()
         {
-            string userid = Job.Common.SoftClass.Instance.GetByKey("UserID");
+            string userid = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
             zp_Biz.zp_JobStowBiz Jobstow = new zp_JobStowBiz();
             int count = default(int);
             DataTable dt_Favorite = Jobstow.GetJobFavoritePage(userid, "1", "5", out count).Tables[0];
@@ -63,7 +63,7 @@ namespace Job.Personal
 
         public string ApplyInfo()
         {
-            string userid = Job.Common.SoftClass.Instance.GetByKey("UserID");
+            string userid = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
             zp_Biz.zp_JobApplyBiz Jobapply = new zp_JobApplyBiz();
             int count = default(int);
             DataTable dt_Apply = Jobapply.GetJobApplyPage(userid, "1", "5", out count).Tables[0];

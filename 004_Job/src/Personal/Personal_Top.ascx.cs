@@ -15,8 +15,8 @@ namespace Job.Personal
         }
         protected void btnExit_Click(object sender, EventArgs e)
         {
-            Job.Common.SoftClass.Instance.RemoveByKey("UserID");
-            Job.Common.SoftClass.Instance.RemoveByKey("UserName");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserID");
+            global::Job.Common.SoftClass.Instance.RemoveByKey("UserName");
             Response.Redirect("/");
         }
     }

@@ -15,7 +15,7 @@ namespace Job.Admin.Sys
 
         protected void linkDel_Click(object sender, EventArgs e)
         {
-            Job.BLL.Zp_MessageBLL BLL = new Job.BLL.Zp_MessageBLL();
+            global::Job.BLL.Zp_MessageBLL BLL = new global::Job.BLL.Zp_MessageBLL();
             var ids = "";
             foreach (GridViewRow gr in this.GvAd.Rows)
             {
@@ -43,7 +43,7 @@ namespace Job.Admin.Sys
 
         private void bind()
         {
-            Job.BLL.Zp_MessageBLL BLL = new Job.BLL.Zp_MessageBLL();
+            global::Job.BLL.Zp_MessageBLL BLL = new global::Job.BLL.Zp_MessageBLL();
             DataTable dt = BLL.GetList("").Tables[0];
             PageAspx.RecordCount = dt.Rows.Count;
             PagedDataSource pds = new PagedDataSource();

@@ -7,7 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Common;
+using Job.Common;
 using zp_Biz;
 using zp_Dao;
 using zp_Model;
@@ -246,10 +246,10 @@ namespace Job.Admin.User
             model.Size_ID = System.Convert.ToInt32(drpSize.SelectedItem.Value);
             model.Com_URL = txtURL.Text;
             model.Trade_ID = System.Convert.ToInt32(drpTrade.SelectedItem.Value);
-            model.City_Code = Job.Common.ConvertHelper.ToInt32(selArea.Value);
-            model.City_Code_Area = Job.Common.ConvertHelper.ToInt32(selArea1.Value);
+            model.City_Code = global::Job.Common.ConvertHelper.ToInt32(selArea.Value);
+            model.City_Code_Area = global::Job.Common.ConvertHelper.ToInt32(selArea1.Value);
 
-            model.City_Code_Area1 = Job.Common.ConvertHelper.ToInt32(selArea2.Value);
+            model.City_Code_Area1 = global::Job.Common.ConvertHelper.ToInt32(selArea2.Value);
             return model;
         }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Common;
+using Job.Common;
 using Job.Common;
 using zp_Biz;
 using zp_Model;

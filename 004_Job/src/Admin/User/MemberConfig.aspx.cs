@@ -46,7 +46,7 @@ namespace Job.Admin.User
                   model.ResumeBrowse = int.Parse(txt4.Text.Trim());
                   model.TalentPool = int.Parse(txt5.Text.Trim());
                   model.Interview = int.Parse(txt6.Text.Trim());
-                  model.ResumeDown = Job.Common.ConvertHelper.ToInt32(txt7.Text);
+                  model.ResumeDown = global::Job.Common.ConvertHelper.ToInt32(txt7.Text);
                   biz.Update(model);
               }
               Response.Write("<script>alert('保存成功!');window.location='/Admin/User/MemberConfig.aspx';</script>");

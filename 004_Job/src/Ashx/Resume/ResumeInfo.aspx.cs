@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using zp_Biz;
-using Common;
+using Job.Common;
 using Job.Common;
 using zp_Model;
 using zp_Dao;

@@ -14,7 +14,7 @@ namespace Job.Personal.UserControl
         {
             if (!this.IsPostBack )
             {
-                string userid = Job.Common.SoftClass.Instance.GetByKey("UserID");
+                string userid = global::Job.Common.SoftClass.Instance.GetByKey("UserID");
                 zp_Biz.zp_JobStowBiz jbstow = new zp_JobStowBiz();
                 zp_Biz.zp_JobApplyBiz jbApply = new zp_JobApplyBiz();
                 zp_Biz.Bzp_Interview Iview = new Bzp_Interview();

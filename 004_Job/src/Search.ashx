@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Search.ashx.cs" Class="Job.Search" %>
