@@ -1,0 +1,43 @@
+using System;
+using Job.Common;
+using zp_Biz;
+using zp_Model;
+
+namespace Job.Tests
+{
+    /// <summary>Rows the tests need, made through the site's own Biz code as its pages make them.</summary>
+    public static class Make
+    {
+        public const string Password = "pass123";
+
+        /// <summary>A company registered through zp_UserBiz.User_Register and approved as the back office does.</summary>
+        public static zp_Company Company(string name = null, bool approved = true)
+        {
+            name = name ?? Site.Unique("co");
+            var user = new zp_User
+            {
+                User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Password),
+                User_Type = 1, User_Role = 1, User_EndTim = DateTime.Now.AddDays(365)
+            };
+            int userId;
+            new zp_UserBiz().User_Register(user, new zp_Company { Com_Name = "测试公司" + name, Com_Phone = "0832-1234567", Com_People = "张三" }, out userId);
+            if (approved)
+            {
+                new Bzp_User().UpdateAudit(userId.ToString());
+            }
+            return new zp_CompanyBiz().GetCompanyByUserID(userId.ToString());
+        }
+
+        /// <summary>A job of the company, through zp_ReleaseJobBiz.Insert_ReleaseJob; returns its rel_ID.</summary>
+        public static int Job(zp_Company company, string name)
+        {
+            new zp_ReleaseJobBiz().Insert_ReleaseJob(new zp_ReleaseJob
+            {
+                Rel_Name = name, User_ID = company.User_ID, Com_ID = company.Com_ID, Job_ID = 2, Sort_ID = 2, Jn_ID = 7,
+                Rel_Number = "3", Rel_Description = "负责" + name + "的工作", Money_ID = 2, Rel_Deal = "五险一金", Exp_ID = 1,
+                Qua_ID = 2, Lan_ID = 1, Lq_ID = 1, Rel_Rest = "", ct_Code = 1000, ct_Code_Are = 1001, ct_Code_Are1 = 1002, Sex = 0, Age = "20~35"
+            });
+            return Convert.ToInt32(Site.Scalar("select max(rel_ID) from zp_ReleaseJob where user_ID=" + company.User_ID));
+        }
+    }
+}
