@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using System.Web;
 using Job.Common;
 using Job.DBUtility;
 
@@ -97,20 +96,20 @@ namespace Job.Tests
                 string name = Attr(m.Value, "name"), type = (Attr(m.Value, "type") ?? "text").ToLower();
                 if (name == null || type == "submit" || type == "image" || type == "button" || type == "file") continue;
                 if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(m.Value, "checked", RegexOptions.IgnoreCase)) continue;
-                form[name] = HttpUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
+                form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
             }
             foreach (Match m in Regex.Matches(page, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
             {
                 Match option = Regex.Match(m.Groups[2].Value, "<option[^>]*selected[^>]*value=\"([^\"]*)\"|<option[^>]*value=\"([^\"]*)\"[^>]*selected", RegexOptions.IgnoreCase);
                 if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-                if (option.Success) form[m.Groups[1].Value] = HttpUtility.HtmlDecode(option.Groups[1].Value + option.Groups[2].Value);
+                if (option.Success) form[m.Groups[1].Value] = WebUtility.HtmlDecode(option.Groups[1].Value + option.Groups[2].Value);
             }
             foreach (var pair in Pairs(nameValues))
             {
                 form[pair.Key] = pair.Value;
             }
             Match action = Regex.Match(page, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-            Uri target = action.Success ? new Uri(Location, HttpUtility.HtmlDecode(action.Groups[1].Value)) : Location;
+            Uri target = action.Success ? new Uri(Location, WebUtility.HtmlDecode(action.Groups[1].Value)) : Location;
             return Post(target.ToString(), form);
         }
 
@@ -125,7 +124,7 @@ namespace Job.Tests
         public string Cookie(string name)
         {
             Cookie c = cookies.GetCookies(new Uri(Site.Url))[name];
-            return c == null || c.Value == "" ? "" : DESEncrypt.Decrypt(HttpUtility.UrlDecode(c.Value));
+            return c == null || c.Value == "" ? "" : DESEncrypt.Decrypt(WebUtility.UrlDecode(c.Value));
         }
 
         private string Send(HttpRequestMessage request)
