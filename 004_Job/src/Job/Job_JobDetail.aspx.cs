@@ -172,7 +172,7 @@ namespace Job.Job
             {
                 rId = dr1["res_ID"].ToString();
                 System.Data.DataTable dtres = resBiz.GetResumeInfo(rId).Tables[0];//简历模型
-                if ("1".Equals(dtres.Rows[0]["Trade_ID"]))
+                if ("1".Equals(dtres.Rows[0]["Trade_ID"].ToString()))
                 {
                     continue;
                 }
