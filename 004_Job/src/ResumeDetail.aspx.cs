@@ -104,7 +104,7 @@ namespace Job
                 else
                 {
                     Bzp_Interview interview = new Bzp_Interview();
-                    string interviewCount = interview.GetInterviewCount(this.user_ID, "1");
+                    string interviewCount = interview.GetInterviewCount(byKey, "1");
                     if (int.Parse(interviewCount) >= visiableConfig.Interview.Value)
                     {
                         this.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"您的邀请面试次数已经达到上限,请删除面试记录信息或者升级您的会员!\");window.location='/Company/Company_Interview.aspx';</script>");
@@ -141,7 +141,7 @@ namespace Job
                     zp_CompanyResume model = new zp_CompanyResume();
                     zp_CompanyBiz biz3 = new zp_CompanyBiz();
                     zp_CompanyResumeBiz biz4 = new zp_CompanyResumeBiz();
-                    DataSet set = biz4.GetCompanyResumeStow(this.user_ID);
+                    DataSet set = biz4.GetCompanyResumeStow(byKey);
                     if (set.Tables[0].Rows.Count >= visiableConfig.TalentPool.Value)
                     {
                         this.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"您的人才库已经达到上限,请删除人才库信息或者升级您的会员!\");window.location='/Company/Company_StowResume.aspx';</script>");
