@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Job.Common;
+using zp_Biz;
+using zp_Model;
+using Xunit;
+
+namespace Job.Tests
+{
+    /// <summary>The public job, company and resume lists, searches and detail pages (issue 10).</summary>
+    public class PublicListTests
+    {
+        /// <summary>An approved company whose profile (industry, size, region, text) is saved as the company profile page saves it.</summary>
+        private static zp_Company Company(int trade)
+        {
+            string name = Site.Unique("co");
+            zp_Company c = Make.Company(name);
+            c.Trade_ID = trade; c.Size_ID = 3; c.Pro_ID = 3; c.City_Code = 1000; c.City_Code_Area = 1001; c.City_Code_Area1 = 1002;
+            c.Com_Address = "成都市锦江区"; c.Com_Bus = "地铁2号线"; c.Com_Info = "公司简介" + name; c.Com_URL = ""; c.Com_PhoneOther = "";
+            new zp_CompanyBiz().Update_Company(c, new Mzp_ComOpen { Com_ID = c.Com_ID, BasicStatus = true }, new zp_User { User_ID = c.User_ID, User_Email = name + "@example.com" });
+            return c;
+        }
+
+        /// <summary>
+        /// A job seeker registered with basic info, a resume and one education, through the Biz calls the
+        /// resume pages make (EditResumeSave); wish=false leaves the job intention unset (trade and sort 1).
+        /// </summary>
+        private static int Resume(string name, bool wish = true)
+        {
+            int uid;
+            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out uid);
+            new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
+            {
+                User_ID = uid, Ub_Name = "李" + name, Ub_Sex = 0, Ub_MarryState = 2, Ub_Birthday = new DateTime(1990, 1, 1), Ub_Hight = "175",
+                Ub_Contry = "中国", Mz_ID = 1, City_CodeJZ = 1001, City_CodeHK = 1001, Cer_ID = 1, Ub_Certificate = "510100199001010000",
+                Qua_ID = 6, Ub_GraduationTime = "2012-07-01", Pol_ID = 1, Con1_ID = 1, Ub_ContactNumber1 = "13912345678", Con2_ID1 = 2,
+                Ub_ContactNumber2 = "", Con2_ID2 = 0, Ub_ContactNumber3 = "", Ub_Postcode = "610000", Ub_Address = "成都市武侯区", Ub_HomePage = ""
+            });
+            var biz = new zp_ResumeBiz();
+            int res = int.Parse(biz.Add_ResumeName1(new zp_Resume { Res_Name = "简历" + name, User_ID = uid, Res_State = 0 }));
+            if (wish)
+            {
+                biz.update_ResumeWish2(new zp_Resume
+                {
+                    Res_ID = res, User_ID = uid, Trade_ID = 3, Sort_ID = 2, Jl_ID = 2, WorkTime_ID = 4, Jn_ID = 7, Jw_DaoGang = 2,
+                    Jw_Trade = "计算机软件", Jw_JobSort = "软件工程师", Jw_CityName = "成都市", Jw_WillMoney = 5000, Jw_Remark = ""
+                });
+            }
+            new zp_EducationBiz().Insert_Education1(new zp_Education
+            {
+                Res_ID = res, User_ID = uid, Edu_BeginTime = "2008-09", Edu_EndTime = "2012-07", Edu_School = "四川大学" + name,
+                Edu_SchoolAddress = "成都", Pro_ID = 2, Edu_ProName = "软件工程", Qua_ID = 6, Edu_ProRemark = ""
+            });
+            return res;
+        }
+
+        private static Browser Login(string ver, string name)
+        {
+            var b = new Browser();
+            Assert.Equal("ok", b.Post("/Ashx/UserLogin.aspx?ver=" + ver, "txtUsername", name, "txtPassword", Make.Password));
+            return b;
+        }
+
+        /// <summary>
+        /// Opens a page and posts its form back with its hidden, text, checked radio and first-option select values.
+        /// Browser.PostBackFrom is not used: its HttpUtility.HtmlDecode switches this process's configuration to
+        /// System.Web's under Mono, after which the connection string (and Site.Scalar) is gone.
+        /// </summary>
+        private static string PostBack(Browser b, string path, params string[] nameValues)
+        {
+            string page = b.Get(path);
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*>"))
+            {
+                string name = Attr(m.Value, "name"), type = Attr(m.Value, "type");
+                if (name != null && (type == "hidden" || type == "text" || (type == "radio" && m.Value.Contains("checked"))))
+                {
+                    form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
+                }
+            }
+            foreach (Match m in Regex.Matches(page, "<select name=\"([^\"]+)\"[^>]*>\\s*<option[^>]* value=\"([^\"]*)\""))
+            {
+                form[m.Groups[1].Value] = m.Groups[2].Value;
+            }
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                form[nameValues[i]] = nameValues[i + 1];
+            }
+            return b.Post(path, form);
+        }
+
+        private static string Attr(string tag, string name)
+        {
+            Match m = Regex.Match(tag, " " + name + "=\"([^\"]*)\"");
+            return m.Success ? m.Groups[1].Value : null;
+        }
+
+        private static int Count(string sql)
+        {
+            return Convert.ToInt32(Site.Scalar(sql));
+        }
+
+        [Fact]
+        public void NewJobShowsInTheLatestListUnderItsCategorySubCategoryAndIndustry()
+        {
+            zp_Company company = Company(3);
+            string name = Site.Unique("职位");
+            Make.Job(company, name);
+            var b = new Browser();
+            Assert.Contains(name, b.Get("/Job/JobList_1.html"));
+            string category = b.Get("/Job/Job_SearchJob_2.html");
+            Assert.Contains(name, category);
+            Assert.Contains("/Job/Job_SearchJobSort_3.html", category);
+            Assert.Contains(name, b.Get("/Job/Job_SearchJobSort_2.html"));
+            Assert.Contains(name, b.Get("/Job/Job_SearchTrade_3.html"));
+            Assert.DoesNotContain(name, b.Get("/Job/Job_SearchTrade_4.html"));
+            Assert.DoesNotContain(name, b.Get("/Job/Job_SearchJobSort_3.html"));
+
+            // A paused job (IsLock 2) leaves the latest list; an unknown category goes to the error page.
+            int paused = Make.Job(company, name + "暂停");
+            new zp_ReleaseJobBiz().IsLock(paused.ToString(), "2");
+            Assert.DoesNotContain(name + "暂停", b.Get("/Job/JobList_1.html"));
+            b.Get("/Job/Job_SearchJob_999.html");
+            Assert.Equal("/Error.aspx?id=4", b.Location.PathAndQuery);
+        }
+
+        [Fact]
+        public void FamousCompaniesListsTheRecommendedCompanyWithItsJobCount()
+        {
+            zp_Company featured = Company(3), plain = Company(3);
+            Make.Job(featured, "推荐一"); Make.Job(featured, "推荐二"); Make.Job(plain, "普通");
+            new zp_CompanyBiz().RelTJ(featured.Com_ID.ToString(), "1");
+            string page = new Browser().Get("/Job/FamousCompany_1.html");
+            Assert.Contains("/Job/Job_CompanyDetail_" + featured.Com_ID + ".html\">" + featured.Com_Name + "</a> 招聘职位 2 个", page);
+            Assert.DoesNotContain(plain.Com_Name, page);
+        }
+
+        [Fact]
+        public void AdvancedSearchFindsAJobByKeywordAndNotWhenAFilterExcludesIt()
+        {
+            zp_Company company = Company(3);
+            string name = Site.Unique("搜索");
+            string link = "/Job/Job_JobDetail_" + Make.Job(company, name) + ".html";
+            var b = new Browser();
+            Assert.Contains(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.Equal("/Job/Job_AdvanceSearch.aspx", b.Location.AbsolutePath);
+            // The job asks for qualification 2; a search for qualification 6 or another industry leaves it out.
+            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "drpQua", "6", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "drpTrade0", "5", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            // Job category and sub-categories as the cascade fills the hidden fields.
+            Assert.Contains(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+        }
+
+        [Fact]
+        public void AdvancedSearchFindsAResumeByKeywordAndNotInAnotherIndustry()
+        {
+            string name = Site.Unique("seek");
+            int res = Resume(name);
+            var b = new Browser();
+            string found = PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
+            Assert.Equal("/Resume/Resume_AdvanceSearch.aspx", b.Location.AbsolutePath);
+            Assert.Contains("/ResumeDetail_" + res + ".html", found);
+            Assert.DoesNotContain("/ResumeDetail_" + res + ".html", PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "drpTrade", "5", "ImageButton2.x", "5", "ImageButton2.y", "5"));
+            Assert.Contains("/ResumeDetail_" + res + ".html", PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "hidper", "2", "hidpersort", "2", "ImageButton2.x", "5", "ImageButton2.y", "5"));
+        }
+
+        [Fact]
+        public void JobDetailShowsTheJobRaisesItsCountAndShowsContactsToASeekerWithACompleteResume()
+        {
+            zp_Company company = Company(3);
+            string name = Site.Unique("详情");
+            int job = Make.Job(company, name);
+            string page = new Browser().Get("/Job/Job_JobDetail_" + job + ".html");
+            Assert.Contains(name, page);
+            Assert.Contains("/Personal/Personal_ToApply.aspx?cid=" + company.Com_ID + "&amp;rid=" + job, page);
+            Assert.Contains("免费注册", page);
+            Assert.DoesNotContain("0832-1234567", page);
+            Assert.Equal(1, Count("select rel_Count from zp_ReleaseJob where rel_ID=" + job));
+
+            string seeker = Site.Unique("seek");
+            Resume(seeker);
+            Assert.Contains("联系电话：0832-1234567", Login("personalLogin", seeker).Get("/Job/Job_JobDetail_" + job + ".html"));
+
+            // A resume without its job intention (trade 1) is not complete enough to see the contacts.
+            string partial = Site.Unique("seek");
+            Resume(partial, wish: false);
+            page = Login("personalLogin", partial).Get("/Job/Job_JobDetail_" + job + ".html");
+            Assert.Contains("您的简历还没有完善", page);
+            Assert.DoesNotContain("0832-1234567", page);
+
+            new zp_ReleaseJobBiz().IsLock(job.ToString(), "2");
+            Assert.Contains("此职位已暂停招聘", new Browser().Get("/Job/Job_JobDetail_" + job + ".html"));
+        }
+
+        [Fact]
+        public void CompanyDetailShowsTheCompanyAndItsJobsAndRaisesItsCount()
+        {
+            zp_Company company = Company(3);
+            Make.Job(company, "公司职位");
+            var b = new Browser();
+            string page = b.Get("/Job/Job_CompanyDetail_" + company.Com_ID + ".html");
+            Assert.Contains(company.Com_Name, page);
+            Assert.Contains("公司简介" + company.Com_Name.Substring(4), page);
+            Assert.Contains("计算机软件", page);
+            Assert.Contains("公司职位</a>", page);
+            Assert.Equal(1, Count("select com_Count from zp_Company where com_ID=" + company.Com_ID));
+            b.Get("/Job/Job_CompanyDetail_999999.html");
+            Assert.Equal("/Error.aspx?id=2", b.Location.PathAndQuery);
+        }
+
+        [Fact]
+        public void LatestResumesListACompleteResumeOnly()
+        {
+            string name = Site.Unique("seek"), partial = Site.Unique("seek");
+            int res = Resume(name), none = Resume(partial, wish: false);
+            string page = new Browser().Get("/Resume/ResumeList_1.html");
+            Assert.Contains("/ResumeDetail_" + res + ".html\">李" + name + "</a>", page);
+            Assert.DoesNotContain("/ResumeDetail_" + none + ".html", page);
+        }
+
+        [Fact]
+        public void ResumeDetailShowsTheResumeAndItsContactsToTheOwnerOrToACompanyThatUnlockedThem()
+        {
+            string name = Site.Unique("seek");
+            int res = Resume(name);
+            string page = new Browser().Get("/ResumeDetail_" + res + ".html");
+            Assert.Contains("李" + name, page);
+            Assert.Contains("四川大学" + name, page);
+            Assert.Contains("软件工程师", page);
+            Assert.DoesNotContain("13912345678", page);
+            Assert.Equal(1, Count("select res_Count from zp_Resume where res_ID=" + res));
+            Assert.Contains("13912345678", Login("personalLogin", name).Get("/ResumeDetail_" + res + ".html"));
+
+            zp_Company company = Company(3);
+            Browser com = Login("companyLogin", company.Com_Name.Substring(4));
+            page = com.Get("/ResumeDetail_" + res + ".html");
+            Assert.Contains("立即获取联系方式", page);
+            Assert.DoesNotContain("13912345678", page);
+            string uid = Site.Scalar("select user_ID from zp_Resume where res_ID=" + res).ToString();
+            Assert.Contains("13912345678", com.Post("/Ashx/Main.ashx?MainTy=ResumeContact", "status", "False", "user_id", uid, "res_ID", res.ToString()));
+            Assert.Contains("13912345678", com.Get("/ResumeDetail_" + res + ".html"));
+
+            var other = new Browser();
+            other.Get("/ResumeDetail_999999.html");
+            Assert.Equal("/Error.aspx?id=1", other.Location.PathAndQuery);
+        }
+
+        [Fact]
+        public void ResumeDetailButtonsCountTheCompanysOwnTalentPoolAndInterviews()
+        {
+            int res = Resume(Site.Unique("seek"));
+            zp_Company fresh = Company(3), full = Company(3);
+            Browser b = Login("companyLogin", fresh.Com_Name.Substring(4));
+            Assert.Contains("收藏成功", PostBack(b, "/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
+            Assert.Equal(1, Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
+            PostBack(b, "/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
+            Assert.Equal("/Company/Company_AppInterview.aspx", b.Location.AbsolutePath);
+
+            // Level 1 allows 50 resumes in the talent pool and 10 interviews; this company has used them all.
+            string owner = Site.Scalar("select user_ID from zp_Resume where res_ID=" + res).ToString();
+            for (int i = 0; i < 50; i++)
+            {
+                int other = int.Parse(new zp_ResumeBiz().Add_ResumeName1(new zp_Resume { Res_Name = "简历" + i, User_ID = int.Parse(owner) }));
+                new zp_CompanyResumeBiz().Insert_CompanyResume(new zp_CompanyResume { User_ID = full.User_ID, Com_ID = full.Com_ID, Puser_ID = int.Parse(owner), Res_ID = other, Cr_Stow = 1 });
+            }
+            for (int i = 0; i < 10; i++)
+            {
+                new Bzp_Interview().Insert_Interview(new Mzp_Interview { Company_ID = full.User_ID, Person_ID = 1, res_ID = i + 1, EndDate = DateTime.Now, Contents = "" });
+            }
+            b = Login("companyLogin", full.Com_Name.Substring(4));
+            Assert.Contains("您的人才库已经达到上限", PostBack(b, "/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
+            Assert.Contains("您的邀请面试次数已经达到上限", PostBack(b, "/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5"));
+        }
+    }
+}
