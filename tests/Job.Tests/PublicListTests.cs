@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Net;
-using System.Text.RegularExpressions;
 using Job.Common;
 using zp_Biz;
 using zp_Model;
@@ -63,40 +60,6 @@ namespace Job.Tests
             return b;
         }
 
-        /// <summary>
-        /// Opens a page and posts its form back with its hidden, text, checked radio and first-option select values.
-        /// Browser.PostBackFrom is not used: its HttpUtility.HtmlDecode switches this process's configuration to
-        /// System.Web's under Mono, after which the connection string (and Site.Scalar) is gone.
-        /// </summary>
-        private static string PostBack(Browser b, string path, params string[] nameValues)
-        {
-            string page = b.Get(path);
-            var form = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(page, "<input[^>]*>"))
-            {
-                string name = Attr(m.Value, "name"), type = Attr(m.Value, "type");
-                if (name != null && (type == "hidden" || type == "text" || (type == "radio" && m.Value.Contains("checked"))))
-                {
-                    form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? "");
-                }
-            }
-            foreach (Match m in Regex.Matches(page, "<select name=\"([^\"]+)\"[^>]*>\\s*<option[^>]* value=\"([^\"]*)\""))
-            {
-                form[m.Groups[1].Value] = m.Groups[2].Value;
-            }
-            for (int i = 0; i + 1 < nameValues.Length; i += 2)
-            {
-                form[nameValues[i]] = nameValues[i + 1];
-            }
-            return b.Post(path, form);
-        }
-
-        private static string Attr(string tag, string name)
-        {
-            Match m = Regex.Match(tag, " " + name + "=\"([^\"]*)\"");
-            return m.Success ? m.Groups[1].Value : null;
-        }
-
         private static int Count(string sql)
         {
             return Convert.ToInt32(Site.Scalar(sql));
@@ -144,14 +107,14 @@ namespace Job.Tests
             string name = Site.Unique("搜索");
             string link = "/Job/Job_JobDetail_" + Make.Job(company, name) + ".html";
             var b = new Browser();
-            Assert.Contains(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5"));
             Assert.Equal("/Job/Job_AdvanceSearch.aspx", b.Location.AbsolutePath);
             // The job asks for qualification 2; a search for qualification 6 or another industry leaves it out.
-            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "drpQua", "6", "ImageButton1.x", "5", "ImageButton1.y", "5"));
-            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "drpTrade0", "5", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "drpQua", "6", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "drpTrade0", "5", "ImageButton1.x", "5", "ImageButton1.y", "5"));
             // Job category and sub-categories as the cascade fills the hidden fields.
-            Assert.Contains(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
-            Assert.DoesNotContain(link, PostBack(b, "/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
         }
 
         [Fact]
@@ -160,11 +123,11 @@ namespace Job.Tests
             string name = Site.Unique("seek");
             int res = Resume(name);
             var b = new Browser();
-            string found = PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
+            string found = b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
             Assert.Equal("/Resume/Resume_AdvanceSearch.aspx", b.Location.AbsolutePath);
             Assert.Contains("/ResumeDetail_" + res + ".html", found);
-            Assert.DoesNotContain("/ResumeDetail_" + res + ".html", PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "drpTrade", "5", "ImageButton2.x", "5", "ImageButton2.y", "5"));
-            Assert.Contains("/ResumeDetail_" + res + ".html", PostBack(b, "/AdvanceSearch.aspx", "txtSearch", name, "hidper", "2", "hidpersort", "2", "ImageButton2.x", "5", "ImageButton2.y", "5"));
+            Assert.DoesNotContain("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "drpTrade", "5", "ImageButton2.x", "5", "ImageButton2.y", "5"));
+            Assert.Contains("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "hidper", "2", "hidpersort", "2", "ImageButton2.x", "5", "ImageButton2.y", "5"));
         }
 
         [Fact]
@@ -254,9 +217,9 @@ namespace Job.Tests
             int res = Resume(Site.Unique("seek"));
             zp_Company fresh = Company(3), full = Company(3);
             Browser b = Login("companyLogin", fresh.Com_Name.Substring(4));
-            Assert.Contains("收藏成功", PostBack(b, "/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
+            Assert.Contains("收藏成功", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
             Assert.Equal(1, Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
-            PostBack(b, "/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
+            b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
             Assert.Equal("/Company/Company_AppInterview.aspx", b.Location.AbsolutePath);
 
             // Level 1 allows 50 resumes in the talent pool and 10 interviews; this company has used them all.
@@ -271,8 +234,8 @@ namespace Job.Tests
                 new Bzp_Interview().Insert_Interview(new Mzp_Interview { Company_ID = full.User_ID, Person_ID = 1, res_ID = i + 1, EndDate = DateTime.Now, Contents = "" });
             }
             b = Login("companyLogin", full.Com_Name.Substring(4));
-            Assert.Contains("您的人才库已经达到上限", PostBack(b, "/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
-            Assert.Contains("您的邀请面试次数已经达到上限", PostBack(b, "/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5"));
+            Assert.Contains("您的人才库已经达到上限", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
+            Assert.Contains("您的邀请面试次数已经达到上限", b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5"));
         }
     }
 }
