@@ -55,6 +55,8 @@ namespace Job.Admin.Sys
                 this.dropRole.DataValueField = "ID";
                 this.dropRole.DataSource = list;
                 this.dropRole.DataBind();
+                if (Request.QueryString["id"] != null)
+                    this.dropRole.SelectedValue = bll.Get(int.Parse(Request.QueryString["id"])).RoleId.ToString();
             }
         }
         protected void BtnSave_Click(object sender, EventArgs e)
@@ -69,7 +71,7 @@ namespace Job.Admin.Sys
                 model.AdminPass = SoftClass.Instance.MD5(txtPass.Text.Trim());
                 if (bll.User_Repeat(model.AdminLogin))
                 {
-                    Response.Write("<script>alert('登陆名重复!');window.location='/admin/Sys/AddAdmin.aspx';</script>");
+                    Response.Write("<script>alert('登陆名重复!');window.location='/Admin/Sys/AddAdmin.aspx';</script>");
                 }
                 else
                 {
@@ -77,7 +79,7 @@ namespace Job.Admin.Sys
                     bll.Add(model);
                     Bzp_Log.Instance.Add(Config.GetUserName(), DateTime.Now.ToString(),
                         "增加了管理员" + model.AdminName, SoftClass.Instance.GetClientIP());
-                    Response.Write("<script>alert('增加成功!');window.location='/admin/Sys/AddAdmin.aspx';</script>");
+                    Response.Write("<script>alert('增加成功!');window.location='/Admin/Sys/AddAdmin.aspx';</script>");
                 }
             }
             else
@@ -91,12 +93,12 @@ namespace Job.Admin.Sys
 
                 Bzp_Log.Instance.Add(Config.GetUserName(), DateTime.Now.ToString(),
                         "修改了管理员" + model.AdminName, SoftClass.Instance.GetClientIP());
-                Response.Write("<script>alert('修改成功!');window.location='/admin/Sys/AdminManage.aspx';</script>");
+                Response.Write("<script>alert('修改成功!');window.location='/Admin/Sys/AdminManage.aspx';</script>");
             }
         }
         protected void btnCancel_Click(object sender, EventArgs e)
         {
-            Response.Redirect("/admin/Sys/AddAdmin.aspx");
+            Response.Redirect("/Admin/Sys/AddAdmin.aspx");
         }
     }
     

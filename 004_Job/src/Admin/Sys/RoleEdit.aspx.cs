@@ -57,21 +57,21 @@ public class RoleEdit : System.Web.UI.Page
             bll.Add(role);
             Bzp_Log.Instance.Add(Config.GetUserName(), DateTime.Now.ToString(), "增加了角色" + role.RoleName, SoftClass.Instance.GetClientIP());
             //增加
-            Response.Write("<script>alert('增加成功!');window.location='/admin/Sys/RoleEdit.aspx';</script>");
+            Response.Write("<script>alert('增加成功!');window.location='/Admin/Sys/RoleEdit.aspx';</script>");
         }
         else
         {
             role.ID = int.Parse(Request.QueryString["id"]);
             Bzp_Log.Instance.Add(Config.GetUserName(), DateTime.Now.ToString(), "修改了角色" + role.RoleName, SoftClass.Instance.GetClientIP());
             bll.Update(role);
-            Response.Write("<script>alert('修改成功!');window.location='/admin/Sys/RoleManage.aspx';</script>");
+            Response.Write("<script>alert('修改成功!');window.location='/Admin/Sys/RoleManage.aspx';</script>");
             //修改
 
         }
     }
     protected void btnCancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("/admin/Sys/RoleManage.aspx");
+        Response.Redirect("/Admin/Sys/RoleManage.aspx");
     }
 }
 }

@@ -25,7 +25,7 @@ namespace Job.Admin.Sys
                     if (int.TryParse(Request.QueryString["tid"], out tradeId))
                     {
                         DBUtility.SqlHelper.ExecuteSql("update zp_Trade set IsTop=" + (Request.QueryString["topid"].ToString() == "0" ? "1" : "0") + " where trade_ID=" + tradeId);
-                        Response.Write("<script>alert('设置成功!');window.location='/admin/sys/Trade.aspx';</script>");
+                        Response.Write("<script>alert('设置成功!');window.location='/Admin/Sys/Trade.aspx';</script>");
                     }
                 }
                 BasicTableBiz zc = BasicTableBiz.Instance;
@@ -57,7 +57,7 @@ namespace Job.Admin.Sys
 
             }
 
-            Response.Write("<script>alert('保存成功!');window.location='/admin/sys/Trade.aspx';</script>");
+            Response.Write("<script>alert('保存成功!');window.location='/Admin/Sys/Trade.aspx';</script>");
         }
 
         protected void btnAdd_Click(object sender, EventArgs e)
@@ -66,7 +66,7 @@ namespace Job.Admin.Sys
             if (int.TryParse(txtSort.Text, out sort))
             {
                 DBUtility.SqlHelper.ExecuteSql("insert into  zp_Trade (sort,trade_Name) values(" + sort + ",'" + txtTName.Text.Replace("'", "''") + "')");
-                Response.Write("<script>alert('增加成功!');window.location='/admin/sys/Trade.aspx';</script>");
+                Response.Write("<script>alert('增加成功!');window.location='/Admin/Sys/Trade.aspx';</script>");
             }
         }
     }
