@@ -37,6 +37,7 @@ namespace Job
 
         /// <summary>
         /// 按父子关系绑定树形下拉列表，首项为 firstText/firstValue，选中 selectedId
+        /// （首项不标为选中：它本就默认显示，调用方之后还可自行选中一项）
         /// </summary>
         public static void BindDropTree(DataTable dt, string parentField, string rootValue, string idField, string textField, DropDownList ddl, int selectedId, string firstText, string firstValue)
         {
@@ -44,7 +45,7 @@ namespace Job
             ddl.Items.Add(new ListItem(firstText, firstValue));
             AddChildren(dt, parentField, rootValue, idField, textField, ddl, "");
             ListItem item = ddl.Items.FindByValue(selectedId.ToString());
-            if (item != null)
+            if (item != null && item.Value != firstValue)
             {
                 ddl.ClearSelection();
                 item.Selected = true;
