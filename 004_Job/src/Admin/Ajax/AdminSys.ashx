@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AdminSys.ashx.cs" Class="Job.Admin.Ajax.AdminSys" %>
