@@ -46,13 +46,9 @@ namespace zp_Biz
             return dal.Delete_ReleaseJob(reljob,rel_ID);
         }
         #region 重载删除方法，其他地方调用方便
-        /// <summary>
-        /// Calls itself on a new instance with the same argument, so every call recurses until the
-        /// stack overflows.
-        /// </summary>
         public bool Delete_ReleaseJob(string rel_ID)
         {
-            return new zp_ReleaseJobBiz().Delete_ReleaseJob(rel_ID);
+            return dald.Delete_ReleaseJob(rel_ID);
         }
         #endregion
         //获得所有职位
