@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Job.Common;
 using Xunit;
@@ -13,18 +12,6 @@ namespace Job.Tests
     public class AdminTests
     {
         private const string LoginPage = "/Admin/U88Joblogincqwxccba2011.aspx";
-
-        /// <summary>
-        /// Browser's System.Web.HttpUtility calls start Mono's HttpRuntime, which swaps in the web configuration
-        /// system for the whole test domain, so the test's conStr (read by Site.Scalar and the Biz code) is lost.
-        /// Start it here once and put the client configuration system back.
-        /// </summary>
-        static AdminTests()
-        {
-            System.Web.HttpUtility.HtmlDecode("");
-            typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null,
-                Activator.CreateInstance(typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
-        }
 
         /// <summary>Fills in the admin login form as a user would (the captcha as the image shows it) and presses the button.</summary>
         private static string Login(Browser browser, string login, string password, string code = null)

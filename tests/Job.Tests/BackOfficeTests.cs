@@ -15,13 +15,6 @@ namespace Job.Tests
     {
         private const string Sys = "/Admin/Ajax/AdminSys.ashx?ty=";
 
-        // Under Mono, HttpUtility's first use reads its encoder through the web configuration, after which this
-        // process no longer finds its own connection string (conStr); a set encoder keeps that from happening.
-        static BackOfficeTests()
-        {
-            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
-        }
-
         private static Browser Admin()
         {
             var b = new Browser();

@@ -20,6 +20,15 @@ namespace Job.Tests
         public static readonly string LicensedUrl = Env("JOB_SITE_URL", "http://127.0.0.1:8180");
         public static readonly string SmtpLog = Env("JOB_SMTP_LOG", "../../.run/test/smtp.log");
 
+        /// <summary>
+        /// Under Mono, HttpUtility's first use reads its encoder through the web configuration, which replaces this
+        /// process's own configuration (and its conStr); a set encoder keeps that from happening.
+        /// </summary>
+        static Site()
+        {
+            System.Web.Util.HttpEncoder.Current = System.Web.Util.HttpEncoder.Default;
+        }
+
         private static string Env(string name, string fallback)
         {
             return Environment.GetEnvironmentVariable(name) ?? fallback;
