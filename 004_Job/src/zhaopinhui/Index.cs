@@ -40,7 +40,7 @@ namespace Job.zhaopinhui
             {
                 sb.AppendLine("<h1><a target=\"_blank\" href=\"/zhaopinhui/Show_" + item.G_ID + ".html\" title=\"" + item.Title + @""">" + item.Title + "</a></h1>");
                 sb.AppendLine("<div class=\"site_recent_lst\"><ul>");
-                sb.AppendLine("<li><p>时间：" + item.z_Date.Value.ToString("yyyy年MM月dd日 H 时 M 分") + "</p></li>");
+                sb.AppendLine("<li><p>时间：" + item.z_Date.Value.ToString("yyyy年MM月dd日 H 时 m 分") + "</p></li>");
                 sb.AppendLine("<li><p>地点：" + item.z_Address + "</p></li>");
                 sb.AppendLine("<li><p>路线：" + item.z_Bus + "</p></li>");
                 sb.AppendLine("</ul><div class=\"clear\"></div></div>");
