@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -118,11 +117,11 @@ namespace Job.Tests
             string title = Site.Unique("留言");
             var browser = new Browser();
             string code = browser.CheckCode();
-            string wrong = PostBack(browser, "/Message/Index.aspx", "txtName", "李四", "txtTitle", title, "txtareContent", "建议", "txtCode", code == "0000" ? "1111" : "0000", "Button1", "提交留言");
+            string wrong = browser.PostBack("/Message/Index.aspx", "txtName", "李四", "txtTitle", title, "txtareContent", "建议", "txtCode", code == "0000" ? "1111" : "0000", "Button1", "提交留言");
             Assert.Contains("验证码错误", wrong);
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Message where Title=@t", new SqlParameter("@t", title))));
 
-            string done = PostBack(browser, "/Message/Index.aspx", "txtName", "李四", "txtPhone", "13800000000", "txtEmail", "li@example.com",
+            string done = browser.PostBack("/Message/Index.aspx", "txtName", "李四", "txtPhone", "13800000000", "txtEmail", "li@example.com",
                 "txtTitle", title, "txtareContent", "希望增加职位", "txtCode", code, "Button1", "提交留言");
             Assert.Contains("提交成功", done);
             Assert.Equal("希望增加职位", Site.Scalar("select Content from zp_Message where Title=@t and UName=@n", new SqlParameter("@t", title), new SqlParameter("@n", "李四")));
@@ -136,11 +135,11 @@ namespace Job.Tests
             new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = email, User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out userId);
             var browser = new Browser();
 
-            string refused = PostBack(browser, "/PassWordGet.aspx", "txtName", name, "txtEmiail", "other@example.com", "__EVENTTARGET", "btnOk");
+            string refused = browser.PostBack("/PassWordGet.aspx", "txtName", name, "txtEmiail", "other@example.com", "__EVENTTARGET", "btnOk");
             Assert.Contains("你输入的E-Mail信息不匹配", refused);
             Assert.Equal("ok", browser.Post("/Ashx/UserLogin.aspx", "ver", "personalLogin", "txtUsername", name, "txtPassword", Make.Password));
 
-            string sent = PostBack(browser, "/PassWordGet.aspx", "txtName", name, "txtEmiail", email, "__EVENTTARGET", "btnOk");
+            string sent = browser.PostBack("/PassWordGet.aspx", "txtName", name, "txtEmiail", email, "__EVENTTARGET", "btnOk");
             Assert.Contains("密码找回成功", sent);
             string mail = MailTo(email);
             string password = Regex.Match(mail, "新密码是：(\\d+)").Groups[1].Value;
@@ -175,18 +174,6 @@ namespace Job.Tests
             Assert.Contains("{\"job_id\":\"7\", \"job_name\":\"餐饮/服务\"}", browser.Get(q + "jobVocational"));
             Assert.Equal("[{\"sort_id\":\"13\", \"sort_name\":\"服务员\"},{\"sort_id\":\"14\", \"sort_name\":\"厨师\"}]", browser.Get(q + "jobSort&pid=7"));
             Assert.Equal("[]", browser.Get(q + "jobSort&pid=999"));
-        }
-
-        /// <summary>Browser.PostBack without System.Web's HttpUtility, whose first use in the test AppDomain under Mono swaps in
-        /// System.Web's configuration, after which conStr is no longer found: posts the page's hidden fields and the given ones.</summary>
-        private static string PostBack(Browser browser, string path, params string[] nameValues)
-        {
-            var names = nameValues.Where((v, i) => i % 2 == 0).ToList();
-            var form = Regex.Matches(browser.Get(path), "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"").Cast<Match>()
-                .Where(m => !names.Contains(m.Groups[1].Value))
-                .Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)))
-                .Concat(names.Select((n, i) => new KeyValuePair<string, string>(n, nameValues[2 * i + 1])));
-            return browser.Post(path, form.ToList());
         }
 
         /// <summary>A news item through Bzp_Info.Add as the back office adds one; returns its GuID.</summary>
