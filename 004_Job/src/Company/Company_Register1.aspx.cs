@@ -4,6 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using zp_Biz;
+using zp_Model;
+using Job.Common;
 
 namespace Job.Company
 {
@@ -12,6 +14,7 @@ namespace Job.Company
        
  
         public string newPersonal = "";
+        public string msg = "";
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -38,6 +41,25 @@ namespace Job.Company
                     newPersonal = newPersonal + " <li class=\"lst1 li0 \" ><a title=\"" + username + "\" href=\"/ResumeDetail_" + resid + ".html\"><span class=\"red\"><b>" + username + "</b></span>期望<span class=\"red\">" +  JobSortName + "</span>职位 <span class=\"red\">" + workYearName + "</span>年工作经验</a></li>";                  
 
                 }
+            }
+            else
+            {
+                //注册第一步：用户、公司、计数和隐私设置在一个事务中写入，然后登录并进入第二步
+                zp_UserBiz ub = new zp_UserBiz();
+                Mzp_Config cfg = Bzp_Config.Instance.GetModelCache();
+                zp_User user = new zp_User { User_Name = Request.Form["txtUserName"], User_Pwd = SoftClass.Instance.MD5(Request.Form["txtPassword"]), User_Email = Request.Form["txtEmail"], User_Type = 1, User_Role = cfg.WebCompanyUserRole, User_EndTim = DateTime.Now.AddDays(cfg.WebCompanyDay) };
+                if (ub.User_Repeat(user) || ub.User_EmailRepeat(user))
+                {
+                    msg = "该用户名或电子邮件已被注册!";
+                    return;
+                }
+                int userId;
+                ub.User_Register(user, new zp_Company { Com_Name = Request.Form["txtCompanyName"], Com_Phone = Request.Form["txtLinkPhone"], Com_People = Request.Form["txtLinkPerson"] }, out userId);
+                SoftClass.Instance.SetByKey("UserName", user.User_Name);
+                SoftClass.Instance.SetByKey("UserID", userId.ToString());
+                SoftClass.Instance.SetByKey("UserRole", user.User_Role.ToString());
+                SoftClass.Instance.SetByKey("UserType", "1");
+                Response.Redirect("Company_RegisterTwo.aspx");
             }
            
         }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CompanyBasicInfo.aspx.cs" Inherits="Job.Ashx.Company.CompanyBasicInfo" %>
