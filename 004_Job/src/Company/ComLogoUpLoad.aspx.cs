@@ -71,7 +71,7 @@ namespace Job.Company
                     foreach (string temp in yunxingpath)
                     {
                         tmepath += temp;
-                        if (!System.IO.Directory.Exists(tmepath))
+                        if (tmepath != "" && !System.IO.Directory.Exists(tmepath)) // 根目录的路径以分隔符开头，第一段为空
                         {
                             System.IO.Directory.CreateDirectory(tmepath);
                         }

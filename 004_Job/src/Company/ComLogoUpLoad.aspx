@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ComLogoUpLoad.aspx.cs" Inherits="Job.Company.ComLogoUpLoad" %>
