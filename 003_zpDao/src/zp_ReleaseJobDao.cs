@@ -411,7 +411,6 @@ namespace zp_Dao
                         Update_ReleaseJobEndTime(reljobupEnd);
                     }
                 }
-                return true;
             }
             return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param) > 0;
         }

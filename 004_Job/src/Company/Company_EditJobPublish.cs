@@ -55,6 +55,7 @@ namespace Job.Company
                 txtLinkPhone = comM.Com_Phone;
 
                 zp_ReleaseJob model = Flag();
+                if (model == null) Response.Redirect("/Error.aspx?id=6", true);
                 txtEndTime.Value = model.Rel_EndTime;
                 txtJobName.Value = model.Rel_Name;
                 txtPeopleNum.Value = model.Rel_Number.ToString();

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ComJobPublish.ashx.cs" Class="Job.Ashx.Company.ComJobPublish" %>

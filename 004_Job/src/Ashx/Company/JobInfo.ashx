@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="JobInfo.ashx.cs" Class="Job.Ashx.Company.JobInfo" %>
