@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="CompanyResume.ashx.cs" Class="Job.Ashx.Company.CompanyResume" %>

@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Friend.aspx.cs" Inherits="Job.Company.Company_GetResume" %>
+<%@ Register Src="~/Company/UserControl/Top.ascx" TagName="Top" TagPrefix="uc" %>
+<%@ Register Src="~/Company/UserControl/Bottom.ascx" TagName="Bottom" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>收到的简历</title></head>
+<body>
+<form id="form1" runat="server">
+<uc:Top ID="Head" runat="server" />
+<h3>收到的简历</h3>
+<p><select id="jobID" runat="server"></select> 工作年限：<select id="selWorkYearLower" runat="server"></select> 学历：<select id="selDegreeLower" runat="server"></select>
+姓名：<input type="text" id="txtUserName" runat="server" /> <input type="button" value="搜索" onclick="load(1)" /> <input type="button" value="删除选中" onclick="deleteCr(checkedIds())" /> <span id="msg"></span></p>
+<div id="list"></div>
+<p><a href="javascript:void(0)" onclick="go(-1)">上一页</a> 第 <span id="pageNo"></span> / <span id="pageTotal"></span> 页 <a href="javascript:void(0)" onclick="go(1)">下一页</a></p>
+<uc:Bottom ID="btom" runat="server" />
+</form>
+<script type="text/javascript">
+var page = 1;
+function ajax(method, url, data, done) {
+    var x = new XMLHttpRequest();
+    x.open(method, url, true);
+    x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+    x.onload = function () { done(x.responseText); };
+    x.send(data);
+}
+function show(t) { document.getElementById('msg').innerHTML = t; }
+function go(d) {
+    if (page + d >= 1 && page + d <= parseInt(document.getElementById('pageCount').value)) load(page + d);
+}
+function list(header, url) {
+    ajax('GET', url, null, function (t) {
+        document.getElementById('list').innerHTML = '<table><tr>' + header + '</tr>' + t + '</table>';
+        document.getElementById('pageNo').innerHTML = page;
+        document.getElementById('pageTotal').innerHTML = document.getElementById('pageCount').value;
+    });
+}
+function checkedIds() {
+    var ids = [], boxes = document.getElementById('list').getElementsByTagName('input');
+    for (var i = 0; i < boxes.length; i++) if (boxes[i].type == 'checkbox' && boxes[i].checked) ids.push(boxes[i].value);
+    return ids.join(',');
+}
+function load(p) {
+    page = p;
+    list('<th></th><th>姓名</th><th>应聘职位</th><th>简历名称</th><th>投递时间</th><th>性别</th><th>学历</th><th>工作年限</th><th>求职信</th><th>操作</th>', '/Ashx/Company/Com_Page.aspx?ver=comRescumePage&username=' + encodeURIComponent(document.getElementById('txtUserName').value) + '&jobID=' + encodeURIComponent(document.getElementById('jobID').value) + '&q=' + encodeURIComponent(document.getElementById('selDegreeLower').value) + '&w=' + encodeURIComponent(document.getElementById('selWorkYearLower').value) + '&page=' + p);
+}
+function deleteCr(ids) {
+    if (ids == '' || !confirm('确定要删除吗？')) return;
+    ajax('POST', '/Ashx/Company/CompanyResume.ashx', 'ver=deleteComResume&stow=0&sd=' + ids, function (t) { show(t == 'ok' ? '删除成功！' : t); load(page); });
+}
+load(1);
+</script>
+</body>
+</html>
