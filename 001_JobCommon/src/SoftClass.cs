@@ -202,7 +202,6 @@ namespace Job.Common
             mail.Priority = System.Net.Mail.MailPriority.Normal; // 优先级
             System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient();
 
-            client.UseDefaultCredentials = true;
             client.Credentials = new System.Net.NetworkCredential(sendUser, sendPass);
             client.Host = host;//设置发送邮箱的SMTP服务器 
 

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ComInterview.ashx.cs" Class="Job.Ashx.Company.ComInterview" %>
