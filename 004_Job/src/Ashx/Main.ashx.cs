@@ -68,6 +68,14 @@ namespace Job.Ashx
                     var com_id = SoftClass.Instance.GetByKey("UserID");
                     var res_ID = context.Request.Form["res_ID"]; //被查看的简历ID
                     var notLogin = ValidatorPage.ValidateCompanyCook("UserID");
+                    if (notLogin)
+                    {
+                        string err = "<div style=\"color:Red;margin-top:20px;font-size:14px;\">您不是企业用户，或者没有登陆,请登陆企业账号!</div>";
+                        context.Response.Clear();
+                        context.Response.Write(err);
+                        context.Response.End();
+                        return;
+                    }
                     string nan = "";
 
                     zp_BasicTableBiz bf = zp_BasicTableBiz.Instance;
@@ -82,14 +90,6 @@ namespace Job.Ashx
                     mzp_company.User_ID = ConvertHelper.ToInt32(SoftClass.Instance.GetByKey("UserID"));
                     mzp_company = mzp_company_.GetCompany(mzp_company);
                     var userMs = mzp_UserBiz.GetUserAllInfo(com_id);
-                    if (notLogin)
-                    {
-                        string err = "<div style=\"color:Red;margin-top:20px;font-size:14px;\">您不是企业用户，或者没有登陆,请登陆企业账号!</div>";
-                        context.Response.Clear();
-                        context.Response.Write(err);
-                        context.Response.End();
-                        return;
-                    }
                     if (DateTime.Now.AddDays(-1) > userMs.User_EndTim)
                     {
                         nan = "<div style=\"color:Red;margin-top:20px;font-size:14px;\">对不起,您的会员已经到期,不能查看联系方式,请[<a href=\"#\" style=\"text-decoration:underline;color:#d53b5f\">续费</a>]!</div>";
