@@ -10,13 +10,6 @@ namespace Job.Tests
     /// <summary>Company: register in two steps, log in, dashboard, profile, logo and password.</summary>
     public class CompanyAccountTests
     {
-        static CompanyAccountTests()
-        {
-            // Mono's HttpUtility.HtmlDecode (Browser.PostBack) would otherwise load its encoder from the web
-            // configuration, which swaps this process's configuration and loses the conStr connection string.
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
-        }
-
         private static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAAAAAAALAAAAAABAAEAAAICRAEAOw==");
 
         private static Browser LoggedIn(string name, string password = Make.Password)
