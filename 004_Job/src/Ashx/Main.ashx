@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Main.ashx.cs" Class="Job.Ashx.Main" %>
