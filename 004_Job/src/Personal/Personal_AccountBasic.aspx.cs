@@ -35,7 +35,7 @@ namespace Job.Personal
                 bd = Convert.ToDateTime(model.Ub_Birthday).ToString("yyyy-MM-dd");
             }
             string gt = "";
-            if (string.Equals(model.Ub_GraduationTime.ToString(), "0001/1/1 0:00:00") == false)
+            if (!string.IsNullOrEmpty(model.Ub_GraduationTime))
             {
                 gt = Common.ConvertHelper.ToDateTime(model.Ub_GraduationTime).ToString("yyyy-MM-dd");
             }
