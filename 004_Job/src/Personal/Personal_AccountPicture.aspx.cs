@@ -81,13 +81,13 @@ namespace Job.Personal
                 if (!Directory.Exists(LocalPath))
                 {
                     // Each missing level is created in turn from the drive root; the first piece
-                    // is the drive, e.g. "C:".
+                    // is the drive, e.g. "C:", or empty for a path from the root "/".
                     string[] DictArr = LocalPath.Split(new char[] { '\\' });
                     string path = "";
                     foreach (string str in DictArr)
                     {
                         path += str;
-                        if (!Directory.Exists(path))
+                        if (path != "" && !Directory.Exists(path))
                         {
                             Directory.CreateDirectory(path);
                         }
