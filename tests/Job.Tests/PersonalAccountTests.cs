@@ -36,7 +36,7 @@ namespace Job.Tests
         {
             var browser = new Browser();
             string name = Site.Unique("王"), email = name.Substring(1) + "@example.com";
-            string page = Submit(browser, "/Personal/Personal_Register.aspx", "txtUserName", name, "txtPassword", "pw1234", "txtEmail", email, "btnRegister", "注册");
+            string page = browser.PostBack("/Personal/Personal_Register.aspx", "txtUserName", name, "txtPassword", "pw1234", "txtEmail", email, "btnRegister", "注册");
 
             Assert.EndsWith("/Personal/RegisterOK.aspx", browser.Location.AbsolutePath);
             Assert.Contains(name, page);
@@ -57,9 +57,9 @@ namespace Job.Tests
             string email = name.Substring(1) + "@example.com";
             var browser = new Browser();
 
-            string page = Submit(browser, "/Personal/Personal_Register.aspx", "txtUserName", name, "txtPassword", "pw1234", "txtEmail", other + "@example.com", "btnRegister", "注册");
+            string page = browser.PostBack("/Personal/Personal_Register.aspx", "txtUserName", name, "txtPassword", "pw1234", "txtEmail", other + "@example.com", "btnRegister", "注册");
             Assert.Contains("注册失败", page);
-            page = Submit(browser, "/Personal/Personal_Register.aspx", "txtUserName", other, "txtPassword", "pw1234", "txtEmail", email, "btnRegister", "注册");
+            page = browser.PostBack("/Personal/Personal_Register.aspx", "txtUserName", other, "txtPassword", "pw1234", "txtEmail", email, "btnRegister", "注册");
             Assert.Contains("注册失败", page);
             Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_User where user_Name=@n or user_Email=@e", new SqlParameter("@n", name), new SqlParameter("@e", email))));
             Assert.Null(UserColumn("user_ID", other));
@@ -178,21 +178,9 @@ namespace Job.Tests
         {
             var fields = new System.Collections.Generic.List<string> { "__EVENTTARGET", button, "__EVENTARGUMENT", "" };
             fields.AddRange(more);
-            if (data == null) return Submit(browser, "/Personal/Personal_AccountPicture.aspx", fields.ToArray());
             fields.InsertRange(0, new[] { "__VIEWSTATE", ViewState(browser.Get("/Personal/Personal_AccountPicture.aspx")) });
+            if (data == null) return browser.Post("/Personal/Personal_AccountPicture.aspx", fields.ToArray());
             return browser.PostFile("/Personal/Personal_AccountPicture.aspx", "FileUpload_Movie", fileName, data, fields.ToArray());
-        }
-
-        /// <summary>
-        /// Posts a page's form back with its view state and the given fields only. Browser.PostBack is not used: its
-        /// HttpUtility.HtmlDecode makes Mono's System.Web take over ConfigurationManager in the test process, after
-        /// which the connection string can no longer be read.
-        /// </summary>
-        private static string Submit(Browser browser, string path, params string[] nameValues)
-        {
-            var fields = new System.Collections.Generic.List<string> { "__VIEWSTATE", ViewState(browser.Get(path)) };
-            fields.AddRange(nameValues);
-            return browser.Post(path, fields.ToArray());
         }
 
         private static string ViewState(string page)
@@ -206,11 +194,11 @@ namespace Job.Tests
             string name;
             int userId;
             var browser = Seeker(out name, out userId);
-            string page = Submit(browser, "/Personal/Personal_AccountPassword.aspx", "txtOldPwd", "wrong", "txtNewPwd", "new789", "btnSave", "修改");
+            string page = browser.PostBack("/Personal/Personal_AccountPassword.aspx", "txtOldPwd", "wrong", "txtNewPwd", "new789", "btnSave", "修改");
             Assert.Contains("原密码错误", page);
             Assert.Equal(SoftClass.Instance.MD5(Make.Password), UserColumn("user_Pwd", name));
 
-            page = Submit(browser, "/Personal/Personal_AccountPassword.aspx", "txtOldPwd", Make.Password, "txtNewPwd", "new789", "btnSave", "修改");
+            page = browser.PostBack("/Personal/Personal_AccountPassword.aspx", "txtOldPwd", Make.Password, "txtNewPwd", "new789", "btnSave", "修改");
             Assert.Contains("密码修改成功", page);
             var other = new Browser();
             Assert.Equal("登陆失败,用户名或密码错误!", Login(other, name, Make.Password));
@@ -225,7 +213,7 @@ namespace Job.Tests
             var browser = Seeker(out name, out userId);
             Assert.Contains(name, browser.Get("/Personal/Personal_JobAgent.aspx"));
 
-            Submit(browser, "/Personal/Personal_JobAgent.aspx", "__EVENTTARGET", "Personal_LeftManagement2$btnExit");
+            browser.PostBack("/Personal/Personal_JobAgent.aspx", "__EVENTTARGET", "Personal_LeftManagement2$btnExit");
             Assert.Equal("/", browser.Location.AbsolutePath);
             Assert.Equal("", browser.Cookie("UserID"));
             Assert.Equal("", browser.Cookie("UserType"));
