@@ -459,7 +459,7 @@ namespace Job.Personal
                 string userType = SoftClass.Instance.GetByKey("UserType");
                 if (userType == "0")
                 {
-                    if (ValidatorPage.ValidateID(user_ID, res_ID))
+                    if (ValidatorPage.ValidateID(SoftClass.Instance.GetByKey("UserID"), res_ID))
                     {
                         res.Output.Write("操作非法!");
                         res.Flush();

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="EditResume.ashx.cs" Class="Job.Personal.ajax.EditResume" %>

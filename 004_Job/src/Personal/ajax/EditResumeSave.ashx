@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="EditResumeSave.cs" Class="Job.Personal.ajax.EditResumeSave" %>

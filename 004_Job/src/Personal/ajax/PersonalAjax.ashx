@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="PersonalAjax.ashx.cs" Class="Job.Personal.ajax.PersonalAjax" %>
