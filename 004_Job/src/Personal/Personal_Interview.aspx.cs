@@ -19,7 +19,7 @@ namespace Job.Personal
         {
             if (ValidatorPage.ValidatePersonalCook("UserID"))
             {
-                Response.Redirect("Personal_Login.aspx", false);
+                Response.Redirect("Personal_Login.aspx");
             }
         }
 

@@ -29,7 +29,7 @@ namespace Job.Personal
         {
             if (ValidatorPage.ValidatePersonalCook("UserID"))
             {
-                base.Response.Redirect("Personal_Login.aspx", false);
+                base.Response.Redirect("Personal_Login.aspx");
             }
             this.rel_ID = base.Request.QueryString["rid"];
             this.com_ID = base.Request.QueryString["cid"];
@@ -46,6 +46,24 @@ namespace Job.Personal
                 this.ddlLetter.Enabled = false;
                 this.txtLetter.Enabled = false;
             }
+            else
+            {
+                this.apply();
+            }
+        }
+
+        private void apply()
+        {
+            string uid = SoftClass.Instance.GetByKey("UserID");
+            string res_ID = base.Request.Form["checkedResume"];
+            if (string.IsNullOrEmpty(res_ID))
+            {
+                base.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"请选择简历!\");</script>");
+                return;
+            }
+            new zp_JobApplyBiz().Insert_JobApply(new zp_Model.zp_JobApply { User_ID = int.Parse(uid), Cuser_ID = int.Parse(this.checkuid), Rel_ID = ConvertHelper.ToInt32(this.rel_ID) });
+            new zp_CompanyResumeBiz().Insert_CompanyResume(new zp_Model.zp_CompanyResume { User_ID = int.Parse(this.checkuid), Com_ID = ConvertHelper.ToInt32(this.com_ID), Rel_ID = ConvertHelper.ToInt32(this.rel_ID), Puser_ID = int.Parse(uid), Res_ID = ConvertHelper.ToInt32(res_ID), Cr_Stow = 0, Jl_ID = ConvertHelper.ToInt32(base.Request.Form[this.ddlLetter.UniqueID]) });
+            base.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"申请成功!\");</script>");
         }
 
         public void getCheckuid()

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="JobInfo.aspx.cs" Inherits="Job.Ashx.Job.JobInfo" %>

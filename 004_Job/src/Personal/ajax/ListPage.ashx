@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ListPage.ashx.cs" Class="Job.Personal.ajax.ListPage" %>
