@@ -49,7 +49,7 @@ namespace Job.Personal
                 if (!string.IsNullOrEmpty(strNoe))
                 {
                     strNoe = strNoe.Replace("'", "''");
-                    strWhere += "and ( r.rel_Name like '%" + strNoe + "%' or c.com_Name like '%" + strNoe + "%' or r.rel_Description like '%" + strNoe + "%')";
+                    strWhere += " and ( r.rel_Name like '%" + strNoe + "%' or c.com_Name like '%" + strNoe + "%' or r.rel_Description like '%" + strNoe + "%')";
                 }
 
                 //九月份修改，增加时间查询功能

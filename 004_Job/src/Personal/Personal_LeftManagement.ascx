@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="Personal_LeftManagement.ascx.cs" Inherits="Job.Personal.Personal_LeftManagement" %>
+<div class="left"><a href="/Personal/Personal_Management.aspx">管理首页</a> | <a href="/Personal/Personal_MyResume.aspx">我的简历</a> | <a href="/Personal/Personal_Letter.aspx">求职信</a> | <asp:LinkButton ID="btnExit" runat="server" OnClick="btnExit_Click" CausesValidation="false">退出</asp:LinkButton></div>
