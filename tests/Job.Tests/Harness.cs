@@ -104,7 +104,7 @@ namespace Job.Tests
             {
                 string name = Attr(m.Value, "name"), type = (Attr(m.Value, "type") ?? "text").ToLower();
                 if (name == null || type == "submit" || type == "image" || type == "button" || type == "file") continue;
-                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(m.Value, "checked", RegexOptions.IgnoreCase)) continue;
+                if ((type == "checkbox" || type == "radio") && !Regex.IsMatch(m.Value, "\\schecked\\b", RegexOptions.IgnoreCase)) continue;
                 form[name] = WebUtility.HtmlDecode(Attr(m.Value, "value") ?? (type == "checkbox" ? "on" : ""));
             }
             foreach (Match m in Regex.Matches(page, "<select[^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))

@@ -128,10 +128,10 @@ namespace Job.Tests
             string page = b.Get(url);
             Assert.Contains(jobName, page);
             Assert.Contains("应聘用简历", page);
-            Assert.Contains("请选择简历", Submit(b, url));
+            Assert.Contains("请选择简历", b.PostBack(url));
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=" + uid)));
 
-            Assert.Contains("申请成功", Submit(b, url, "checkedResume", rid.ToString(), "ddlLetter", jl));
+            Assert.Contains("申请成功", b.PostBack(url, "checkedResume", rid.ToString(), "ddlLetter", jl));
             Assert.Equal(rel, Convert.ToInt32(Site.Scalar("select rel_ID from zp_JobApply where user_ID=" + uid)));
             int total, pages;
             var rows = new zp_CompanyResumeBiz().GetComResPage("8", "1", company.User_ID.ToString(), "", "-1", "1", "1", out total, out pages).Tables[0];
@@ -221,17 +221,17 @@ namespace Job.Tests
         {
             int uid, otherUid;
             Browser b = Seeker(out uid);
-            Assert.Contains("求职信一", Submit(b, "/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
+            Assert.Contains("求职信一", b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=" + uid).ToString();
             Assert.Equal("您好：<br />我想应聘。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=" + jl));
-            Submit(b, "/Personal/Personal_Letter.aspx", "txtTitle", "", "txtContent", "没有标题", "ImageButton1.x", "1", "ImageButton1.y", "1");
+            b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "", "txtContent", "没有标题", "ImageButton1.x", "1", "ImageButton1.y", "1");
             Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=" + uid)));
 
             string update = "/Personal/Personal_Letter.aspx?action=update&jl_ID=" + jl;
             Browser other = Seeker(out otherUid);
             other.Get(update);
             Assert.Equal("/Personal/Personal_Error.aspx", other.Location.AbsolutePath);
-            Assert.Contains("求职信二", Submit(b, update, "txtTitle", "求职信二", "txtContent", "您好", "ImageButton1.x", "1", "ImageButton1.y", "1"));
+            Assert.Contains("求职信二", b.PostBack(update, "txtTitle", "求职信二", "txtContent", "您好", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             Assert.Equal("求职信二", Site.Scalar("select jl_Title from zp_JobLetter where jl_ID=" + jl));
             b.Get("/Personal/Personal_Letter.aspx?action=delete&jl_ID=" + jl);
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=" + uid)));
@@ -257,14 +257,6 @@ namespace Job.Tests
             var b = new Browser();
             Assert.Equal("ok", b.Post("/Ashx/UserLogin.aspx", "ver", "personalLogin", "txtUsername", name, "txtPassword", Make.Password, "chk", ""));
             return b;
-        }
-
-        /// <summary>Posts a page's form back with its hidden fields and the given ones. (Browser.PostBack decodes with
-        /// System.Web's HttpUtility, which under Mono swaps this test domain's configuration and loses conStr.)</summary>
-        private static string Submit(Browser b, string path, params string[] fields)
-        {
-            var hidden = Regex.Matches(b.Get(path), "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"").Cast<Match>();
-            return b.Post(path, hidden.SelectMany(m => new[] { m.Groups[1].Value, m.Groups[2].Value }).Concat(fields).ToArray());
         }
 
         private static string Save(Browser b, int rid, string operation, params string[] fields)
