@@ -22,13 +22,6 @@ namespace Job.Tests
                 "ibut_Login.x", "1", "ibut_Login.y", "1");
         }
 
-        private static Browser Admin()
-        {
-            var browser = new Browser();
-            Login(browser, "admin", "admin888");
-            return browser;
-        }
-
         private static int Count(string sql, params SqlParameter[] parameters)
         {
             return Convert.ToInt32(Site.Scalar(sql, parameters));
@@ -98,7 +91,7 @@ namespace Job.Tests
         [Fact]
         public void AnAdministratorWithANewRoleSeesOnlyThePartOfTheMenuItsRoleHolds()
         {
-            var admin = Admin();
+            var admin = Make.Admin();
             string roleName = Site.Unique("留言组");
             // The tree: 系统管理 is node 0; its children in menu order are 管理员列表 .. 更新缓存, 留言管理 the sixth.
             string page = admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName,
@@ -135,7 +128,7 @@ namespace Job.Tests
         [Fact]
         public void AddAdminRefusesATakenLoginAndChangesAnAdministrator()
         {
-            var admin = Admin();
+            var admin = Make.Admin();
             string login = Site.Unique("adm");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", Site.Unique("组"), "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "甲", "txtLogin", login, "txtPass", "p1", "dropRole", "1", "BtnSave", "保存");
@@ -158,7 +151,7 @@ namespace Job.Tests
         [Fact]
         public void AdminAndRoleListsDeleteTheTickedRowsButNeverTheFirst()
         {
-            var admin = Admin();
+            var admin = Make.Admin();
             string login = Site.Unique("adm"), roleName = Site.Unique("组"), name = Site.Unique("丁");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", name, "txtLogin", login, "txtPass", "p1", "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName, "BtnSave", "保存");
@@ -187,7 +180,7 @@ namespace Job.Tests
             {
                 Title = title, Content = "网站很好用", UName = "李四", UPhone = "13800000000", UEmail = "li@example.com", Type = ""
             });
-            var admin = Admin();
+            var admin = Make.Admin();
 
             string page = admin.Get("/Admin/Sys/Message.aspx");
             Assert.Contains(title, page);
@@ -201,7 +194,7 @@ namespace Job.Tests
         [Fact]
         public void IndustriesAreAddedRenamedAndFlaggedAndShowInTheSiteLists()
         {
-            var admin = Admin();
+            var admin = Make.Admin();
             string name = Site.Unique("行业");
             string page = admin.PostBack("/Admin/Sys/Trade.aspx", "txtTName", name, "txtSort", "3", "btnAdd", "增加");
             Assert.Contains("增加成功", page);
@@ -227,7 +220,7 @@ namespace Job.Tests
         {
             string file = Path.Combine(Environment.GetEnvironmentVariable("RUN_DIR") ?? "../../.run/test", "open", "CacheFile", "Cache_Ad.txt");
             File.WriteAllText(file, "old");
-            var admin = Admin();
+            var admin = Make.Admin();
 
             Assert.StartsWith("更新成功!", admin.Get("/Admin/Caches.aspx"));
             Assert.True(DateTime.Parse(File.ReadAllText(file)) > DateTime.Now.AddMinutes(-5));
@@ -236,7 +229,7 @@ namespace Job.Tests
         [Fact]
         public void LogOutRemovesTheAdminCookies()
         {
-            var admin = Admin();
+            var admin = Make.Admin();
             Assert.Equal("admin", admin.Cookie("xn_UserName"));
 
             admin.Get("/Admin/LogOut.aspx");

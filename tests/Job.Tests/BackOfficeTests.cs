@@ -15,15 +15,6 @@ namespace Job.Tests
     {
         private const string Sys = "/Admin/Ajax/AdminSys.ashx?ty=";
 
-        private static Browser Admin()
-        {
-            var b = new Browser();
-            string code = b.CheckCode();
-            b.PostBack("/Admin/U88Joblogincqwxccba2011.aspx", "txt_UserName", "admin", "txt_Password", "admin888",
-                "txt_CheckCode", code, "ibut_Login.x", "1", "ibut_Login.y", "1");
-            return b;
-        }
-
         /// <summary>Posts the page's form (hidden and text fields) with a file, as its upload button does.</summary>
         private static string Upload(Browser b, string path, string page, string field, string file, string button)
         {
@@ -55,7 +46,7 @@ namespace Job.Tests
         [Fact]
         public void KindsAreListedAddedChangedAndDeletedForTheirTypeOnly()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("类");
             string page = b.PostBack("/Admin/Info/InfoType.aspx", "InfoTypei$txtKindName", name, "InfoTypei$dropFather", "41",
                 "InfoTypei$txtIdDesc", "7", "InfoTypei$btnSave", "保存");
@@ -80,7 +71,7 @@ namespace Job.Tests
         [Fact]
         public void AdWithItsImageShowsOnThePublicPagesUntilSwitchedOff()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("广告");
             string page = Upload(b, "/Admin/Ad/AdEdit.aspx", b.Get("/Admin/Ad/AdEdit.aspx"), "FileUpload1", "a.gif", "Button1");
             string img = Regex.Match(page, "<span id=\"labimg\">([^<]+)</span>").Groups[1].Value;
@@ -103,7 +94,7 @@ namespace Job.Tests
         [Fact]
         public void AdListShowsAndDeletesAds()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("广告");
             b.PostBack("/Admin/Ad/AdEdit.aspx", "txtAdName", name, "rdoAlign", "1", "BtnSave", "保存");
             string page = b.Get("/Admin/Ad/AdManage.aspx");
@@ -117,7 +108,7 @@ namespace Job.Tests
         [Fact]
         public void NewsWithItsKindIsPublishedChangedListedAndDeleted()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string kind = Site.Unique("类"), title = Site.Unique("资讯");
             b.PostBack("/Admin/Info/InfoType.aspx", "InfoTypei$txtKindName", kind, "InfoTypei$btnSave", "保存");
             string kindId = Scalar("select ID from zp_Kinds where KindName=@id", kind).ToString();
@@ -142,7 +133,7 @@ namespace Job.Tests
         [Fact]
         public void JobFairWithItsImageIsPublishedChangedAndDeleted()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string title = Site.Unique("招聘会");
             string page = Upload(b, "/Admin/Recruitment/ZpEdit.aspx", b.Get("/Admin/Recruitment/ZpEdit.aspx"), "FileUpload1", "z.jpg", "Button1");
             string img = Regex.Match(page, "<span id=\"Label1\">([^<]+)</span>").Groups[1].Value;
@@ -165,7 +156,7 @@ namespace Job.Tests
         [Fact]
         public void LinkWithItsLogoIsAddedChangedAndDeletedWithTheFile()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("链接");
             string page = Upload(b, "/Admin/Link/LinkManage.aspx", b.Get("/Admin/Link/LinkManage.aspx"), "fileUp", "l.gif", "btnUpload");
             string logo = Regex.Match(page, "<span id=\"labFile\">([^<]+)</span>").Groups[1].Value;
@@ -189,7 +180,7 @@ namespace Job.Tests
         [Fact]
         public void RegisteredCompanyIsApprovedOrDeletedFromTheAuditList()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("co"), other = Site.Unique("co");
             zp_Company c = Make.Company(name, false), d = Make.Company(other, false);
             Assert.Contains(">" + c.Com_Name + "</a>", b.Get("/Admin/User/CompanyAudit.aspx?ViewKey=" + name));
@@ -208,7 +199,7 @@ namespace Job.Tests
         [Fact]
         public void LockedCompanyCannotLogInUntilUnlockedAndIsRecommended()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("co");
             zp_Company c = Make.Company(name);
             b.Post(Sys + "ComStatus", "comid", c.User_ID.ToString(), "coms", "1");
@@ -224,7 +215,7 @@ namespace Job.Tests
         [Fact]
         public void CompanyGetsAnotherMembershipLevelWithItsLimits()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("co");
             zp_Company c = Make.Company(name);
             Scalar("update zp_RoleIsCount set ResumeBrowse=9 where user_ID=@id", c.User_ID);
@@ -242,7 +233,7 @@ namespace Job.Tests
         [Fact]
         public void CompanyIsDeletedWithItsRowsAndItsPasswordIsReset()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("co");
             zp_Company c = Make.Company(name);
             int job = Make.Job(c, "会计");
@@ -262,7 +253,7 @@ namespace Job.Tests
         [Fact]
         public void CompanyDetailsAreEditedWithinTheLevelsResumeBrowseTotal()
         {
-            var b = Admin();
+            var b = Make.Admin();
             zp_Company c = Make.Company();
             string page = b.Get("/Admin/User/Company_Edit.aspx?cid=" + c.User_ID);
             Assert.Contains("<span id=\"labBr\">" + Bzp_CompanyConfig.Instance.Get(1).ResumeBrowse + "</span>", page);
@@ -280,10 +271,10 @@ namespace Job.Tests
         [Fact]
         public void SeekerInformationIsAddedAndEditedThenPasswordResetAndSeekerDeleted()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string name = Site.Unique("pe");
             int id;
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out id);
+            id = Make.Seeker(name);
             string path = "/Admin/User/PersonEdit.aspx?pid=" + id;
             Assert.Contains("保存成功", b.PostBack(path, "txtName", "李四", "sex", "rdbSex2", "txtBirthday", "1990-01-02", "txtLianXi1", "13800000000", "BtnSave", "保存"));
             string page = b.PostBack(path, "ddlJuZhu1", "1000", "__EVENTTARGET", "ddlJuZhu1");
@@ -304,7 +295,7 @@ namespace Job.Tests
         [Fact]
         public void PostingIsEditedRefreshedPutInTheSitemapAndDeleted()
         {
-            var b = Admin();
+            var b = Make.Admin();
             string job = Site.Unique("职位");
             zp_Company c = Make.Company();
             int rel = Make.Job(c, job);
@@ -330,7 +321,7 @@ namespace Job.Tests
         [Fact]
         public void MembershipLevelLimitsAreChangedAndReadForItsCompanies()
         {
-            var b = Admin();
+            var b = Make.Admin();
             Mzp_CompanyConfig before = Bzp_CompanyConfig.Instance.Get(2);
             try
             {

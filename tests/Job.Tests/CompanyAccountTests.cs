@@ -12,13 +12,6 @@ namespace Job.Tests
     {
         private static readonly byte[] Gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAAAAAAALAAAAAABAAEAAAICRAEAOw==");
 
-        private static Browser LoggedIn(string name, string password = Make.Password)
-        {
-            var browser = new Browser();
-            Assert.Equal("ok", browser.Post("/Ashx/UserLogin.aspx", "ver", "companyLogin", "txtUsername", name, "txtPassword", password));
-            return browser;
-        }
-
         private static string[] Profile(string email)
         {
             return new[] { "ver", "companyBasicSave", "hidCompanyPorperty", "3", "hidCalling", "3", "selSize", "3", "selArea", "1000", "selArea1", "1001",
@@ -90,7 +83,7 @@ namespace Job.Tests
         {
             zp_Company company = Make.Company(approved: false);
             int relId = Make.Job(company, "会计主管");
-            Browser browser = LoggedIn(company.Com_Name.Substring(4));
+            Browser browser = Make.LogIn("companyLogin", company.Com_Name.Substring(4));
             string page = browser.Get("/Company/Company_Management1.aspx");
             Assert.Contains("普通会员", page);
             Assert.Contains("<td>发布职位</td><td>1</td><td>5</td>", page);
@@ -109,7 +102,7 @@ namespace Job.Tests
         public void ProfileSavesAndRefusesAnotherUsersEmailOrTooLongText()
         {
             zp_Company company = Make.Company(), other = Make.Company();
-            Browser browser = LoggedIn(company.Com_Name.Substring(4));
+            Browser browser = Make.LogIn("companyLogin", company.Com_Name.Substring(4));
             string email = Site.Unique("new") + "@example.com";
             Assert.Equal("{\"message\":\"ok\"}", browser.Post("/Ashx/Company/CompanyBasicInfo.aspx", Profile(email)));
             string page = browser.Get("/Company/Company_AccountBasic1.aspx");
@@ -128,7 +121,7 @@ namespace Job.Tests
         public void LogoUploadsAnImageAndRefusesOtherFiles()
         {
             zp_Company company = Make.Company();
-            Browser browser = LoggedIn(company.Com_Name.Substring(4));
+            Browser browser = Make.LogIn("companyLogin", company.Com_Name.Substring(4));
             Assert.Equal("{\"message\":\"error\",\"pic\":\"\"}", browser.PostFile("/Company/ComLogoUpLoad.aspx", "fileLogo", "a.gif", System.Text.Encoding.ASCII.GetBytes("not an image")));
             string answer = browser.PostFile("/Company/ComLogoUpLoad.aspx", "fileLogo", "logo.gif", Gif);
             string pic = new zp_PhotoBiz().GetPhoto(company.User_ID.ToString()).P_UserPhotoPath;
@@ -144,11 +137,11 @@ namespace Job.Tests
         {
             zp_Company company = Make.Company();
             string name = company.Com_Name.Substring(4);
-            Browser browser = LoggedIn(name);
+            Browser browser = Make.LogIn("companyLogin", name);
             Assert.Contains("原密码错误!", browser.PostBack("/Company/Company_AccountPassword.aspx", "txtOldPwd", "wrong", "txtNewPwd", "new456"));
             Assert.Contains("密码修改成功!", browser.PostBack("/Company/Company_AccountPassword.aspx", "txtOldPwd", Make.Password, "txtNewPwd", "new456"));
             Assert.Equal("登陆失败,用户名或密码错误!", new Browser().Post("/Ashx/UserLogin.aspx", "ver", "companyLogin", "txtUsername", name, "txtPassword", Make.Password));
-            LoggedIn(name, "new456");
+            Assert.Equal("ok", new Browser().Post("/Ashx/UserLogin.aspx", "ver", "companyLogin", "txtUsername", name, "txtPassword", "new456"));
         }
     }
 }

@@ -24,16 +24,13 @@ namespace Job.Tests
         {
             string name = Site.Unique("co");
             company = Make.Company(name, approved);
-            var browser = new Browser();
-            Assert.Equal("ok", browser.Post("/Ashx/UserLogin.aspx", "ver", "companyLogin", "txtUsername", name, "txtPassword", Make.Password));
-            return browser;
+            return Make.LogIn("companyLogin", name);
         }
 
         /// <summary>A job seeker with basic information and a resume, made through the Biz calls of the registration and resume editor.</summary>
         private static int[] Seeker(string name)
         {
-            int uid;
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out uid);
+            int uid = Make.Seeker(name);
             new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
             {
                 User_ID = uid, Ub_Name = name, Ub_Birthday = new DateTime(1990, 5, 1), Ub_Hight = "170", Ub_Contry = "中国", Mz_ID = 1,

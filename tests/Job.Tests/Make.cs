@@ -28,6 +28,32 @@ namespace Job.Tests
             return new zp_CompanyBiz().GetCompanyByUserID(userId.ToString());
         }
 
+        /// <summary>A job seeker registered through zp_UserBiz.User_RegisterPer as the registration page does; returns its user_ID.</summary>
+        public static int Seeker(string name, string email = null)
+        {
+            int userId;
+            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = email ?? name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Password), User_Type = 0 }, out userId);
+            return userId;
+        }
+
+        /// <summary>A browser logged in through Ashx/UserLogin.aspx as the login forms post (ver companyLogin or personalLogin).</summary>
+        public static Browser LogIn(string ver, string name)
+        {
+            var browser = new Browser();
+            Xunit.Assert.Equal("ok", browser.Post("/Ashx/UserLogin.aspx?ver=" + ver, "txtUsername", name, "txtPassword", Password));
+            return browser;
+        }
+
+        /// <summary>A browser logged in to the back office through its login page, as the schema's admin.</summary>
+        public static Browser Admin()
+        {
+            var browser = new Browser();
+            string code = browser.CheckCode();
+            browser.PostBack("/Admin/U88Joblogincqwxccba2011.aspx", "txt_UserName", "admin", "txt_Password", "admin888",
+                "txt_CheckCode", code, "ibut_Login.x", "1", "ibut_Login.y", "1");
+            return browser;
+        }
+
         /// <summary>A job of the company, through zp_ReleaseJobBiz.Insert_ReleaseJob; returns its rel_ID.</summary>
         public static int Job(zp_Company company, string name)
         {

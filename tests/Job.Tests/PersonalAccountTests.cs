@@ -15,10 +15,8 @@ namespace Job.Tests
         private static Browser Seeker(out string name, out int userId)
         {
             name = Site.Unique("张");
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name.Substring(1) + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out userId);
-            var browser = new Browser();
-            Assert.Equal("ok", Login(browser, name, Make.Password));
-            return browser;
+            userId = Make.Seeker(name, name.Substring(1) + "@example.com");
+            return Make.LogIn("personalLogin", name);
         }
 
         private static string Login(Browser browser, string name, string password)

@@ -253,10 +253,8 @@ namespace Job.Tests
         private static Browser Seeker(out int uid)
         {
             string name = Site.Unique("p");
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out uid);
-            var b = new Browser();
-            Assert.Equal("ok", b.Post("/Ashx/UserLogin.aspx", "ver", "personalLogin", "txtUsername", name, "txtPassword", Make.Password, "chk", ""));
-            return b;
+            uid = Make.Seeker(name);
+            return Make.LogIn("personalLogin", name);
         }
 
         private static string Save(Browser b, int rid, string operation, params string[] fields)

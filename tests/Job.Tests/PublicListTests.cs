@@ -26,8 +26,7 @@ namespace Job.Tests
         /// </summary>
         private static int Resume(string name, bool wish = true)
         {
-            int uid;
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = name + "@example.com", User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out uid);
+            int uid = Make.Seeker(name);
             new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
             {
                 User_ID = uid, Ub_Name = "李" + name, Ub_Sex = 0, Ub_MarryState = 2, Ub_Birthday = new DateTime(1990, 1, 1), Ub_Hight = "175",
@@ -51,13 +50,6 @@ namespace Job.Tests
                 Edu_SchoolAddress = "成都", Pro_ID = 2, Edu_ProName = "软件工程", Qua_ID = 6, Edu_ProRemark = ""
             });
             return res;
-        }
-
-        private static Browser Login(string ver, string name)
-        {
-            var b = new Browser();
-            Assert.Equal("ok", b.Post("/Ashx/UserLogin.aspx?ver=" + ver, "txtUsername", name, "txtPassword", Make.Password));
-            return b;
         }
 
         private static int Count(string sql)
@@ -145,12 +137,12 @@ namespace Job.Tests
 
             string seeker = Site.Unique("seek");
             Resume(seeker);
-            Assert.Contains("联系电话：0832-1234567", Login("personalLogin", seeker).Get("/Job/Job_JobDetail_" + job + ".html"));
+            Assert.Contains("联系电话：0832-1234567", Make.LogIn("personalLogin", seeker).Get("/Job/Job_JobDetail_" + job + ".html"));
 
             // A resume without its job intention (trade 1) is not complete enough to see the contacts.
             string partial = Site.Unique("seek");
             Resume(partial, wish: false);
-            page = Login("personalLogin", partial).Get("/Job/Job_JobDetail_" + job + ".html");
+            page = Make.LogIn("personalLogin", partial).Get("/Job/Job_JobDetail_" + job + ".html");
             Assert.Contains("您的简历还没有完善", page);
             Assert.DoesNotContain("0832-1234567", page);
 
@@ -195,10 +187,10 @@ namespace Job.Tests
             Assert.Contains("软件工程师", page);
             Assert.DoesNotContain("13912345678", page);
             Assert.Equal(1, Count("select res_Count from zp_Resume where res_ID=" + res));
-            Assert.Contains("13912345678", Login("personalLogin", name).Get("/ResumeDetail_" + res + ".html"));
+            Assert.Contains("13912345678", Make.LogIn("personalLogin", name).Get("/ResumeDetail_" + res + ".html"));
 
             zp_Company company = Company(3);
-            Browser com = Login("companyLogin", company.Com_Name.Substring(4));
+            Browser com = Make.LogIn("companyLogin", company.Com_Name.Substring(4));
             page = com.Get("/ResumeDetail_" + res + ".html");
             Assert.Contains("立即获取联系方式", page);
             Assert.DoesNotContain("13912345678", page);
@@ -216,7 +208,7 @@ namespace Job.Tests
         {
             int res = Resume(Site.Unique("seek"));
             zp_Company fresh = Company(3), full = Company(3);
-            Browser b = Login("companyLogin", fresh.Com_Name.Substring(4));
+            Browser b = Make.LogIn("companyLogin", fresh.Com_Name.Substring(4));
             Assert.Contains("收藏成功", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
             Assert.Equal(1, Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
             b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
@@ -233,7 +225,7 @@ namespace Job.Tests
             {
                 new Bzp_Interview().Insert_Interview(new Mzp_Interview { Company_ID = full.User_ID, Person_ID = 1, res_ID = i + 1, EndDate = DateTime.Now, Contents = "" });
             }
-            b = Login("companyLogin", full.Com_Name.Substring(4));
+            b = Make.LogIn("companyLogin", full.Com_Name.Substring(4));
             Assert.Contains("您的人才库已经达到上限", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
             Assert.Contains("您的邀请面试次数已经达到上限", b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5"));
         }
