@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Job.Common;
@@ -246,8 +245,7 @@ namespace Job.Tests
             Assert.Equal(Ok, browser.Post(Send, form));
             var received = new Bzp_Interview().GetPersonalList(new Mzp_Interview { Person_ID = seeker[0] }).Tables[0];
             Assert.Contains("邀请您参加:<b>\"测试工程师\"</b>的面试", (string)received.Rows[0]["Contents"]);
-            for (int i = 0; i < 100 && !(File.Exists(Site.SmtpLog) && File.ReadAllText(Site.SmtpLog).Contains(name + "@example.com")); i++) Thread.Sleep(100);
-            Assert.Contains(name + "@example.com", File.ReadAllText(Site.SmtpLog));
+            Assert.Contains("测试工程师", Site.Mail(name + "@example.com"));
             Assert.Contains("24小时内不能重复", browser.Post(Send, form));
 
             Assert.Contains(name, browser.Get(ComPage + "comInterviewPage&keys="));

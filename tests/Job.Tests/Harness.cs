@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Job.Common;
 using Job.DBUtility;
 
@@ -38,6 +41,31 @@ namespace Job.Tests
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>The decoded body of the mail to the address, as the mail server printed it (the site sends it asynchronously).</summary>
+        public static string Mail(string address)
+        {
+            for (int i = 0; i < 60; i++)
+            {
+                string log;
+                using (var reader = new StreamReader(new FileStream(Site.SmtpLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    log = reader.ReadToEnd();
+                string message = Regex.Split(log, "-+ MESSAGE FOLLOWS -+").FirstOrDefault(m => m.Contains("To: " + address) && m.Contains("END MESSAGE"));
+                if (message != null)
+                {
+                    string[] parts = message.Replace("\r", "").Split(new[] { "\n\n" }, 2, StringSplitOptions.None);
+                    string body = Regex.Replace(parts[1], "\n-+ END MESSAGE -+[\\s\\S]*", "");
+                    if (parts[0].Contains("Content-Transfer-Encoding: base64"))
+                        return Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", "")));
+                    if (parts[0].Contains("quoted-printable"))
+                        return Regex.Replace(body.Replace("=\n", ""), "(=[0-9A-Fa-f]{2})+", m => Encoding.UTF8.GetString(
+                            m.Value.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).Select(h => Convert.ToByte(h, 16)).ToArray()));
+                    return body;
+                }
+                Thread.Sleep(500);
+            }
+            throw new Exception("no mail to " + address + " in " + Site.SmtpLog);
         }
 
         /// <summary>First column of the first row of a query on the test database, through the project's SqlHelper.</summary>

@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Job.Common;
 using zp_Biz;
 using zp_Model;
@@ -141,7 +137,7 @@ namespace Job.Tests
 
             string sent = browser.PostBack("/PassWordGet.aspx", "txtName", name, "txtEmiail", email, "__EVENTTARGET", "btnOk");
             Assert.Contains("密码找回成功", sent);
-            string mail = MailTo(email);
+            string mail = Site.Mail(email);
             string password = Regex.Match(mail, "新密码是：(\\d+)").Groups[1].Value;
             Assert.Contains("尊敬的" + name, mail);
             Assert.NotEqual("", password);
@@ -192,29 +188,5 @@ namespace Job.Tests
             return (string)Site.Scalar("select G_ID from zp_ZhaoPinHui where Title=@t", new SqlParameter("@t", title));
         }
 
-        /// <summary>The decoded body of the mail to the address, as the mail server printed it (the site sends it asynchronously).</summary>
-        private static string MailTo(string address)
-        {
-            for (int i = 0; i < 60; i++)
-            {
-                string log;
-                using (var reader = new StreamReader(new FileStream(Site.SmtpLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    log = reader.ReadToEnd();
-                string message = Regex.Split(log, "-+ MESSAGE FOLLOWS -+").FirstOrDefault(m => m.Contains("To: " + address) && m.Contains("END MESSAGE"));
-                if (message != null)
-                {
-                    string[] parts = message.Replace("\r", "").Split(new[] { "\n\n" }, 2, StringSplitOptions.None);
-                    string body = Regex.Replace(parts[1], "\n-+ END MESSAGE -+[\\s\\S]*", "");
-                    if (parts[0].Contains("Content-Transfer-Encoding: base64"))
-                        return Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", "")));
-                    if (parts[0].Contains("quoted-printable"))
-                        return Regex.Replace(body.Replace("=\n", ""), "(=[0-9A-Fa-f]{2})+", m => Encoding.UTF8.GetString(
-                            m.Value.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).Select(h => Convert.ToByte(h, 16)).ToArray()));
-                    return body;
-                }
-                Thread.Sleep(500);
-            }
-            throw new Exception("no mail to " + address + " in " + Site.SmtpLog);
-        }
     }
 }
