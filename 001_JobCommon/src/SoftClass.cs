@@ -93,6 +93,7 @@ namespace Job.Common
             aCookie.Value = HttpUtility.UrlEncode(b ? DESEncrypt.Encrypt(Value) : Value);
 
             HttpContext.Current.Response.AppendCookie(aCookie);
+            HttpContext.Current.Request.Cookies.Set(aCookie);
         }
         public void SetByKey(string CookiesName, string Value)
         {
@@ -114,6 +115,7 @@ namespace Job.Common
             aCookie.Expires = DateTime.Now.AddHours(ExpiresTime);
 
             HttpContext.Current.Response.AppendCookie(aCookie);
+            HttpContext.Current.Request.Cookies.Set(aCookie);
         }
 
 

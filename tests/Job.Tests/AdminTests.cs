@@ -40,7 +40,7 @@ namespace Job.Tests
         public void AdminLogsInAndSeesTheFramesAndTheWholeMenuOfItsRole()
         {
             int count = Count("select AdminCount from zp_Admin where ID=1");
-            int logs = Count("select count(*) from zp_Log where LogContent='使用登陆名admin登陆成功!'");
+            int logs = Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'");
             var browser = new Browser();
 
             string frames = Login(browser, "admin", "admin888");
@@ -55,7 +55,7 @@ namespace Job.Tests
             Assert.Equal(count + 1, Count("select AdminCount from zp_Admin where ID=1"));
             Assert.Equal("127.0.0.1", Site.Scalar("select AdminIp from zp_Admin where ID=1"));
             Assert.True((DateTime)Site.Scalar("select AdminDate from zp_Admin where ID=1") > DateTime.Now.AddMinutes(-5));
-            Assert.Equal(logs + 1, Count("select count(*) from zp_Log where LogContent='使用登陆名admin登陆成功!'"));
+            Assert.Equal(logs + 1, Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'"));
 
             string menu = browser.Get("/Admin/ManageLeft.aspx");
             Assert.Contains("<a href='/Admin/Sys/AdminManage.aspx' target='main'>管理员列表</a>", menu);
