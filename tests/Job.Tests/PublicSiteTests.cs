@@ -124,11 +124,23 @@ namespace Job.Tests
         }
 
         [Fact]
+        public void RecommendingAJobMailsTheFriendAndAWrongCaptchaIsRefused()
+        {
+            string friend = Site.Unique("friend") + "@example.com", job = Site.Unique("推荐职位");
+            int rel = Make.Job(Make.Company(), job);
+            var browser = new Browser();
+            Assert.Contains("recommendYouFriends", browser.Get("/Job/Job_JobDetail_" + rel + ".html"));
+            string code = browser.CheckCode(), mail = "/Ashx/Mail.aspx?ver=recommendYouFriends";
+            Assert.Equal("验证码错误!", browser.Post(mail, "code", code == "0000" ? "1111" : "0000", "email", friend, "username", "王五", "info", job));
+            Assert.Equal("ok", browser.Post(mail, "code", browser.CheckCode(), "email", friend, "username", "王五", "info", "<a href=\"/Job/Job_JobDetail_" + rel + ".html\">" + job + "</a>"));
+            Assert.Contains(job, Site.Mail(friend));
+        }
+
+        [Fact]
         public void PasswordRequestMailsANewPasswordThatLogsInAndAWrongEmailIsRefused()
         {
             string name = Site.Unique("per"), email = name + "@example.com";
-            int userId;
-            new zp_UserBiz().User_RegisterPer(new zp_User { User_Name = name, User_Email = email, User_Pwd = SoftClass.Instance.MD5(Make.Password), User_Type = 0 }, out userId);
+            int userId = Make.Seeker(name, email);
             var browser = new Browser();
 
             string refused = browser.PostBack("/PassWordGet.aspx", "txtName", name, "txtEmiail", "other@example.com", "__EVENTTARGET", "btnOk");

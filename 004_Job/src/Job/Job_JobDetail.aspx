@@ -25,7 +25,7 @@
 <h3>职位描述</h3>
 <div><%= dtRel.Rows[0]["rel_Description"] %></div>
 <div><%= dtRel.Rows[0]["rel_Rest"] %></div>
-<div><a id="btnApplication" runat="server">申请该职位</a></div>
+<div><a id="btnApplication" runat="server">申请该职位</a> <a href="javascript:void(0)" onclick="saveJob()">收藏职位</a></div>
 <h3>联系方式</h3>
 <div id="_postion_contact_" runat="server"></div>
 <h3>公司简介</h3>
@@ -38,6 +38,16 @@
 <div><%= dtcom.Rows[0]["com_Info"] %></div>
 <h3>该公司的其他职位</h3>
 <ul><%= GetJob() %></ul>
+<h3>推荐给好友</h3>
+<p>您的名字：<input type="text" id="recName" /> 好友邮箱：<input type="text" id="recEmail" /> 验证码：<input type="text" id="recCode" size="4" /> <img src="/CheckCode.aspx" alt="验证码" onclick="this.src='/CheckCode.aspx?'+Math.random()" /> <input type="button" value="推荐" onclick="recommend()" /></p>
+<script type="text/javascript">
+function post(url, data, done) { var x = new XMLHttpRequest(); x.open('POST', url, true); x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded'); x.onload = function () { done(x.responseText); }; x.send(data); }
+function saveJob() { post('/Ashx/Job/JobInfo.aspx', 'ver=jFavorites&cuser_ID=<%= dtcom.Rows[0]["User_ID"] %>&rel_ID=<%= rel_ID %>', function (t) { alert(t == 'ok' ? '收藏成功!' : '请先登录个人会员!'); }); }
+function recommend() {
+  var v = function (id) { return encodeURIComponent(document.getElementById(id).value); };
+  post('/Ashx/Mail.aspx', 'ver=recommendYouFriends&code=' + v('recCode') + '&email=' + v('recEmail') + '&username=' + v('recName') + '&info=' + encodeURIComponent('<a href="' + location.href + '">' + document.title + '</a>'), function (t) { alert(t == 'ok' ? '推荐成功!' : t); });
+}
+</script>
 <uc:WebFoot ID="buttomfoot" runat="server" />
 </body>
 </html>
