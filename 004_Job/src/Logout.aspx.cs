@@ -14,7 +14,7 @@ namespace Job
             global::Job.Common.SoftClass.Instance.RemoveByKey("UserName");
             global::Job.Common.SoftClass.Instance.RemoveByKey("UserRole");
             global::Job.Common.SoftClass.Instance.RemoveByKey("UserType");
-            Response.Redirect("/index.aspx");
+            Response.Redirect("/Index.aspx");
         }
     }
 }

@@ -124,6 +124,18 @@ namespace Job.Tests
         }
 
         [Fact]
+        public void LogoutClearsTheLoginCookiesAndGoesHome()
+        {
+            zp_Company company = Make.Company();
+            Browser browser = Make.LogIn("companyLogin", company.Com_Name.Substring(4));
+            Assert.Equal(company.User_ID.ToString(), browser.Cookie("UserID"));
+            browser.Get("/Logout.aspx");
+            Assert.Equal("/Index.aspx", browser.Location.AbsolutePath);
+            Assert.Equal(System.Net.HttpStatusCode.OK, browser.Status);
+            Assert.Equal("", browser.Cookie("UserID") + browser.Cookie("UserName") + browser.Cookie("UserRole") + browser.Cookie("UserType"));
+        }
+
+        [Fact]
         public void RecommendingAJobMailsTheFriendAndAWrongCaptchaIsRefused()
         {
             string friend = Site.Unique("friend") + "@example.com", job = Site.Unique("推荐职位");

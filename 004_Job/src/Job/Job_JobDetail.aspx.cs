@@ -187,9 +187,9 @@ namespace Job.Job
                 }
             }
             //跳转用
-            btnApplication.HRef = "/personal/Personal_Edit.aspx?ResumeID=" + resID;
+            btnApplication.HRef = "/Personal/Personal_Edit.aspx?ResumeID=" + resID;
             btnApplication.Target = "_blank";
-            return "<dl><dd><font color=red>您的简历还没有完善，要查看公司的联系方式。</font>[<a href='/personal/Personal_Edit.aspx?ResumeID=" + resID + "' target='_blank'>请完善简历</a>]</dd><dl>";
+            return "<dl><dd><font color=red>您的简历还没有完善，要查看公司的联系方式。</font>[<a href='/Personal/Personal_Edit.aspx?ResumeID=" + resID + "' target='_blank'>请完善简历</a>]</dd><dl>";
         }
         /// <summary>
         /// 公司的最新职位

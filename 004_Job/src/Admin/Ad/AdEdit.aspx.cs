@@ -86,13 +86,13 @@ namespace Job.Admin.Ad
             {
                 Bzp_AdManage.Instance.Add(m);
                 Bzp_AdManage.Instance.ClearCache();
-                Response.Write("<script>alert('添加成功!');window.location='/admin/Ad/AdEdit.aspx'</script>");
+                Response.Write("<script>alert('添加成功!');window.location='/Admin/Ad/AdEdit.aspx'</script>");
             }
             else
             {
                 m.ID = int.Parse(Request.QueryString["adid"]);
                 Bzp_AdManage.Instance.Update(m);
-                Response.Write("<script>alert('修改成功!');window.location='/admin/Ad/AdManage.aspx'</script>");
+                Response.Write("<script>alert('修改成功!');window.location='/Admin/Ad/AdManage.aspx'</script>");
             }
             SoftClass.Instance.ResFile(System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "CacheFile\\Cache_Ad.txt");
         }
