@@ -22,11 +22,6 @@ namespace Job.Tests
                 "ibut_Login.x", "1", "ibut_Login.y", "1");
         }
 
-        private static int Count(string sql, params SqlParameter[] parameters)
-        {
-            return Convert.ToInt32(Site.Scalar(sql, parameters));
-        }
-
         /// <summary>Posts a grid page back with the rows whose hidden id is in ids ticked, as the named link button.</summary>
         private static string TickAndPost(Browser browser, string path, string button, params object[] ids)
         {
@@ -39,8 +34,8 @@ namespace Job.Tests
         [Fact]
         public void AdminLogsInAndSeesTheFramesAndTheWholeMenuOfItsRole()
         {
-            int count = Count("select AdminCount from zp_Admin where ID=1");
-            int logs = Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'");
+            int count = Site.Count("select AdminCount from zp_Admin where ID=1");
+            int logs = Site.Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'");
             var browser = new Browser();
 
             string frames = Login(browser, "admin", "admin888");
@@ -52,10 +47,10 @@ namespace Job.Tests
             Assert.Equal("1", browser.Cookie("xn_RoleId"));
             Assert.Equal("管理员", browser.Cookie("xn_AName"));
             Assert.Equal("2", browser.Cookie("xn_Type"));
-            Assert.Equal(count + 1, Count("select AdminCount from zp_Admin where ID=1"));
+            Assert.Equal(count + 1, Site.Count("select AdminCount from zp_Admin where ID=1"));
             Assert.Equal("127.0.0.1", Site.Scalar("select AdminIp from zp_Admin where ID=1"));
             Assert.True((DateTime)Site.Scalar("select AdminDate from zp_Admin where ID=1") > DateTime.Now.AddMinutes(-5));
-            Assert.Equal(logs + 1, Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'"));
+            Assert.Equal(logs + 1, Site.Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'"));
 
             string menu = browser.Get("/Admin/ManageLeft.aspx");
             Assert.Contains("<a href='/Admin/Sys/AdminManage.aspx' target='main'>管理员列表</a>", menu);
@@ -79,7 +74,7 @@ namespace Job.Tests
             page = Login(browser, name, "wrong");
             Assert.Contains("alert(\"用户名或密码不正确！\")", page);
             Assert.Equal("", browser.Cookie("xn_UserName"));
-            Assert.Equal(1, Count("select count(*) from zp_Log where LogContent=@c and LogIp='127.0.0.1'",
+            Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c and LogIp='127.0.0.1'",
                 new SqlParameter("@c", "使用登陆名" + name + "登陆失败!")));
 
             page = Login(browser, "admin", "wrong");
@@ -97,14 +92,14 @@ namespace Job.Tests
             string page = admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName,
                 "tvRole_cs_0", "on", "tvRole_cs_0_5", "on", "BtnSave", "保存");
             Assert.Contains("增加成功", page);
-            int roleId = Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
+            int roleId = Site.Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
             Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where ID=" + roleId));
 
             string login = Site.Unique("adm");
             page = admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "留言员", "txtLogin", login, "txtPass", "secret1",
                 "dropRole", roleId.ToString(), "BtnSave", "保存");
             Assert.Contains("增加成功", page);
-            Assert.Equal(roleId, Count("select RoleId from zp_Admin where AdminLogin=@l and AdminPass=@p",
+            Assert.Equal(roleId, Site.Count("select RoleId from zp_Admin where AdminLogin=@l and AdminPass=@p",
                 new SqlParameter("@l", login), new SqlParameter("@p", SoftClass.Instance.MD5("secret1"))));
 
             var user = new Browser();
@@ -132,18 +127,18 @@ namespace Job.Tests
             string login = Site.Unique("adm");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", Site.Unique("组"), "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "甲", "txtLogin", login, "txtPass", "p1", "dropRole", "1", "BtnSave", "保存");
-            int id = Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
+            int id = Site.Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
 
             string page = admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "乙", "txtLogin", login, "txtPass", "p2", "BtnSave", "保存");
             Assert.Contains("登陆名重复", page);
-            Assert.Equal(1, Count("select count(*) from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login)));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login)));
 
             // Changing the name leaves the role, and the password unless 修改密码 is ticked, as they were.
             page = admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "txtName", "丙", "BtnSave", "保存");
             Assert.Contains("修改成功", page);
             Assert.Equal("丙", Site.Scalar("select AdminName from zp_Admin where ID=" + id));
             Assert.Equal(SoftClass.Instance.MD5("p1"), Site.Scalar("select AdminPass from zp_Admin where ID=" + id));
-            Assert.Equal(1, Count("select RoleId from zp_Admin where ID=" + id));
+            Assert.Equal(1, Site.Count("select RoleId from zp_Admin where ID=" + id));
             admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "CheckBox1", "on", "txtPass", "p3", "BtnSave", "保存");
             Assert.Equal(SoftClass.Instance.MD5("p3"), Site.Scalar("select AdminPass from zp_Admin where ID=" + id));
         }
@@ -155,21 +150,21 @@ namespace Job.Tests
             string login = Site.Unique("adm"), roleName = Site.Unique("组"), name = Site.Unique("丁");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", name, "txtLogin", login, "txtPass", "p1", "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName, "BtnSave", "保存");
-            int id = Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
-            int roleId = Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
+            int id = Site.Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
+            int roleId = Site.Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
 
             string page = admin.Get("/Admin/Sys/AdminManage.aspx");
             Assert.Contains(login, page);
             Assert.Contains("AddAdmin.aspx?id=" + id, page);
             TickAndPost(admin, "/Admin/Sys/AdminManage.aspx", "linkDel", id, 1);
-            Assert.Equal(0, Count("select count(*) from zp_Admin where ID=" + id));
-            Assert.Equal(1, Count("select count(*) from zp_Admin where ID=1"));
-            Assert.Equal(1, Count("select count(*) from zp_Log where LogContent=@c", new SqlParameter("@c", "删除了管理员" + name)));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Admin where ID=" + id));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where ID=1"));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c", new SqlParameter("@c", "删除了管理员" + name)));
 
             Assert.Contains(roleName, admin.Get("/Admin/Sys/RoleManage.aspx"));
             TickAndPost(admin, "/Admin/Sys/RoleManage.aspx", "linkDel1", roleId, 1);
-            Assert.Equal(0, Count("select count(*) from zp_Role where ID=" + roleId));
-            Assert.Equal(1, Count("select count(*) from zp_Role where ID=1"));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Role where ID=" + roleId));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Role where ID=1"));
         }
 
         [Fact]
@@ -188,7 +183,7 @@ namespace Job.Tests
 
             page = TickAndPost(admin, "/Admin/Sys/Message.aspx", "linkDel", id);
             Assert.Contains("删除成功", page);
-            Assert.Equal(0, Count("select count(*) from zp_Message where ID=" + id));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Message where ID=" + id));
         }
 
         [Fact]
@@ -198,16 +193,16 @@ namespace Job.Tests
             string name = Site.Unique("行业");
             string page = admin.PostBack("/Admin/Sys/Trade.aspx", "txtTName", name, "txtSort", "3", "btnAdd", "增加");
             Assert.Contains("增加成功", page);
-            int id = Count("select trade_ID from zp_Trade where trade_Name=@n", new SqlParameter("@n", name));
+            int id = Site.Count("select trade_ID from zp_Trade where trade_Name=@n", new SqlParameter("@n", name));
 
             page = admin.Get("/Admin/Sys/Trade.aspx");
             string row = Regex.Match(page, "name=\"([^\"]+)\\$hidid\"[^>]*value=\"" + id + "\"").Groups[1].Value;
             page = admin.PostBackFrom(page, row + "$txt1", name + "改", row + "$txt3", "9", "__EVENTTARGET", "linkSave");
             Assert.Contains("保存成功", page);
-            Assert.Equal(9, Count("select sort from zp_Trade where trade_ID=" + id));
+            Assert.Equal(9, Site.Count("select sort from zp_Trade where trade_ID=" + id));
 
             admin.Get("/Admin/Sys/Trade.aspx?topid=0&tid=" + id);
-            Assert.Equal(1, Count("select IsTop from zp_Trade where trade_ID=" + id));
+            Assert.Equal(1, Site.Count("select IsTop from zp_Trade where trade_ID=" + id));
 
             // The industry list that BasicTableBiz.GetTrade hands CommonRequest's verCalling and the industry selects.
             var trades = new zp_Dao.BasicTableDao().GetTrade().Tables[0].Select("trade_ID=" + id);

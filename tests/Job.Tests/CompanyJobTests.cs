@@ -26,31 +26,11 @@ namespace Job.Tests
             return Make.LogIn("companyLogin", name);
         }
 
-        /// <summary>A job seeker with basic information and a resume, made through the Biz calls of the registration and resume editor.</summary>
+        /// <summary>A job seeker with basic information and a resume (Make.Resume): its user_ID and res_ID.</summary>
         private static int[] Seeker(string name)
         {
-            int uid = Make.Seeker(name);
-            new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
-            {
-                User_ID = uid, Ub_Name = name, Ub_Birthday = new DateTime(1990, 5, 1), Ub_Hight = "170", Ub_Contry = "中国", Mz_ID = 1,
-                City_CodeJZ = 1001, City_CodeHK = 1001, Cer_ID = 1, Ub_Certificate = "", Qua_ID = 6, Ub_GraduationTime = "2012-07-01", Pol_ID = 1,
-                Con1_ID = 1, Ub_ContactNumber1 = "13800001111", Con2_ID1 = 2, Ub_ContactNumber2 = "", Con2_ID2 = 0, Ub_ContactNumber3 = "",
-                Ub_Address = "成都市锦江区", Ub_Postcode = "610000", Ub_HomePage = ""
-            });
-            return new[] { uid, Resume(uid) };
-        }
-
-        /// <summary>A resume with its job wishes (sort 2 软件工程师, work time, level, nature), as the resume editor saves them.</summary>
-        private static int Resume(int uid)
-        {
-            var biz = new zp_ResumeBiz();
-            int res = int.Parse(biz.Add_ResumeName1(new zp_Resume { Res_Name = "软件工程师简历", User_ID = uid }));
-            biz.update_ResumeWish2(new zp_Resume
-            {
-                Res_ID = res, Trade_ID = 3, Sort_ID = 2, Jl_ID = 2, WorkTime_ID = 4, Jn_ID = 7, Jw_DaoGang = 2,
-                Jw_Trade = "计算机软件", Jw_JobSort = "软件工程师", Jw_CityName = "成都市", Jw_Remark = ""
-            });
-            return res;
+            int res = Make.Resume(name);
+            return new[] { Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=" + res)), res };
         }
 
         /// <summary>An application as the seeker's apply form will make it: zp_JobApply and the company's received row (cr_Stow 0).</summary>
@@ -211,7 +191,7 @@ namespace Job.Tests
             var pool = new zp_CompanyResumeBiz();
             for (int i = Bzp_CompanyConfig.Instance.Get(1).TalentPool.Value; i > 0; i--)
             {
-                pool.Insert_CompanyResume(new zp_CompanyResume { User_ID = company.User_ID, Com_ID = company.Com_ID, Puser_ID = seeker[0], Res_ID = Resume(seeker[0]), Cr_Stow = 1 });
+                pool.Insert_CompanyResume(new zp_CompanyResume { User_ID = company.User_ID, Com_ID = company.Com_ID, Puser_ID = seeker[0], Res_ID = Make.AddResume(seeker[0], "第二份"), Cr_Stow = 1 });
             }
             Assert.Contains("人才库已经达到上限", browser.Post(Stow, "ver", "rMoreFavorites", "sd", sd));
             Expire(company);
@@ -282,7 +262,7 @@ namespace Job.Tests
             string name = Site.Unique("孙");
             int[] seeker = Seeker(name);
             string html = browser.Post(Contact, "status", "", "user_id", seeker[0].ToString(), "res_ID", seeker[1].ToString());
-            Assert.Contains("手机：</div><div class=\"you\">13800001111", html);
+            Assert.Contains("手机：</div><div class=\"you\">13912345678", html);
             Assert.Contains(name + "@example.com", html);
             Assert.Equal(1, Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", company.User_ID));
             Assert.Equal(seeker[1].ToString(), browser.Cookie("ress_ID"));
@@ -316,7 +296,7 @@ namespace Job.Tests
             string doc = browser.Get(Export + seeker[1]);
             Assert.Equal("application/vnd.ms-word", browser.ContentType);
             Assert.Contains(name, doc);
-            Assert.Contains("13800001111", doc);
+            Assert.Contains("13912345678", doc);
             Assert.Equal(1, Count("select ResumeDown from zp_RoleIsCount where user_ID=@id", company.User_ID));
         }
 

@@ -68,6 +68,12 @@ namespace Job.Tests
             throw new Exception("no mail to " + address + " in " + Site.SmtpLog);
         }
 
+        /// <summary>The count a query answers on the test database.</summary>
+        public static int Count(string sql, params SqlParameter[] parameters)
+        {
+            return Convert.ToInt32(Scalar(sql, parameters));
+        }
+
         /// <summary>First column of the first row of a query on the test database, through the project's SqlHelper.</summary>
         public static object Scalar(string sql, params SqlParameter[] parameters)
         {

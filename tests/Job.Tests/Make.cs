@@ -36,6 +36,47 @@ namespace Job.Tests
             return userId;
         }
 
+        /// <summary>
+        /// A job seeker registered with basic information and a resume, through the Biz calls the registration and resume
+        /// pages make; returns the res_ID.
+        /// </summary>
+        public static int Resume(string name, bool wish = true)
+        {
+            int uid = Seeker(name);
+            new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
+            {
+                User_ID = uid, Ub_Name = "李" + name, Ub_Sex = 0, Ub_MarryState = 2, Ub_Birthday = new DateTime(1990, 1, 1), Ub_Hight = "175",
+                Ub_Contry = "中国", Mz_ID = 1, City_CodeJZ = 1001, City_CodeHK = 1001, Cer_ID = 1, Ub_Certificate = "510100199001010000",
+                Qua_ID = 6, Ub_GraduationTime = "2012-07-01", Pol_ID = 1, Con1_ID = 1, Ub_ContactNumber1 = "13912345678", Con2_ID1 = 2,
+                Ub_ContactNumber2 = "", Con2_ID2 = 0, Ub_ContactNumber3 = "", Ub_Postcode = "610000", Ub_Address = "成都市武侯区", Ub_HomePage = ""
+            });
+            return AddResume(uid, name, wish);
+        }
+
+        /// <summary>
+        /// A resume of the seeker with its job intention (sort 2 软件工程师; wish=false leaves it unset, trade and sort 1) and
+        /// one education, as the resume editor saves them; returns the res_ID.
+        /// </summary>
+        public static int AddResume(int uid, string name, bool wish = true)
+        {
+            var biz = new zp_ResumeBiz();
+            int res = int.Parse(biz.Add_ResumeName1(new zp_Resume { Res_Name = "简历" + name, User_ID = uid, Res_State = 0 }));
+            if (wish)
+            {
+                biz.update_ResumeWish2(new zp_Resume
+                {
+                    Res_ID = res, User_ID = uid, Trade_ID = 3, Sort_ID = 2, Jl_ID = 2, WorkTime_ID = 4, Jn_ID = 7, Jw_DaoGang = 2,
+                    Jw_Trade = "计算机软件", Jw_JobSort = "软件工程师", Jw_CityName = "成都市", Jw_WillMoney = 5000, Jw_Remark = ""
+                });
+            }
+            new zp_EducationBiz().Insert_Education1(new zp_Education
+            {
+                Res_ID = res, User_ID = uid, Edu_BeginTime = "2008-09", Edu_EndTime = "2012-07", Edu_School = "四川大学" + name,
+                Edu_SchoolAddress = "成都", Pro_ID = 2, Edu_ProName = "软件工程", Qua_ID = 6, Edu_ProRemark = ""
+            });
+            return res;
+        }
+
         /// <summary>A browser logged in through Ashx/UserLogin.aspx as the login forms post (ver companyLogin or personalLogin).</summary>
         public static Browser LogIn(string ver, string name)
         {

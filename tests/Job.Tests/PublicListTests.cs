@@ -20,43 +20,6 @@ namespace Job.Tests
             return c;
         }
 
-        /// <summary>
-        /// A job seeker registered with basic info, a resume and one education, through the Biz calls the
-        /// resume pages make (EditResumeSave); wish=false leaves the job intention unset (trade and sort 1).
-        /// </summary>
-        private static int Resume(string name, bool wish = true)
-        {
-            int uid = Make.Seeker(name);
-            new zp_UserBasicInfoBiz().Add_UserBasicInfo(new zp_UserBasicInfo
-            {
-                User_ID = uid, Ub_Name = "李" + name, Ub_Sex = 0, Ub_MarryState = 2, Ub_Birthday = new DateTime(1990, 1, 1), Ub_Hight = "175",
-                Ub_Contry = "中国", Mz_ID = 1, City_CodeJZ = 1001, City_CodeHK = 1001, Cer_ID = 1, Ub_Certificate = "510100199001010000",
-                Qua_ID = 6, Ub_GraduationTime = "2012-07-01", Pol_ID = 1, Con1_ID = 1, Ub_ContactNumber1 = "13912345678", Con2_ID1 = 2,
-                Ub_ContactNumber2 = "", Con2_ID2 = 0, Ub_ContactNumber3 = "", Ub_Postcode = "610000", Ub_Address = "成都市武侯区", Ub_HomePage = ""
-            });
-            var biz = new zp_ResumeBiz();
-            int res = int.Parse(biz.Add_ResumeName1(new zp_Resume { Res_Name = "简历" + name, User_ID = uid, Res_State = 0 }));
-            if (wish)
-            {
-                biz.update_ResumeWish2(new zp_Resume
-                {
-                    Res_ID = res, User_ID = uid, Trade_ID = 3, Sort_ID = 2, Jl_ID = 2, WorkTime_ID = 4, Jn_ID = 7, Jw_DaoGang = 2,
-                    Jw_Trade = "计算机软件", Jw_JobSort = "软件工程师", Jw_CityName = "成都市", Jw_WillMoney = 5000, Jw_Remark = ""
-                });
-            }
-            new zp_EducationBiz().Insert_Education1(new zp_Education
-            {
-                Res_ID = res, User_ID = uid, Edu_BeginTime = "2008-09", Edu_EndTime = "2012-07", Edu_School = "四川大学" + name,
-                Edu_SchoolAddress = "成都", Pro_ID = 2, Edu_ProName = "软件工程", Qua_ID = 6, Edu_ProRemark = ""
-            });
-            return res;
-        }
-
-        private static int Count(string sql)
-        {
-            return Convert.ToInt32(Site.Scalar(sql));
-        }
-
         [Fact]
         public void NewJobShowsInTheLatestListUnderItsCategorySubCategoryAndIndustry()
         {
@@ -113,7 +76,7 @@ namespace Job.Tests
         public void AdvancedSearchFindsAResumeByKeywordAndNotInAnotherIndustry()
         {
             string name = Site.Unique("seek");
-            int res = Resume(name);
+            int res = Make.Resume(name);
             var b = new Browser();
             string found = b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
             Assert.Equal("/Resume/Resume_AdvanceSearch.aspx", b.Location.AbsolutePath);
@@ -133,15 +96,15 @@ namespace Job.Tests
             Assert.Contains("/Personal/Personal_ToApply.aspx?cid=" + company.Com_ID + "&amp;rid=" + job, page);
             Assert.Contains("免费注册", page);
             Assert.DoesNotContain("0832-1234567", page);
-            Assert.Equal(1, Count("select rel_Count from zp_ReleaseJob where rel_ID=" + job));
+            Assert.Equal(1, Site.Count("select rel_Count from zp_ReleaseJob where rel_ID=" + job));
 
             string seeker = Site.Unique("seek");
-            Resume(seeker);
+            Make.Resume(seeker);
             Assert.Contains("联系电话：0832-1234567", Make.LogIn("personalLogin", seeker).Get("/Job/Job_JobDetail_" + job + ".html"));
 
             // A resume without its job intention (trade 1) is not complete enough to see the contacts.
             string partial = Site.Unique("seek");
-            Resume(partial, wish: false);
+            Make.Resume(partial, wish: false);
             page = Make.LogIn("personalLogin", partial).Get("/Job/Job_JobDetail_" + job + ".html");
             Assert.Contains("您的简历还没有完善", page);
             Assert.DoesNotContain("0832-1234567", page);
@@ -161,7 +124,7 @@ namespace Job.Tests
             Assert.Contains("公司简介" + company.Com_Name.Substring(4), page);
             Assert.Contains("计算机软件", page);
             Assert.Contains("公司职位</a>", page);
-            Assert.Equal(1, Count("select com_Count from zp_Company where com_ID=" + company.Com_ID));
+            Assert.Equal(1, Site.Count("select com_Count from zp_Company where com_ID=" + company.Com_ID));
             b.Get("/Job/Job_CompanyDetail_999999.html");
             Assert.Equal("/Error.aspx?id=2", b.Location.PathAndQuery);
         }
@@ -170,7 +133,7 @@ namespace Job.Tests
         public void LatestResumesListACompleteResumeOnly()
         {
             string name = Site.Unique("seek"), partial = Site.Unique("seek");
-            int res = Resume(name), none = Resume(partial, wish: false);
+            int res = Make.Resume(name), none = Make.Resume(partial, wish: false);
             string page = new Browser().Get("/Resume/ResumeList_1.html");
             Assert.Contains("/ResumeDetail_" + res + ".html\">李" + name + "</a>", page);
             Assert.DoesNotContain("/ResumeDetail_" + none + ".html", page);
@@ -180,13 +143,13 @@ namespace Job.Tests
         public void ResumeDetailShowsTheResumeAndItsContactsToTheOwnerOrToACompanyThatUnlockedThem()
         {
             string name = Site.Unique("seek");
-            int res = Resume(name);
+            int res = Make.Resume(name);
             string page = new Browser().Get("/ResumeDetail_" + res + ".html");
             Assert.Contains("李" + name, page);
             Assert.Contains("四川大学" + name, page);
             Assert.Contains("软件工程师", page);
             Assert.DoesNotContain("13912345678", page);
-            Assert.Equal(1, Count("select res_Count from zp_Resume where res_ID=" + res));
+            Assert.Equal(1, Site.Count("select res_Count from zp_Resume where res_ID=" + res));
             Assert.Contains("13912345678", Make.LogIn("personalLogin", name).Get("/ResumeDetail_" + res + ".html"));
 
             zp_Company company = Company(3);
@@ -206,11 +169,11 @@ namespace Job.Tests
         [Fact]
         public void ResumeDetailButtonsCountTheCompanysOwnTalentPoolAndInterviews()
         {
-            int res = Resume(Site.Unique("seek"));
+            int res = Make.Resume(Site.Unique("seek"));
             zp_Company fresh = Company(3), full = Company(3);
             Browser b = Make.LogIn("companyLogin", fresh.Com_Name.Substring(4));
             Assert.Contains("收藏成功", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
-            Assert.Equal(1, Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
+            Assert.Equal(1, Site.Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
             b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
             Assert.Equal("/Company/Company_AppInterview.aspx", b.Location.AbsolutePath);
 
