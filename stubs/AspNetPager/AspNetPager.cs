@@ -1,12 +1,12 @@
 // AspNetPager: a small stand-in written for this project, NOT the original Wuqi.Webdiyer
 // AspNetPager control. It has only the members the site's pages use: PageSize, RecordCount,
-// CurrentPageIndex, UrlPaging, UrlRewritePattern, UrlPageIndexName and the PageChanged event.
+// CurrentPageIndex, UrlPaging, UrlRewritePattern and the PageChanged event.
 //
 // Behaviour:
 // - PageChanged is raised on the first (non-postback) load of the page, after Page_Load, so
 //   pages that bind their list only in PageChanged show their first page; and again when a
 //   page link posts back (postback mode).
-// - The current page comes from the query string (name UrlPageIndexName, default "page") on
+// - The current page comes from the query string (name "page") on
 //   every request in URL mode, and on the first GET in postback mode; in postback mode it is
 //   then kept in ViewState and set from the clicked link before PageChanged is raised.
 // - URL mode (UrlPaging="true" or a UrlRewritePattern set): links are plain <a href> URLs.
@@ -66,13 +66,6 @@ namespace Wuqi.Webdiyer
             set { ViewState["UrlRewritePattern"] = value; }
         }
 
-        /// <summary>Query-string name of the page index; "page" unless set.</summary>
-        public string UrlPageIndexName
-        {
-            get { string s = (string)ViewState["UrlPageIndexName"]; return string.IsNullOrEmpty(s) ? "page" : s; }
-            set { ViewState["UrlPageIndexName"] = value; }
-        }
-
         int PageCount
         {
             get { return RecordCount <= 0 ? 0 : (RecordCount + PageSize - 1) / PageSize; }
@@ -90,7 +83,7 @@ namespace Wuqi.Webdiyer
             // Set here rather than in OnInit so that ViewState tracks (and keeps) the value.
             int n;
             if ((UrlPaging || !Page.IsPostBack)
-                && int.TryParse(Page.Request.QueryString[UrlPageIndexName], out n))
+                && int.TryParse(Page.Request.QueryString["page"], out n))
                 CurrentPageIndex = n;
             if (!Page.IsPostBack)
                 OnPageChanged(EventArgs.Empty);
@@ -174,11 +167,11 @@ namespace Wuqi.Webdiyer
                     if (part.Length == 0) continue;
                     int eq = part.IndexOf('=');
                     string name = HttpUtility.UrlDecode(eq < 0 ? part : part.Substring(0, eq));
-                    if (string.Equals(name, UrlPageIndexName, StringComparison.OrdinalIgnoreCase)) continue;
+                    if (string.Equals(name, "page", StringComparison.OrdinalIgnoreCase)) continue;
                     sb.Append(part).Append('&');
                 }
             }
-            return sb.Append(HttpUtility.UrlEncode(UrlPageIndexName)).Append('=').Append(p).ToString();
+            return sb.Append("page=").Append(p).ToString();
         }
     }
 }

@@ -4,7 +4,7 @@
 // transaction-manager requests, attention) and runs every statement on MariaDB through MySqlConnector,
 // one MariaDB connection per client connection, after rewriting the few T-SQL forms that MariaDB does
 // not accept (Rewrite.cs). Listens on 127.0.0.1 only.
-// Usage: dotnet stubs/SqlServer/bin/SqlServer.dll [--port 14330] [--mysql "<MySqlConnector connection string>"] [--verbose]
+// Usage: dotnet stubs/SqlServer/bin/SqlServer.dll [--port 14330] [--mysql "<MySqlConnector connection string>"]
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -14,8 +14,6 @@ namespace SqlServerStandIn;
 
 static class Program
 {
-    public static bool Verbose;
-
     static int Main(string[] args)
     {
         int port = 14330;
@@ -26,9 +24,8 @@ static class Program
             {
                 case "--port" when i + 1 < args.Length: port = int.Parse(args[++i]); break;
                 case "--mysql" when i + 1 < args.Length: my = args[++i]; break;
-                case "--verbose": Verbose = true; break;
                 default:
-                    Console.Error.WriteLine("usage: dotnet SqlServer.dll [--port 14330] [--mysql \"<MySqlConnector connection string>\"] [--verbose]");
+                    Console.Error.WriteLine("usage: dotnet SqlServer.dll [--port 14330] [--mysql \"<MySqlConnector connection string>\"]");
                     return 2;
             }
         }
@@ -73,7 +70,6 @@ sealed class Session
         {
             while (io.ReadMessage() is var (type, status, data))
             {
-                if (Program.Verbose) Console.Error.WriteLine($"[{GetHashCode():x}] request type {type} status 0x{status:x2}" + (type == 14 ? $" tm {BitConverter.ToUInt16(data, BitConverter.ToInt32(data, 0))}" : ""));
                 switch (type)
                 {
                     case 18: io.Send(4, Prelogin()); break;
@@ -190,7 +186,6 @@ sealed class Session
 
     bool RunOne(W w, string sql, List<Param> ps, int doneToken)
     {
-        if (Program.Verbose) Console.Error.WriteLine("SQL: " + sql);
         try
         {
             EnsureOpen();
@@ -213,7 +208,6 @@ sealed class Session
         }
         catch (Exception e) when (e is not IOException)
         {
-            if (Program.Verbose) Console.Error.WriteLine("ERROR: " + e.Message);
             w.ErrorToken(e is MySqlException me ? me.Number : 50000, e.Message);
             w.Done(doneToken, W.Error, 0, 0);
             return false;

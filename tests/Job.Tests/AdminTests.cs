@@ -34,8 +34,9 @@ namespace Job.Tests
         [Fact]
         public void AdminLogsInAndSeesTheFramesAndTheWholeMenuOfItsRole()
         {
-            int count = Site.Count("select AdminCount from zp_Admin where ID=1");
-            int logs = Site.Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'");
+            int count = Site.Count("select AdminCount from zp_Admin where ID=@id", 1);
+            Func<int> log = () => Site.Count("select count(*) from zp_Log where LogName=@n and LogContent=@c", new SqlParameter("@n", "admin"), new SqlParameter("@c", "使用登陆名admin登陆成功!"));
+            int logs = log();
             var browser = new Browser();
 
             string frames = Login(browser, "admin", "admin888");
@@ -47,10 +48,10 @@ namespace Job.Tests
             Assert.Equal("1", browser.Cookie("xn_RoleId"));
             Assert.Equal("管理员", browser.Cookie("xn_AName"));
             Assert.Equal("2", browser.Cookie("xn_Type"));
-            Assert.Equal(count + 1, Site.Count("select AdminCount from zp_Admin where ID=1"));
-            Assert.Equal("127.0.0.1", Site.Scalar("select AdminIp from zp_Admin where ID=1"));
-            Assert.True((DateTime)Site.Scalar("select AdminDate from zp_Admin where ID=1") > DateTime.Now.AddMinutes(-5));
-            Assert.Equal(logs + 1, Site.Count("select count(*) from zp_Log where LogName='admin' and LogContent='使用登陆名admin登陆成功!'"));
+            Assert.Equal(count + 1, Site.Count("select AdminCount from zp_Admin where ID=@id", 1));
+            Assert.Equal("127.0.0.1", Site.Scalar("select AdminIp from zp_Admin where ID=@id", 1));
+            Assert.True((DateTime)Site.Scalar("select AdminDate from zp_Admin where ID=@id", 1) > DateTime.Now.AddMinutes(-5));
+            Assert.Equal(logs + 1, log());
 
             string menu = browser.Get("/Admin/ManageLeft.aspx");
             Assert.Contains("<a href='/Admin/Sys/AdminManage.aspx' target='main'>管理员列表</a>", menu);
@@ -74,8 +75,8 @@ namespace Job.Tests
             page = Login(browser, name, "wrong");
             Assert.Contains("alert(\"用户名或密码不正确！\")", page);
             Assert.Equal("", browser.Cookie("xn_UserName"));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c and LogIp='127.0.0.1'",
-                new SqlParameter("@c", "使用登陆名" + name + "登陆失败!")));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c and LogIp=@ip",
+                new SqlParameter("@c", "使用登陆名" + name + "登陆失败!"), new SqlParameter("@ip", "127.0.0.1")));
 
             page = Login(browser, "admin", "wrong");
             Assert.Contains("用户名或密码不正确", page);
@@ -93,7 +94,7 @@ namespace Job.Tests
                 "tvRole_cs_0", "on", "tvRole_cs_0_5", "on", "BtnSave", "保存");
             Assert.Contains("增加成功", page);
             int roleId = Site.Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
-            Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where ID=" + roleId));
+            Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where ID=@id", roleId));
 
             string login = Site.Unique("adm");
             page = admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "留言员", "txtLogin", login, "txtPass", "secret1",
@@ -136,11 +137,11 @@ namespace Job.Tests
             // Changing the name leaves the role, and the password unless 修改密码 is ticked, as they were.
             page = admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "txtName", "丙", "BtnSave", "保存");
             Assert.Contains("修改成功", page);
-            Assert.Equal("丙", Site.Scalar("select AdminName from zp_Admin where ID=" + id));
-            Assert.Equal(SoftClass.Instance.MD5("p1"), Site.Scalar("select AdminPass from zp_Admin where ID=" + id));
-            Assert.Equal(1, Site.Count("select RoleId from zp_Admin where ID=" + id));
+            Assert.Equal("丙", Site.Scalar("select AdminName from zp_Admin where ID=@id", id));
+            Assert.Equal(SoftClass.Instance.MD5("p1"), Site.Scalar("select AdminPass from zp_Admin where ID=@id", id));
+            Assert.Equal(1, Site.Count("select RoleId from zp_Admin where ID=@id", id));
             admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "CheckBox1", "on", "txtPass", "p3", "BtnSave", "保存");
-            Assert.Equal(SoftClass.Instance.MD5("p3"), Site.Scalar("select AdminPass from zp_Admin where ID=" + id));
+            Assert.Equal(SoftClass.Instance.MD5("p3"), Site.Scalar("select AdminPass from zp_Admin where ID=@id", id));
         }
 
         [Fact]
@@ -157,14 +158,14 @@ namespace Job.Tests
             Assert.Contains(login, page);
             Assert.Contains("AddAdmin.aspx?id=" + id, page);
             TickAndPost(admin, "/Admin/Sys/AdminManage.aspx", "linkDel", id, 1);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Admin where ID=" + id));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where ID=1"));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Admin where ID=@id", id));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where ID=@id", 1));
             Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c", new SqlParameter("@c", "删除了管理员" + name)));
 
             Assert.Contains(roleName, admin.Get("/Admin/Sys/RoleManage.aspx"));
             TickAndPost(admin, "/Admin/Sys/RoleManage.aspx", "linkDel1", roleId, 1);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Role where ID=" + roleId));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Role where ID=1"));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Role where ID=@id", roleId));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Role where ID=@id", 1));
         }
 
         [Fact]
@@ -183,7 +184,7 @@ namespace Job.Tests
 
             page = TickAndPost(admin, "/Admin/Sys/Message.aspx", "linkDel", id);
             Assert.Contains("删除成功", page);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Message where ID=" + id));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Message where ID=@id", id));
         }
 
         [Fact]
@@ -199,10 +200,10 @@ namespace Job.Tests
             string row = Regex.Match(page, "name=\"([^\"]+)\\$hidid\"[^>]*value=\"" + id + "\"").Groups[1].Value;
             page = admin.PostBackFrom(page, row + "$txt1", name + "改", row + "$txt3", "9", "__EVENTTARGET", "linkSave");
             Assert.Contains("保存成功", page);
-            Assert.Equal(9, Site.Count("select sort from zp_Trade where trade_ID=" + id));
+            Assert.Equal(9, Site.Count("select sort from zp_Trade where trade_ID=@id", id));
 
             admin.Get("/Admin/Sys/Trade.aspx?topid=0&tid=" + id);
-            Assert.Equal(1, Site.Count("select IsTop from zp_Trade where trade_ID=" + id));
+            Assert.Equal(1, Site.Count("select IsTop from zp_Trade where trade_ID=@id", id));
 
             // The industry list that BasicTableBiz.GetTrade hands CommonRequest's verCalling and the industry selects.
             var trades = new zp_Dao.BasicTableDao().GetTrade().Tables[0].Select("trade_ID=" + id);

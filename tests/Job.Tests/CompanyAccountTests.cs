@@ -38,7 +38,7 @@ namespace Job.Tests
             Assert.Equal(DateTime.Today.AddDays(365), user.User_EndTim.Value.Date);
             zp_Company company = new zp_CompanyBiz().GetCompanyByUserID(browser.Cookie("UserID"));
             Assert.Equal(0, company.Status);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_RoleIsCount where user_ID=" + user.User_ID)));
+            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_RoleIsCount where user_ID=@id", user.User_ID)));
 
             Assert.Equal("{\"message\":\"ok\"}", browser.Post("/Ashx/Company/CompanyBasicInfo.aspx", Profile(email)));
             DataRow row = new zp_CompanyBiz().GetCompanyDS(company.Com_ID.ToString()).Tables[0].Rows[0];
@@ -46,7 +46,7 @@ namespace Job.Tests
             Assert.Equal("计算机软件", row["trade_Name"]);
             Assert.Equal("软件开发。<br />欢迎加入", row["com_Info"]);
             Assert.Equal(1003, Convert.ToInt32(row["city_Code_Area1"]));
-            Assert.True(Convert.ToBoolean(Site.Scalar("select IsOpenEmail from zp_ComOpen where Com_ID=" + company.Com_ID)));
+            Assert.True(Convert.ToBoolean(Site.Scalar("select IsOpenEmail from zp_ComOpen where Com_ID=@id", company.Com_ID)));
         }
 
         [Fact]

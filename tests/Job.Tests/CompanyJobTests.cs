@@ -30,7 +30,7 @@ namespace Job.Tests
         private static int[] Seeker(string name)
         {
             int res = Make.Resume(name);
-            return new[] { Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=" + res)), res };
+            return new[] { Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=@id", res)), res };
         }
 
         /// <summary>An application as the seeker's apply form will make it: zp_JobApply and the company's received row (cr_Stow 0).</summary>
@@ -46,16 +46,6 @@ namespace Job.Tests
         private static void Expire(zp_Company company)
         {
             new Bzp_User().Update(company.User_ID.ToString(), "1", DateTime.Now.AddDays(-400).ToString("yyyy-MM-dd"), DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd"));
-        }
-
-        private static object Q(string sql, int id)
-        {
-            return Site.Scalar(sql, new SqlParameter("@id", id));
-        }
-
-        private static int Count(string sql, int id)
-        {
-            return Convert.ToInt32(Q(sql, id));
         }
 
         /// <summary>The fields the publish form sends.</summary>
@@ -76,8 +66,8 @@ namespace Job.Tests
             Assert.Contains(company.Com_Name, form);
             Assert.Contains(">全职</option>", form);
             Assert.Equal(Ok, browser.Post(Add, JobForm("软件工程师")));
-            Assert.Equal("软件工程师", Q("select rel_Name from zp_ReleaseJob where user_ID=@id", company.User_ID));
-            Assert.Equal("负责软件开发<br />熟悉C#", Q("select rel_Description from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal("软件工程师", Site.Scalar("select rel_Name from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal("负责软件开发<br />熟悉C#", Site.Scalar("select rel_Description from zp_ReleaseJob where user_ID=@id", company.User_ID));
         }
 
         [Fact]
@@ -90,7 +80,7 @@ namespace Job.Tests
             Assert.Equal("{\"message\":\"-2\"}", browser.Post(Add, JobForm("超出上限")));
             Expire(company);
             Assert.Equal("{\"message\":\"-1\"}", browser.Post(Add, JobForm("会员到期")));
-            Assert.Equal(limit, Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal(limit, Site.Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
         }
 
         [Fact]
@@ -101,9 +91,9 @@ namespace Job.Tests
             int job = Make.Job(company, "会计"), foreign = Make.Job(Make.Company(), "出纳");
             Assert.Contains("value=\"会计\"", browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + job));
             Assert.Equal(Ok, browser.Post(Update, JobForm("高级会计", "rel_ID", job.ToString())));
-            Assert.Equal("高级会计", Q("select rel_Name from zp_ReleaseJob where rel_ID=@id", job));
+            Assert.Equal("高级会计", Site.Scalar("select rel_Name from zp_ReleaseJob where rel_ID=@id", job));
             Assert.Equal("{\"message\":\"error\"}", browser.Post(Update, JobForm("别人的职位", "rel_ID", foreign.ToString())));
-            Assert.Equal("出纳", Q("select rel_Name from zp_ReleaseJob where rel_ID=@id", foreign));
+            Assert.Equal("出纳", Site.Scalar("select rel_Name from zp_ReleaseJob where rel_ID=@id", foreign));
             browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + foreign);
             Assert.Equal("/Error.aspx?id=6", browser.Location.PathAndQuery);
         }
@@ -115,26 +105,29 @@ namespace Job.Tests
             Browser browser = LogIn(out company);
             int first = Make.Job(company, "前台接待"), second = Make.Job(company, "司机");
             Apply(company, second, Seeker(Site.Unique("p")), 0);
+            new zp_JobStowBiz().Insert_JobStow(new zp_JobStow { User_ID = 1, Cuser_ID = company.User_ID, Rel_ID = second });
             string rows = browser.Get(ComPage + "comJobPage&keys=");
+            Assert.Contains("id='pageCount' value='1'", rows);
             Assert.Contains("前台接待", rows);
             Assert.Contains("司机", rows);
             Assert.DoesNotContain("前台接待", browser.Get(ComPage + "comJobPage&keys=" + Uri.EscapeDataString("司机")));
 
-            var made = (DateTime)Q("select max(rel_EditTime) from zp_ReleaseJob where user_ID=@id", company.User_ID);
+            var made = (DateTime)Site.Scalar("select max(rel_EditTime) from zp_ReleaseJob where user_ID=@id", company.User_ID);
             Thread.Sleep(1100);
             Assert.StartsWith("{\"message\":\"ok\"", browser.Post(JobInfo, "ver", "refreshJob", "jid", first.ToString()));
-            Assert.True((DateTime)Q("select rel_EditTime from zp_ReleaseJob where rel_ID=@id", first) > made);
+            Assert.True((DateTime)Site.Scalar("select rel_EditTime from zp_ReleaseJob where rel_ID=@id", first) > made);
             Assert.StartsWith("{\"message\":\"ok\"", browser.Post(JobInfo, "ver", "refreshJobAll"));
-            Assert.True((DateTime)Q("select rel_EditTime from zp_ReleaseJob where rel_ID=@id", second) > made);
+            Assert.True((DateTime)Site.Scalar("select rel_EditTime from zp_ReleaseJob where rel_ID=@id", second) > made);
 
             Assert.Equal("<font color=red>暂停</font>", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", first.ToString()));
-            Assert.Equal(2, Count("select IsLock from zp_ReleaseJob where rel_ID=@id", first));
+            Assert.Equal(2, Site.Count("select IsLock from zp_ReleaseJob where rel_ID=@id", first));
             Assert.Equal("<font color=Green>正常</font>", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", first.ToString()));
             Assert.Equal("error", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", Make.Job(Make.Company(), "别人的").ToString()));
 
             Assert.Equal("ok", browser.Post("/Ashx/Company/ComJobPublish.ashx?ver=deleteComJob", "sd", first + "," + second));
-            Assert.Equal(0, Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
-            Assert.Equal(0, Count("select count(*) from zp_CompanyResume where user_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.Count("select count(*) from zp_CompanyResume where user_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.Count("select count(*) from zp_JobStow where rel_ID=@id", second));
         }
 
         [Fact]
@@ -155,7 +148,7 @@ namespace Job.Tests
             Assert.DoesNotContain(name, browser.Get(list + "7"));
             Assert.Contains("我对贵公司的职位很感兴趣", browser.Get("/Company/Company_Letter.aspx?jl_ID=" + letter));
 
-            int row = Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
+            int row = Site.Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
             Assert.Equal("ok", browser.Post("/Ashx/Company/CompanyResume.ashx", "ver", "deleteComResume", "sd", row.ToString(), "stow", "0"));
             Assert.DoesNotContain(name, browser.Get(list + "1"));
         }
@@ -170,10 +163,10 @@ namespace Job.Tests
             string sd = "[{\"Puser_ID\":" + seeker[0] + ",\"Res_ID\":" + seeker[1] + "}]";
             Assert.Equal("ok", browser.Post(Stow, "ver", "rMoreFavorites", "sd", sd));
             Assert.Equal("ok", browser.Post(Stow, "ver", "rMoreFavorites", "sd", sd));
-            Assert.Equal(1, Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=@id", company.User_ID));
             Assert.Contains(name, browser.Get(ComPage + "comStowRescumePage&keys="));
 
-            int row = Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
+            int row = Site.Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
             Assert.Equal("ok", browser.Post("/Ashx/Company/CompanyResume.ashx", "ver", "deleteStowResume", "sd", row.ToString(), "stow", "1"));
             Assert.DoesNotContain(name, browser.Get(ComPage + "comStowRescumePage&keys="));
         }
@@ -229,11 +222,11 @@ namespace Job.Tests
             Assert.Contains("24小时内不能重复", browser.Post(Send, form));
 
             Assert.Contains(name, browser.Get(ComPage + "comInterviewPage&keys="));
-            int sent = Count("select ID from zp_Interview where InType=1 and Company_ID=@id", company.User_ID);
+            int sent = Site.Count("select ID from zp_Interview where InType=1 and Company_ID=@id", company.User_ID);
             Assert.Contains("测试工程师", browser.Post("/Ashx/Company/ComInterview.ashx?ver=contentShow", "showid", sent.ToString()));
             Assert.Equal("ok", browser.Get("/Ashx/Company/ComInterview.ashx?ver=deleteInterview&sd=" + sent));
-            Assert.Equal(0, Count("select count(*) from zp_Interview where InType=1 and Company_ID=@id", company.User_ID));
-            Assert.Equal(1, Count("select count(*) from zp_Interview where InType=0 and Company_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.Count("select count(*) from zp_Interview where InType=1 and Company_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.Count("select count(*) from zp_Interview where InType=0 and Company_ID=@id", company.User_ID));
         }
 
         [Fact]
@@ -264,7 +257,7 @@ namespace Job.Tests
             string html = browser.Post(Contact, "status", "", "user_id", seeker[0].ToString(), "res_ID", seeker[1].ToString());
             Assert.Contains("手机：</div><div class=\"you\">13912345678", html);
             Assert.Contains(name + "@example.com", html);
-            Assert.Equal(1, Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", company.User_ID));
             Assert.Equal(seeker[1].ToString(), browser.Cookie("ress_ID"));
         }
 
@@ -281,7 +274,7 @@ namespace Job.Tests
             string limit = Bzp_CompanyConfig.Instance.Get(1).ResumeBrowse.ToString();
             Bzp_RoleIsCount.Instance.Update(company.User_ID.ToString(), limit);
             Assert.Contains("浏览次数已经使用完", browser.Post(Contact, form));
-            Assert.Equal(limit, Q("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", company.User_ID).ToString());
+            Assert.Equal(limit, Site.Scalar("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", company.User_ID).ToString());
             Expire(company);
             Assert.Contains("会员已经到期", browser.Post(Contact, form));
         }
@@ -297,7 +290,7 @@ namespace Job.Tests
             Assert.Equal("application/vnd.ms-word", browser.ContentType);
             Assert.Contains(name, doc);
             Assert.Contains("13912345678", doc);
-            Assert.Equal(1, Count("select ResumeDown from zp_RoleIsCount where user_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.Count("select ResumeDown from zp_RoleIsCount where user_ID=@id", company.User_ID));
         }
 
         [Fact]

@@ -74,6 +74,18 @@ namespace Job.Tests
             return Convert.ToInt32(Scalar(sql, parameters));
         }
 
+        /// <summary>The count a query answers, with the value of @id.</summary>
+        public static int Count(string sql, object id)
+        {
+            return Count(sql, new SqlParameter("@id", id));
+        }
+
+        /// <summary>First column of the first row of a query, with the value of @id.</summary>
+        public static object Scalar(string sql, object id)
+        {
+            return Scalar(sql, new SqlParameter("@id", id));
+        }
+
         /// <summary>First column of the first row of a query on the test database, through the project's SqlHelper.</summary>
         public static object Scalar(string sql, params SqlParameter[] parameters)
         {

@@ -127,7 +127,7 @@ namespace Job.Tests
                 "Education", "6", "GraduationTime", "2012-07-01", "PoliticalFace", "2", "Mobilehones", "13800000000", "Telephone", "028-1234567",
                 "PostCode", "610000", "AddressInfo", "成都市武侯区");
             Assert.Equal("True", answer);
-            Assert.Equal("李小龙", Site.Scalar("select ub_Name from zp_UserBasicInfo where user_ID=" + userId));
+            Assert.Equal("李小龙", Site.Scalar("select ub_Name from zp_UserBasicInfo where user_ID=@id", userId));
 
             string page = browser.Get("/Personal/Personal_AccountBasic.aspx");
             Assert.Contains("value='李小龙'", page);
@@ -147,7 +147,7 @@ namespace Job.Tests
             string page = PostPhoto(browser, "btupload", "my photo!.png", png, "chkIsOpen", "on");
             Assert.Contains("上传照片成功", page);
 
-            string path = (string)Site.Scalar("select P_UserPhotoPath from zp_Photo where user_ID=" + userId);
+            string path = (string)Site.Scalar("select P_UserPhotoPath from zp_Photo where user_ID=@id", userId);
             Assert.Matches("^/UpFile/Photo/\\d/\\d+/\\d{4}myphoto\\.png$", path);
             Assert.Contains("src=\"" + path + "\"", browser.Get("/Personal/Personal_Management.aspx"));
             Assert.Contains("src=\"../" + path.Substring(1) + "\"", browser.Get("/Personal/Personal_AccountPicture.aspx"));
@@ -156,7 +156,7 @@ namespace Job.Tests
 
             page = PostPhoto(browser, "btnSave", null, null);
             Assert.Contains("保存成功", page);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select P_IsOpen from zp_Photo where user_ID=" + userId)));
+            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select P_IsOpen from zp_Photo where user_ID=@id", userId)));
         }
 
         [Fact]
@@ -169,7 +169,7 @@ namespace Job.Tests
             byte[] big = new byte[300 * 1000 + 1];
             big[0] = 0xFF; big[1] = 0xD8;
             Assert.Contains("文件不能超过300K", PostPhoto(browser, "btupload", "big.jpg", big));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Photo where user_ID=" + userId)));
+            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Photo where user_ID=@id", userId)));
         }
 
         private static string PostPhoto(Browser browser, string button, string fileName, byte[] data, params string[] more)

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Job.Common;
@@ -36,7 +37,7 @@ namespace Job.Tests
             {
                 Assert.Contains(text, page);
             }
-            Assert.Equal("1001", Site.Scalar("select WishAddressId from zp_ResumeId where rid='" + rid + "'"));
+            Assert.Equal("1001", Site.Scalar("select WishAddressId from zp_ResumeId where rid=@id", rid.ToString()));
         }
 
         [Fact]
@@ -64,9 +65,9 @@ namespace Job.Tests
             Assert.Equal("True", Save(b, rid, "work-" + exp[0], "action", "delete"));
 
             Assert.Equal(new[] { lan[0] }, Ids("rl_ID", "zp_ResumeLanguage", rid));
-            Assert.Equal(5, Convert.ToInt32(Site.Scalar("select qua_ID from zp_ResumeLanguage where rl_ID=" + lan[0])));
-            Assert.Equal("西南交通大学", Site.Scalar("select edu_School from zp_Education where res_ID=" + rid));
-            Assert.Equal("技术部", Site.Scalar("select exp_Part from zp_ResumeJobExperience where res_ID=" + rid));
+            Assert.Equal(5, Convert.ToInt32(Site.Scalar("select qua_ID from zp_ResumeLanguage where rl_ID=@id", lan[0])));
+            Assert.Equal("西南交通大学", Site.Scalar("select edu_School from zp_Education where res_ID=@id", rid));
+            Assert.Equal("技术部", Site.Scalar("select exp_Part from zp_ResumeJobExperience where res_ID=@id", rid));
             Assert.Equal(1, Ids("exp_ID", "zp_ResumeJobExperience", rid).Length);
         }
 
@@ -79,12 +80,12 @@ namespace Job.Tests
             int other = Resume(Seeker(out otherUid), "别人的简历");
             Assert.Contains("我的第一份简历", b.Get("/Personal/Personal_MyResume.aspx"));
 
-            Site.Scalar("update zp_Resume set res_EditTime='2020-01-01' where res_ID in (" + rid + "," + other + ")");
+            Site.Scalar("update zp_Resume set res_EditTime=@t where res_ID in (@id,@o)", new SqlParameter("@t", new DateTime(2020, 1, 1)), new SqlParameter("@id", rid), new SqlParameter("@o", other));
             Assert.Matches(@"^\d{4}/\d+/\d+ \d\d:\d\d:\d\d$", b.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "resumeRefresh", "ResumeId", rid.ToString()));
-            Assert.Equal(DateTime.Now.Year, Convert.ToDateTime(Site.Scalar("select res_EditTime from zp_Resume where res_ID=" + rid)).Year);
+            Assert.Equal(DateTime.Now.Year, Convert.ToDateTime(Site.Scalar("select res_EditTime from zp_Resume where res_ID=@id", rid)).Year);
             Assert.Equal("Flase", b.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "resumeRefresh", "ResumeId", other.ToString()));
             Assert.Equal("False", new Browser().Post("/Personal/ajax/PersonalAjax.ashx", "operation", "resumeRefresh", "ResumeId", rid.ToString()));
-            Assert.Equal(2020, Convert.ToDateTime(Site.Scalar("select res_EditTime from zp_Resume where res_ID=" + other)).Year);
+            Assert.Equal(2020, Convert.ToDateTime(Site.Scalar("select res_EditTime from zp_Resume where res_ID=@id", other)).Year);
 
             b.Get("/Personal/Personal_DeleteMyResume.aspx?ResumeID=" + other);
             Assert.Equal("/Personal/Personal_Error.aspx", b.Location.AbsolutePath);
@@ -122,17 +123,17 @@ namespace Job.Tests
             int rid = Resume(b, "应聘用简历");
             BaseInfo(b, rid, "王五");
             new zp_JobLetterBiz().Insert_JobLetter(new zp_JobLetter { User_ID = uid, Jl_Title = "致贵公司", Jl_Content = "您好", Jl_Time = DateTime.Now.ToString("yyyy-MM-dd") });
-            string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=" + uid).ToString();
+            string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@id", uid).ToString();
             string url = "/Personal/Personal_ToApply.aspx?cid=" + company.Com_ID + "&rid=" + rel;
 
             string page = b.Get(url);
             Assert.Contains(jobName, page);
             Assert.Contains("应聘用简历", page);
             Assert.Contains("请选择简历", b.PostBack(url));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=" + uid)));
+            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=@id", uid)));
 
             Assert.Contains("申请成功", b.PostBack(url, "checkedResume", rid.ToString(), "ddlLetter", jl));
-            Assert.Equal(rel, Convert.ToInt32(Site.Scalar("select rel_ID from zp_JobApply where user_ID=" + uid)));
+            Assert.Equal(rel, Convert.ToInt32(Site.Scalar("select rel_ID from zp_JobApply where user_ID=@id", uid)));
             int total, pages;
             var rows = new zp_CompanyResumeBiz().GetComResPage("8", "1", company.User_ID.ToString(), "", "-1", "1", "1", out total, out pages).Tables[0];
             Assert.Equal(1, total);
@@ -161,7 +162,7 @@ namespace Job.Tests
             Assert.StartsWith("Personal_DeleteJobAppList.aspx?ja_ID=", link);
             b.Get("/Personal/" + link);
             Assert.Equal("/Personal/Personal_JobAppList.aspx", b.Location.AbsolutePath);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=" + uid)));
+            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=@id", uid)));
             Assert.Contains("id='hidTotalCount' value='1'", b.Get("/Personal/ajax/ListPage.ashx?ver=applypage&page=1"));
         }
 
@@ -177,7 +178,7 @@ namespace Job.Tests
             Assert.Equal("ok", b.Get(one));
             Assert.Equal("ok", b.Post("/Ashx/Job/JobInfo.aspx?ver=jMoreFavorites", "sd",
                 "[{\"Cuser_ID\":" + company.User_ID + ",\"Rel_ID\":" + r1 + "},{\"Cuser_ID\":" + company.User_ID + ",\"Rel_ID\":" + r2 + "}]"));
-            Assert.Equal(2, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=" + uid)));
+            Assert.Equal(2, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=@id", uid)));
 
             string page = b.Get("/Personal/Personal_JobFavorite.aspx");
             Assert.Contains("收藏职位一", page);
@@ -185,7 +186,7 @@ namespace Job.Tests
             Assert.Contains("id='hidTotalCount' value='2'", b.Get("/Personal/ajax/ListPage.ashx?ver=Favoritepage&page=1"));
             b.Get("/Personal/" + Regex.Match(page, "href=\"(Personal_DeleteJobFavorite[^\"]+)\"").Groups[1].Value);
             Assert.Equal("/Personal/Personal_JobFavorite.aspx", b.Location.AbsolutePath);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=" + uid)));
+            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=@id", uid)));
         }
 
         [Fact]
@@ -202,14 +203,14 @@ namespace Job.Tests
             string list = b.Get("/Personal/ajax/ListPage.ashx?ver=interpage&page=1");
             Assert.Contains("面试职位", list);
             Assert.Contains("请周一来面试", list);
-            object id = Site.Scalar("select ID from zp_Interview where InType=0 and Person_ID=" + uid);
+            object id = Site.Scalar("select ID from zp_Interview where InType=0 and Person_ID=@id", uid);
             Browser other = Seeker(out otherUid);
             other.Get("/Personal/Personal_DeleteInterview.aspx?ID=" + id);
             Assert.Equal("/Error.aspx?id=8", other.Location.PathAndQuery);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=" + uid)));
+            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=@id", uid)));
             b.Get("/Personal/Personal_DeleteInterview.aspx?ID=" + id);
             Assert.Equal("/Personal/Personal_Interview.aspx", b.Location.AbsolutePath);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=" + uid)));
+            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=@id", uid)));
 
             var visitor = new Browser();
             visitor.Get("/Personal/Personal_Interview.aspx");
@@ -222,19 +223,19 @@ namespace Job.Tests
             int uid, otherUid;
             Browser b = Seeker(out uid);
             Assert.Contains("求职信一", b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
-            string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=" + uid).ToString();
-            Assert.Equal("您好：<br />我想应聘。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=" + jl));
+            string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@id", uid).ToString();
+            Assert.Equal("您好：<br />我想应聘。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@id", jl));
             b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "", "txtContent", "没有标题", "ImageButton1.x", "1", "ImageButton1.y", "1");
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=" + uid)));
+            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
 
             string update = "/Personal/Personal_Letter.aspx?action=update&jl_ID=" + jl;
             Browser other = Seeker(out otherUid);
             other.Get(update);
             Assert.Equal("/Personal/Personal_Error.aspx", other.Location.AbsolutePath);
             Assert.Contains("求职信二", b.PostBack(update, "txtTitle", "求职信二", "txtContent", "您好", "ImageButton1.x", "1", "ImageButton1.y", "1"));
-            Assert.Equal("求职信二", Site.Scalar("select jl_Title from zp_JobLetter where jl_ID=" + jl));
+            Assert.Equal("求职信二", Site.Scalar("select jl_Title from zp_JobLetter where jl_ID=@id", jl));
             b.Get("/Personal/Personal_Letter.aspx?action=delete&jl_ID=" + jl);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=" + uid)));
+            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
         }
 
         [Fact]
@@ -295,7 +296,7 @@ namespace Job.Tests
 
         private static int[] Ids(string column, string table, int rid)
         {
-            var ds = SqlHelper.Query("select " + column + " from " + table + " where res_ID=" + rid + " order by " + column);
+            var ds = SqlHelper.Query("select " + column + " from " + table + " where res_ID=@id order by " + column, new SqlParameter("@id", rid));
             return ds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using Job.Common;
 using zp_Biz;
 using zp_Model;
@@ -6,7 +7,7 @@ using Xunit;
 
 namespace Job.Tests
 {
-    /// <summary>The public job, company and resume lists, searches and detail pages (issue 10).</summary>
+    /// <summary>The public job, company and resume lists, searches and detail pages.</summary>
     public class PublicListTests
     {
         /// <summary>An approved company whose profile (industry, size, region, text) is saved as the company profile page saves it.</summary>
@@ -96,7 +97,7 @@ namespace Job.Tests
             Assert.Contains("/Personal/Personal_ToApply.aspx?cid=" + company.Com_ID + "&amp;rid=" + job, page);
             Assert.Contains("免费注册", page);
             Assert.DoesNotContain("0832-1234567", page);
-            Assert.Equal(1, Site.Count("select rel_Count from zp_ReleaseJob where rel_ID=" + job));
+            Assert.Equal(1, Site.Count("select rel_Count from zp_ReleaseJob where rel_ID=@id", job));
 
             string seeker = Site.Unique("seek");
             Make.Resume(seeker);
@@ -124,7 +125,7 @@ namespace Job.Tests
             Assert.Contains("公司简介" + company.Com_Name.Substring(4), page);
             Assert.Contains("计算机软件", page);
             Assert.Contains("公司职位</a>", page);
-            Assert.Equal(1, Site.Count("select com_Count from zp_Company where com_ID=" + company.Com_ID));
+            Assert.Equal(1, Site.Count("select com_Count from zp_Company where com_ID=@id", company.Com_ID));
             b.Get("/Job/Job_CompanyDetail_999999.html");
             Assert.Equal("/Error.aspx?id=2", b.Location.PathAndQuery);
         }
@@ -149,7 +150,7 @@ namespace Job.Tests
             Assert.Contains("四川大学" + name, page);
             Assert.Contains("软件工程师", page);
             Assert.DoesNotContain("13912345678", page);
-            Assert.Equal(1, Site.Count("select res_Count from zp_Resume where res_ID=" + res));
+            Assert.Equal(1, Site.Count("select res_Count from zp_Resume where res_ID=@id", res));
             Assert.Contains("13912345678", Make.LogIn("personalLogin", name).Get("/ResumeDetail_" + res + ".html"));
 
             zp_Company company = Company(3);
@@ -157,7 +158,7 @@ namespace Job.Tests
             page = com.Get("/ResumeDetail_" + res + ".html");
             Assert.Contains("立即获取联系方式", page);
             Assert.DoesNotContain("13912345678", page);
-            string uid = Site.Scalar("select user_ID from zp_Resume where res_ID=" + res).ToString();
+            string uid = Site.Scalar("select user_ID from zp_Resume where res_ID=@id", res).ToString();
             Assert.Contains("13912345678", com.Post("/Ashx/Main.ashx?MainTy=ResumeContact", "status", "False", "user_id", uid, "res_ID", res.ToString()));
             Assert.Contains("13912345678", com.Get("/ResumeDetail_" + res + ".html"));
 
@@ -173,12 +174,12 @@ namespace Job.Tests
             zp_Company fresh = Company(3), full = Company(3);
             Browser b = Make.LogIn("companyLogin", fresh.Com_Name.Substring(4));
             Assert.Contains("收藏成功", b.PostBack("/ResumeDetail_" + res + ".html", "btns.x", "5", "btns.y", "5"));
-            Assert.Equal(1, Site.Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=" + fresh.User_ID + " and res_ID=" + res));
+            Assert.Equal(1, Site.Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=@id and res_ID=@r", new SqlParameter("@id", fresh.User_ID), new SqlParameter("@r", res)));
             b.PostBack("/ResumeDetail_" + res + ".html", "btnms.x", "5", "btnms.y", "5");
             Assert.Equal("/Company/Company_AppInterview.aspx", b.Location.AbsolutePath);
 
             // Level 1 allows 50 resumes in the talent pool and 10 interviews; this company has used them all.
-            string owner = Site.Scalar("select user_ID from zp_Resume where res_ID=" + res).ToString();
+            string owner = Site.Scalar("select user_ID from zp_Resume where res_ID=@id", res).ToString();
             for (int i = 0; i < 50; i++)
             {
                 int other = int.Parse(new zp_ResumeBiz().Add_ResumeName1(new zp_Resume { Res_Name = "简历" + i, User_ID = int.Parse(owner) }));

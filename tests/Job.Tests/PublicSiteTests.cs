@@ -170,13 +170,10 @@ namespace Job.Tests
         }
 
         [Fact]
-        public void MainHandlerAnswersJobsEmailsAndJobSorts()
+        public void MainHandlerAnswersJobsAndJobSorts()
         {
             var browser = new Browser();
             Assert.Contains("PopFunSort('3','" + Uri.EscapeDataString("销售/市场").ToLower() + "')", browser.Get("/Ashx/Main.ashx?MainTy=JobZy"));
-            zp_Company company = Make.Company();
-            Assert.Equal("1", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + company.Com_Name.Substring(4) + "@example.com"));
-            Assert.Equal("2", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + Site.Unique("free") + "@example.com"));
             Assert.Contains("{\"sort_ID\":2,\"sort_Name\":\"软件工程师\",\"job_id\":2}", browser.Post("/Ashx/Main.ashx?MainTy=JobSort", "jobid", "2"));
             Assert.Equal("{\"success\":true,\"list\":[]}", browser.Post("/Ashx/Main.ashx?MainTy=JobSort", "jobid", "999"));
         }

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Job.Common;
-using Job.Common;
 using zp_Biz;
 using zp_Model;
 

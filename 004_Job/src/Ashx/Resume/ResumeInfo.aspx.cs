@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Data;
 using zp_Biz;
 using Job.Common;
-using Job.Common;
 using zp_Model;
 using zp_Dao;
 using Newtonsoft.Json;
