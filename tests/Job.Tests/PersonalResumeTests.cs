@@ -1,5 +1,7 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Job.Common;
 using Job.DBUtility;
@@ -68,6 +70,35 @@ namespace Job.Tests
             Assert.Equal("西南交通大学", Site.Scalar("select edu_School from zp_Education where res_ID=" + rid));
             Assert.Equal("技术部", Site.Scalar("select exp_Part from zp_ResumeJobExperience where res_ID=" + rid));
             Assert.Equal(1, Ids("exp_ID", "zp_ResumeJobExperience", rid).Length);
+        }
+
+        [Fact]
+        public void TwoLineDescriptionsOfAnEducationAndAWorkShowAsTypedAndAnUnchangedSaveKeepsTheRow()
+        {
+            int uid;
+            Browser b = Seeker(out uid);
+            int rid = Resume(b, "简历");
+            Education(b, rid, "四川大学");
+            Work(b, rid, "成都甲公司");
+            string edu = "education-" + Ids("edu_ID", "zp_Education", rid)[0], work = "work-" + Ids("exp_ID", "zp_ResumeJobExperience", rid)[0];
+            const string typed = "C# & <SQL>\n第二行", reason = "个人发展\n回成都";
+
+            // Typed into the forms as the resume editor's script posts them.
+            Save(b, rid, edu, Fields(Form(b, rid, edu), "eduProDes", typed));
+            Save(b, rid, work, Fields(Form(b, rid, work), "workDescription", typed, "wrokDeparture", reason));
+            const string stored = "C# &amp; &lt;SQL&gt;<br />第二行";
+            Assert.Equal(stored, Site.Scalar("select edu_ProRemark from zp_Education where res_ID=@r", new SqlParameter("@r", rid)));
+            Assert.Equal(stored + "|个人发展<br />回成都", Site.Scalar("select concat(exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@r", new SqlParameter("@r", rid)));
+
+            string[] eduForm = Fields(Form(b, rid, edu)), workForm = Fields(Form(b, rid, work));
+            Assert.Equal(typed, Field(eduForm, "eduProDes"));
+            Assert.Equal(typed, Field(workForm, "workDescription"));
+            Assert.Equal(reason, Field(workForm, "wrokDeparture"));
+            Assert.Contains("C# &amp; &lt;SQL&gt;<br />第二行", Save(b, rid, edu, eduForm));
+            Save(b, rid, work, workForm);
+            Assert.Equal(stored, Site.Scalar("select edu_ProRemark from zp_Education where res_ID=@r", new SqlParameter("@r", rid)));
+            Assert.Equal(stored + "|个人发展<br />回成都", Site.Scalar("select concat(exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@r", new SqlParameter("@r", rid)));
+            Assert.Equal(typed, Field(Fields(Form(b, rid, edu)), "eduProDes"));
         }
 
         [Fact]
@@ -238,6 +269,43 @@ namespace Job.Tests
         }
 
         [Fact]
+        public void ALetterWithAmpersandAndAnglesShowsAsTypedInTheEditBoxAndAnUnchangedSaveKeepsIt()
+        {
+            int uid;
+            Browser b = Seeker(out uid);
+            const string typed = "A & B <C>\n第二行";
+            b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信", "txtContent", typed, "ImageButton1.x", "1", "ImageButton1.y", "1");
+            object jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@u", new SqlParameter("@u", uid));
+            string update = "/Personal/Personal_Letter.aspx?action=update&jl_ID=" + jl;
+
+            string box = WebUtility.HtmlDecode(Regex.Match(b.Get(update), "<textarea[^>]*id=\"txtContent\"[^>]*>\r?\n?([^<]*)</textarea>").Groups[1].Value);
+            Assert.Equal(typed, box);
+            b.PostBack(update, "txtTitle", "求职信", "txtContent", box, "ImageButton1.x", "1", "ImageButton1.y", "1");
+            Assert.Equal("A &amp; B &lt;C&gt;<br />第二行", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@j", new SqlParameter("@j", jl)));
+        }
+
+        [Fact]
+        public void MyResumesShowTheEditTimeOnA24HourClock()
+        {
+            int uid;
+            Browser b = Seeker(out uid);
+            int rid = Resume(b, "下午改的简历");
+            Site.Scalar("update zp_Resume set res_EditTime=@t where res_ID=@r", new SqlParameter("@t", new DateTime(2024, 3, 5, 15, 33, 7)), new SqlParameter("@r", rid));
+            Assert.Contains("<span id='editTime-" + rid + "'>2024/3/5 15:33:07", b.Get("/Personal/Personal_MyResume.aspx"));
+        }
+
+        [Fact]
+        public void ExportingAMissingResumeLeadsToTheSitesErrorPage()
+        {
+            int uid;
+            Browser b = Seeker(out uid);
+            string page = b.Get("/Personal/ExportResume.aspx?res_ID=987654321");
+            Assert.Equal("/Error.aspx?id=1", b.Location.PathAndQuery);
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            Assert.Contains("没有您要查找的简历", page);
+        }
+
+        [Fact]
         public void MemberJobSearchFiltersByCategorySortAndKeyword()
         {
             string name = Site.Unique("搜索职位");
@@ -291,6 +359,32 @@ namespace Job.Tests
             return Save(b, rid, operation, "workBeginTime", "2012-08", "workEndTime", "2020-12", "workCompany", company, "wordIndustry", "3", "workTrade", "3",
                 "workScale", "3", "workAddress", "成都", "workDept", operation == "addworksave" ? "研发部" : "技术部", "workPostName", "软件工程师",
                 "workDescription", "开发招聘网站", "wrokDeparture", "个人发展");
+        }
+
+        /// <summary>
+        /// The fields of an editor form (EditResume.ashx) as the resume editor's script posts them: inputs, selected
+        /// options and textareas as a browser shows them; name/value pairs after the form's own replace theirs.
+        /// </summary>
+        private static string[] Fields(string form, params string[] changes)
+        {
+            var fields = new System.Collections.Generic.List<string>();
+            foreach (Match m in Regex.Matches(form, "<input[^>]*name='([^']*)'(?:[^>]*?value='([^']*)')?[^>]*>"))
+                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
+            foreach (Match m in Regex.Matches(form, "<select name='([^']*)'>.*?(?:<option selected='selected' value='([^']*)'|</select>)"))
+                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
+            foreach (Match m in Regex.Matches(form, "<textarea name='([^']*)'[^>]*>\r?\n?([^<]*)</textarea>"))
+                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
+            for (int i = 0; i + 1 < changes.Length; i += 2)
+            {
+                int at = fields.IndexOf(changes[i]);
+                fields[at + 1] = changes[i + 1];
+            }
+            return fields.ToArray();
+        }
+
+        private static string Field(string[] fields, string name)
+        {
+            return fields[Array.IndexOf(fields, name) + 1];
         }
 
         private static int[] Ids(string column, string table, int rid)

@@ -132,7 +132,7 @@ namespace Job.Personal
             }
             catch (Exception)
             {
-                Response.Redirect("Error.aspx?id=1");
+                Response.Redirect("/Error.aspx?id=1");
             }
         }
         #endregion

@@ -12,7 +12,9 @@
 <h3>职位订阅</h3>
 <p>欢迎您，<asp:Label ID="labName" runat="server" />！<asp:Label ID="labResCount" runat="server" /></p>
 <asp:Repeater ID="rptResume" runat="server"><ItemTemplate></ItemTemplate></asp:Repeater>
-<p><asp:ImageButton ID="linCreate" runat="server" AlternateText="创建简历" /> <asp:Button ID="btnAge" runat="server" Text="订阅" OnClick="btnAge_Click" /></p>
+<p>请选择您要订阅的邮件：</p>
+<asp:CheckBoxList ID="cblType" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow" />
+<p><asp:ImageButton ID="linCreate" runat="server" AlternateText="创建简历" OnClick="linCreate_Click" /> <asp:Button ID="btnAge" runat="server" Text="订阅" OnClick="btnAge_Click" /></p>
 <div class="ad"><%= AdPersonal %></div>
 <uc:Buttom ID="Buttom1" runat="server" />
 </form>

@@ -25,6 +25,7 @@ namespace Job.Personal
         protected Label labResCount;
         protected Repeater rptResume;
         protected ImageButton linCreate;
+        protected CheckBoxList cblType;
         protected Buttom Buttom1;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -85,12 +86,42 @@ namespace Job.Personal
             return lst;
         }
 
+        /// <summary>The mail kinds (zp_EmailType) as check boxes, the seeker's subscribed ones ticked.</summary>
         private void Type()
         {
+            this.cblType.DataSource = BasicTableBiz.Instance.GetEmailType().Tables["zp_EmailType"];
+            this.cblType.DataTextField = "et_Name";
+            this.cblType.DataValueField = "et_ID";
+            this.cblType.DataBind();
+            string[] subscribed = new zp_EmailBiz().GetUserSub(SoftClass.Instance.GetByKey("UserID")).Split(',');
+            foreach (ListItem item in this.cblType.Items)
+            {
+                item.Selected = subscribed.Contains(item.Value);
+            }
         }
 
+        /// <summary>Saves the ticked kinds as the seeker's subscription (comma-separated ids; none ticked unsubscribes).</summary>
         protected void btnAge_Click(object sender, EventArgs e)
         {
+            if (base.Response.IsRequestBeingRedirected)
+            {
+                return;     // not logged in as a seeker: Page_Load sends to the login page
+            }
+            string sub = string.Join(",", this.cblType.Items.Cast<ListItem>().Where(item => item.Selected).Select(item => item.Value).ToArray());
+            if (new zp_EmailBiz().Update_Email(SoftClass.Instance.GetByKey("UserID"), sub))
+            {
+                base.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"订阅成功!\");</script>");
+            }
+            else
+            {
+                base.ClientScript.RegisterStartupScript(base.GetType(), "", "<script>alert(\"订阅失败!\");</script>");
+            }
+        }
+
+        /// <summary>创建简历: the resume editor, which makes a new resume when it is opened without one.</summary>
+        protected void linCreate_Click(object sender, ImageClickEventArgs e)
+        {
+            base.Response.Redirect("/Personal/Personal_Edit.aspx", false);
         }
     }
 }

@@ -10,5 +10,5 @@
 <li><a href="/Personal/Personal_JobFavorite.aspx">职位收藏</a></li>
 <li><a href="/Personal/Personal_Interview.aspx">面试邀请</a></li>
 <li><a href="/Personal/Personal_JobAgent.aspx">职位订阅</a></li>
-<li><asp:LinkButton ID="btnExit" runat="server" Text="退出" OnClick="btnExit_Click" /></li>
+<li><asp:LinkButton ID="btnExit" runat="server" Text="退出" CausesValidation="false" OnClick="btnExit_Click" /></li>
 </ul>

@@ -110,7 +110,7 @@ namespace Job.Personal
             else
             {
                 txtTitle.Text = zp_JobLetter.Jl_Title;
-                txtContent.Text = zp_JobLetter.Jl_Content.Replace("<br />", "\n");
+                txtContent.Text = HttpUtility.HtmlDecode(zp_JobLetter.Jl_Content.Replace("<br />", "\n"));
             } 
 
 

@@ -74,7 +74,7 @@ namespace Job.Personal
                 html += "<span style='margin-right: 10px;'><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID=" 
                         + dr["com_ID"] + "'>" + dr["com_Name"] + "</a></span>";
                 html += "<span style='margin-right: 10px;'>职位-" + dr["rel_Name"] + "</span>";
-                html += "<span>收藏时间-" + Convert.ToDateTime(dr["ja_ApplyTime"]).ToString("yyyy/M/d") + "</span>";
+                html += "<span>申请时间-" + Convert.ToDateTime(dr["ja_ApplyTime"]).ToString("yyyy/M/d") + "</span>";
                 html += "</p><div class='linedashed'></div>";
             }
             return html;

@@ -39,7 +39,7 @@ namespace Job.Personal
                 resume_ID = item["res_ID"].ToString();
                 htmlResume = htmlResume + "<tr><td>" + HttpUtility.HtmlEncode(item["res_Name"].ToString()) + "</td>";
                 htmlResume = htmlResume + "<td>" + item["res_Count"].ToString() + "</td>";
-                htmlResume +=  "<td><span id='editTime-" + resume_ID + "'>" + Convert.ToDateTime(item["res_EditTime"]).ToString("yyyy/M/d hh:mm:ss") + "<span></td>";
+                htmlResume +=  "<td><span id='editTime-" + resume_ID + "'>" + Convert.ToDateTime(item["res_EditTime"]).ToString("yyyy/M/d HH:mm:ss") + "<span></td>";
                 htmlResume +=  "<td class='special'><a class='ResumeRefresh' href='javascript:void(0)' resume-id='" + resume_ID + "'>刷新</a><a href='/Personal/Personal_Edit.aspx?ResumeID=" + resume_ID + "'>修改</a><a target='_blank' href='/ResumeDetail.aspx?user_ID=" + user_ID + "&res_ID=" + resume_ID + "'>预览</a><a onclick=\"JavaScript:return confirm('确定删除吗？')\" href='Personal_DeleteMyResume.aspx?ResumeID=" + resume_ID + "'>删除</a></td></tr>";
                 htmlResume += "<tr class='getlist_line'><td colspan='4'></td></tr>";
             }               
