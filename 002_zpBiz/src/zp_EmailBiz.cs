@@ -19,14 +19,6 @@ namespace zp_Biz
             zp_EmailDao dao = new zp_EmailDao();
             return dao.Update_Email(user_ID, user_Sub);
         }
-        /// <summary>
-        /// The seeker's subscribed mail kinds, comma-separated zp_EmailType ids ("" for none).
-        /// </summary>
-        public string GetUserSub(string user_ID)
-        {
-            zp_EmailDao dao = new zp_EmailDao();
-            return dao.GetUserSub(user_ID);
-        }
         public string GetSub(string newsub, string newemail)
         {
             zp_EmailDao dao = new zp_EmailDao();

@@ -23,16 +23,6 @@ namespace zp_Dao
             return (SqlHelper.ExecuteNonQuery(this.sql, CommandType.Text, commandParameters) > 0);
         }
         /// <summary>
-        /// The user's subscription list as Update_Email stored it (comma-separated zp_EmailType ids), or ""
-        /// when it is unset or there is no such user.
-        /// </summary>
-        public string GetUserSub(string user_ID)
-        {
-            this.sql = "select user_Sub from zp_User where user_ID=@user_ID";
-            object sub = SqlHelper.ExecuteScalar(this.sql, CommandType.Text, new SqlParameter[] { new SqlParameter("@user_ID", user_ID) });
-            return sub == null || sub == DBNull.Value ? "" : sub.ToString();
-        }
-        /// <summary>
         /// Returns a comma-separated list of user IDs subscribed to newsub who have not yet been
         /// sent newemail, for example "3,8"; the result is empty when nobody matches.
         /// </summary>

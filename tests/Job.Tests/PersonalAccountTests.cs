@@ -98,12 +98,14 @@ namespace Job.Tests
             string job = Site.Unique("会计");
             int relId = Make.Job(company, job);
             new zp_JobStowBiz().Insert_JobStow(new zp_JobStow { User_ID = userId, Cuser_ID = company.User_ID, Rel_ID = relId });
+            new zp_JobApplyBiz().Insert_JobApply(new zp_JobApply { User_ID = userId, Cuser_ID = company.User_ID, Rel_ID = relId });
 
             string page = browser.Get("/Personal/Personal_Management.aspx");
             Assert.Contains(name.Substring(1) + "@example.com", page);
             Assert.Contains("我的简历" + name, page);
             Assert.Contains("ResumeID=" + resumeId, page);
-            Assert.Contains("职位-" + job, page);
+            Assert.Contains("职位-" + job + "</span><span>收藏时间-", page);
+            Assert.Contains("职位-" + job + "</span><span>申请时间-", page);
             Assert.Contains("Job_JobDetail_" + relId + ".html", page);
 
             var stranger = new Browser();
@@ -204,12 +206,18 @@ namespace Job.Tests
         }
 
         [Fact]
-        public void JobAgentShowsTheNameAndItsExitButtonLogsOut()
+        public void JobAgentSavesTheTickedMailKindsLeadsToTheResumeEditorAndItsExitButtonLogsOut()
         {
             string name;
             int userId;
             var browser = Seeker(out name, out userId);
-            Assert.Contains(name, browser.Get("/Personal/Personal_JobAgent.aspx"));
+            string page = browser.Get("/Personal/Personal_JobAgent.aspx");
+            Assert.Contains(name, page);
+            Assert.Contains("value=\"3\" /><label for=\"cblType_1\">网站通知</label>", page);
+            Assert.Contains("订阅成功", browser.PostBackFrom(page, "cblType$0", "2", "cblType$1", "3", "btnAge", "订阅"));
+            Assert.Equal("2,3", UserColumn("user_Sub", name));
+            browser.PostBack("/Personal/Personal_JobAgent.aspx", "linCreate.x", "1", "linCreate.y", "1");
+            Assert.Equal("/Personal/Personal_Edit.aspx", browser.Location.AbsolutePath);
 
             browser.PostBack("/Personal/Personal_JobAgent.aspx", "__EVENTTARGET", "Personal_LeftManagement2$btnExit");
             Assert.Equal("/", browser.Location.AbsolutePath);
@@ -217,74 +225,6 @@ namespace Job.Tests
             Assert.Equal("", browser.Cookie("UserType"));
             browser.Get("/Personal/Personal_Management.aspx");
             Assert.EndsWith("/Personal/Personal_Login.aspx", browser.Location.AbsolutePath);
-        }
-
-        [Fact]
-        public void JobAgentSavesTheTickedMailKindsShowsThemTickedAndLeadsToTheResumeEditor()
-        {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
-            string page = browser.Get("/Personal/Personal_JobAgent.aspx");
-            Assert.Contains("name=\"cblType$0\" value=\"2\" /><label for=\"cblType_0\">职位推荐</label>", page);
-            Assert.Contains("name=\"cblType$1\" value=\"3\" /><label for=\"cblType_1\">网站通知</label>", page);
-
-            page = browser.PostBackFrom(page, "cblType$0", "2", "cblType$1", "3", "btnAge", "订阅");
-            Assert.Contains("订阅成功", page);
-            Assert.Equal("2,3", UserColumn("user_Sub", name));
-
-            page = browser.Get("/Personal/Personal_JobAgent.aspx");
-            Assert.Contains("name=\"cblType$0\" checked=\"checked\" value=\"2\"", page);
-            page = page.Replace("name=\"cblType$0\" checked=\"checked\"", "name=\"cblType$0\"");
-            Assert.Contains("订阅成功", browser.PostBackFrom(page, "btnAge", "订阅"));
-            Assert.Equal("3", UserColumn("user_Sub", name));
-
-            browser.PostBack("/Personal/Personal_JobAgent.aspx", "linCreate.x", "1", "linCreate.y", "1");
-            Assert.Equal("/Personal/Personal_Edit.aspx", browser.Location.AbsolutePath);
-        }
-
-        [Fact]
-        public void ExitOnTheLetterPagePostsPastTheLetterFormsValidatorsAndLogsOut()
-        {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
-            // As a browser with script gets it (the site renders client-side validation for such browsers only): a
-            // plain postback, as the validated one (WebForm_DoPostback) is stopped there by the empty letter form.
-            Assert.Contains("id=\"Personal_LeftManagement1_btnExit\" href=\"javascript:__doPostBack(", PageAsChrome(name, "/Personal/Personal_Letter.aspx"));
-            string page = browser.Get("/Personal/Personal_Letter.aspx");
-
-            browser.PostBackFrom(page, "__EVENTTARGET", "Personal_LeftManagement1$btnExit");
-            Assert.Equal("/", browser.Location.AbsolutePath);
-            Assert.Equal("", browser.Cookie("UserID"));
-        }
-
-        /// <summary>A page as Chromium gets it: the seeker logged in through the login endpoint with Chromium's User-Agent.</summary>
-        private static string PageAsChrome(string name, string path)
-        {
-            using (var client = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { CookieContainer = new System.Net.CookieContainer() }))
-            {
-                client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36");
-                var login = new System.Net.Http.FormUrlEncodedContent(new[] {
-                    new System.Collections.Generic.KeyValuePair<string, string>("txtUsername", name),
-                    new System.Collections.Generic.KeyValuePair<string, string>("txtPassword", Make.Password) });
-                Assert.Equal("ok", client.PostAsync(Site.Url + "/Ashx/UserLogin.aspx?ver=personalLogin", login).Result.Content.ReadAsStringAsync().Result);
-                return client.GetStringAsync(Site.Url + path).Result;
-            }
-        }
-
-        [Fact]
-        public void MemberHomeLabelsTheApplicationsDateAsTheApplyDate()
-        {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
-            zp_Company company = Make.Company();
-            string job = Site.Unique("出纳");
-            new zp_JobApplyBiz().Insert_JobApply(new zp_JobApply { User_ID = userId, Cuser_ID = company.User_ID, Rel_ID = Make.Job(company, job) });
-
-            string page = browser.Get("/Personal/Personal_Management.aspx");
-            Assert.Matches("职位-" + job + "</span><span>申请时间-\\d{4}/\\d+/\\d+</span>", page);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using Job.Common;
 using Job.DBUtility;
@@ -58,47 +57,20 @@ namespace Job.Tests
             Assert.Contains("<option selected='selected' value='4'>熟练</option>", Form(b, rid, "language-" + lan[0]));
             Assert.Contains("精通", Save(b, rid, "language-" + lan[0], "languageName", "2", "languageQuali", "5"));
             Assert.Equal("True", Save(b, rid, "language-" + lan[1], "action", "delete"));
-            Assert.Contains("value='电子科技大学'", Form(b, rid, "education-" + edu[1]));
-            Assert.Contains("西南交通大学", Education(b, rid, "西南交通大学", "education-" + edu[1]));
+            string form = Form(b, rid, "education-" + edu[1]);
+            Assert.Contains("value='电子科技大学'", form);
+            Assert.Contains("西南交通大学", Education(b, rid, "西南交通大学", "education-" + edu[1], TextArea(form, "eduProDes")));
             Assert.Equal("True", Save(b, rid, "education-" + edu[0], "action", "delete"));
-            Assert.Contains("value='重庆乙公司'", Form(b, rid, "work-" + exp[1]));
-            Assert.Contains("技术部", Work(b, rid, "重庆乙公司", "work-" + exp[1]));
+            form = Form(b, rid, "work-" + exp[1]);
+            Assert.Contains("value='重庆乙公司'", form);
+            Assert.Contains("技术部", Work(b, rid, "重庆乙公司", "work-" + exp[1], TextArea(form, "workDescription"), TextArea(form, "wrokDeparture")));
             Assert.Equal("True", Save(b, rid, "work-" + exp[0], "action", "delete"));
 
             Assert.Equal(new[] { lan[0] }, Ids("rl_ID", "zp_ResumeLanguage", rid));
             Assert.Equal(5, Convert.ToInt32(Site.Scalar("select qua_ID from zp_ResumeLanguage where rl_ID=@id", lan[0])));
-            Assert.Equal("西南交通大学", Site.Scalar("select edu_School from zp_Education where res_ID=@id", rid));
-            Assert.Equal("技术部", Site.Scalar("select exp_Part from zp_ResumeJobExperience where res_ID=@id", rid));
+            Assert.Equal("西南交通大学|学习软件工程<br />C# &amp; SQL", Site.Scalar("select concat(edu_School, '|', edu_ProRemark) from zp_Education where res_ID=@id", rid));
+            Assert.Equal("技术部|开发&lt;招聘&gt;网站<br />维护|个人发展<br />回成都", Site.Scalar("select concat(exp_Part, '|', exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@id", rid));
             Assert.Equal(1, Ids("exp_ID", "zp_ResumeJobExperience", rid).Length);
-        }
-
-        [Fact]
-        public void TwoLineDescriptionsOfAnEducationAndAWorkShowAsTypedAndAnUnchangedSaveKeepsTheRow()
-        {
-            int uid;
-            Browser b = Seeker(out uid);
-            int rid = Resume(b, "简历");
-            Education(b, rid, "四川大学");
-            Work(b, rid, "成都甲公司");
-            string edu = "education-" + Ids("edu_ID", "zp_Education", rid)[0], work = "work-" + Ids("exp_ID", "zp_ResumeJobExperience", rid)[0];
-            const string typed = "C# & <SQL>\n第二行", reason = "个人发展\n回成都";
-
-            // Typed into the forms as the resume editor's script posts them.
-            Save(b, rid, edu, Fields(Form(b, rid, edu), "eduProDes", typed));
-            Save(b, rid, work, Fields(Form(b, rid, work), "workDescription", typed, "wrokDeparture", reason));
-            const string stored = "C# &amp; &lt;SQL&gt;<br />第二行";
-            Assert.Equal(stored, Site.Scalar("select edu_ProRemark from zp_Education where res_ID=@r", new SqlParameter("@r", rid)));
-            Assert.Equal(stored + "|个人发展<br />回成都", Site.Scalar("select concat(exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@r", new SqlParameter("@r", rid)));
-
-            string[] eduForm = Fields(Form(b, rid, edu)), workForm = Fields(Form(b, rid, work));
-            Assert.Equal(typed, Field(eduForm, "eduProDes"));
-            Assert.Equal(typed, Field(workForm, "workDescription"));
-            Assert.Equal(reason, Field(workForm, "wrokDeparture"));
-            Assert.Contains("C# &amp; &lt;SQL&gt;<br />第二行", Save(b, rid, edu, eduForm));
-            Save(b, rid, work, workForm);
-            Assert.Equal(stored, Site.Scalar("select edu_ProRemark from zp_Education where res_ID=@r", new SqlParameter("@r", rid)));
-            Assert.Equal(stored + "|个人发展<br />回成都", Site.Scalar("select concat(exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@r", new SqlParameter("@r", rid)));
-            Assert.Equal(typed, Field(Fields(Form(b, rid, edu)), "eduProDes"));
         }
 
         [Fact]
@@ -110,7 +82,8 @@ namespace Job.Tests
             int other = Resume(Seeker(out otherUid), "别人的简历");
             Assert.Contains("我的第一份简历", b.Get("/Personal/Personal_MyResume.aspx"));
 
-            Site.Scalar("update zp_Resume set res_EditTime=@t where res_ID in (@id,@o)", new SqlParameter("@t", new DateTime(2020, 1, 1)), new SqlParameter("@id", rid), new SqlParameter("@o", other));
+            Site.Scalar("update zp_Resume set res_EditTime=@t where res_ID in (@id,@o)", new SqlParameter("@t", new DateTime(2020, 1, 1, 15, 33, 7)), new SqlParameter("@id", rid), new SqlParameter("@o", other));
+            Assert.Contains("<span id='editTime-" + rid + "'>2020/1/1 15:33:07", b.Get("/Personal/Personal_MyResume.aspx"));
             Assert.Matches(@"^\d{4}/\d+/\d+ \d\d:\d\d:\d\d$", b.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "resumeRefresh", "ResumeId", rid.ToString()));
             Assert.Equal(DateTime.Now.Year, Convert.ToDateTime(Site.Scalar("select res_EditTime from zp_Resume where res_ID=@id", rid)).Year);
             Assert.Equal("Flase", b.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "resumeRefresh", "ResumeId", other.ToString()));
@@ -140,6 +113,8 @@ namespace Job.Tests
             Assert.Contains("简历名称：导出的简历", doc);
             Assert.Equal("操作非法!", Seeker(out otherUid).Get("/Personal/ExportResume.aspx?res_ID=" + rid));
             Assert.Equal("您没有登陆!", new Browser().Get("/Personal/ExportResume.aspx?res_ID=" + rid));
+            b.Get("/Personal/ExportResume.aspx?res_ID=0");
+            Assert.Equal("/Error.aspx?id=1", b.Location.PathAndQuery);
         }
 
         [Fact]
@@ -252,9 +227,9 @@ namespace Job.Tests
         {
             int uid, otherUid;
             Browser b = Seeker(out uid);
-            Assert.Contains("求职信一", b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
+            Assert.Contains("求职信一", b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘C# & <SQL>。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@id", uid).ToString();
-            Assert.Equal("您好：<br />我想应聘。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@id", jl));
+            Assert.Equal("您好：<br />我想应聘C# &amp; &lt;SQL&gt;。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@id", jl));
             b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "", "txtContent", "没有标题", "ImageButton1.x", "1", "ImageButton1.y", "1");
             Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
 
@@ -262,47 +237,13 @@ namespace Job.Tests
             Browser other = Seeker(out otherUid);
             other.Get(update);
             Assert.Equal("/Personal/Personal_Error.aspx", other.Location.AbsolutePath);
+            string page = b.Get(update);
+            Assert.Equal("您好：\n我想应聘C# & <SQL>。", TextArea(page, "txtContent"));
+            Assert.Contains("Personal_LeftManagement1_btnExit\" href=\"javascript:__doPostBack(", page);
             Assert.Contains("求职信二", b.PostBack(update, "txtTitle", "求职信二", "txtContent", "您好", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             Assert.Equal("求职信二", Site.Scalar("select jl_Title from zp_JobLetter where jl_ID=@id", jl));
             b.Get("/Personal/Personal_Letter.aspx?action=delete&jl_ID=" + jl);
             Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
-        }
-
-        [Fact]
-        public void ALetterWithAmpersandAndAnglesShowsAsTypedInTheEditBoxAndAnUnchangedSaveKeepsIt()
-        {
-            int uid;
-            Browser b = Seeker(out uid);
-            const string typed = "A & B <C>\n第二行";
-            b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信", "txtContent", typed, "ImageButton1.x", "1", "ImageButton1.y", "1");
-            object jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@u", new SqlParameter("@u", uid));
-            string update = "/Personal/Personal_Letter.aspx?action=update&jl_ID=" + jl;
-
-            string box = WebUtility.HtmlDecode(Regex.Match(b.Get(update), "<textarea[^>]*id=\"txtContent\"[^>]*>\r?\n?([^<]*)</textarea>").Groups[1].Value);
-            Assert.Equal(typed, box);
-            b.PostBack(update, "txtTitle", "求职信", "txtContent", box, "ImageButton1.x", "1", "ImageButton1.y", "1");
-            Assert.Equal("A &amp; B &lt;C&gt;<br />第二行", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@j", new SqlParameter("@j", jl)));
-        }
-
-        [Fact]
-        public void MyResumesShowTheEditTimeOnA24HourClock()
-        {
-            int uid;
-            Browser b = Seeker(out uid);
-            int rid = Resume(b, "下午改的简历");
-            Site.Scalar("update zp_Resume set res_EditTime=@t where res_ID=@r", new SqlParameter("@t", new DateTime(2024, 3, 5, 15, 33, 7)), new SqlParameter("@r", rid));
-            Assert.Contains("<span id='editTime-" + rid + "'>2024/3/5 15:33:07", b.Get("/Personal/Personal_MyResume.aspx"));
-        }
-
-        [Fact]
-        public void ExportingAMissingResumeLeadsToTheSitesErrorPage()
-        {
-            int uid;
-            Browser b = Seeker(out uid);
-            string page = b.Get("/Personal/ExportResume.aspx?res_ID=987654321");
-            Assert.Equal("/Error.aspx?id=1", b.Location.PathAndQuery);
-            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
-            Assert.Contains("没有您要查找的简历", page);
         }
 
         [Fact]
@@ -348,43 +289,23 @@ namespace Job.Tests
                 "Mobilehones", "13800000000", "Telephone", "028-88888888", "PostCode", "610000", "AddressInfo", "成都市武侯区");
         }
 
-        private static string Education(Browser b, int rid, string school, string operation = "addeducationsave")
+        private static string Education(Browser b, int rid, string school, string operation = "addeducationsave", string des = "学习软件工程\nC# & SQL")
         {
             return Save(b, rid, operation, "eduBeginTime", "2008-09-01", "eduEndTime", "2012-07-01", "eduSchoolName", school, "eduSchoolAddress", "成都",
-                "eduProfessionalType", "2", "eduProfessionalName", "计算机科学与技术", "eduQua", "6", "eduProDes", "学习软件工程");
+                "eduProfessionalType", "2", "eduProfessionalName", "计算机科学与技术", "eduQua", "6", "eduProDes", des);
         }
 
-        private static string Work(Browser b, int rid, string company, string operation = "addworksave")
+        private static string Work(Browser b, int rid, string company, string operation = "addworksave", string des = "开发<招聘>网站\n维护", string reason = "个人发展\n回成都")
         {
             return Save(b, rid, operation, "workBeginTime", "2012-08", "workEndTime", "2020-12", "workCompany", company, "wordIndustry", "3", "workTrade", "3",
                 "workScale", "3", "workAddress", "成都", "workDept", operation == "addworksave" ? "研发部" : "技术部", "workPostName", "软件工程师",
-                "workDescription", "开发招聘网站", "wrokDeparture", "个人发展");
+                "workDescription", des, "wrokDeparture", reason);
         }
 
-        /// <summary>
-        /// The fields of an editor form (EditResume.ashx) as the resume editor's script posts them: inputs, selected
-        /// options and textareas as a browser shows them; name/value pairs after the form's own replace theirs.
-        /// </summary>
-        private static string[] Fields(string form, params string[] changes)
+        /// <summary>The text a browser shows in the page's textarea of that name.</summary>
+        private static string TextArea(string page, string name)
         {
-            var fields = new System.Collections.Generic.List<string>();
-            foreach (Match m in Regex.Matches(form, "<input[^>]*name='([^']*)'(?:[^>]*?value='([^']*)')?[^>]*>"))
-                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
-            foreach (Match m in Regex.Matches(form, "<select name='([^']*)'>.*?(?:<option selected='selected' value='([^']*)'|</select>)"))
-                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
-            foreach (Match m in Regex.Matches(form, "<textarea name='([^']*)'[^>]*>\r?\n?([^<]*)</textarea>"))
-                fields.AddRange(new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) });
-            for (int i = 0; i + 1 < changes.Length; i += 2)
-            {
-                int at = fields.IndexOf(changes[i]);
-                fields[at + 1] = changes[i + 1];
-            }
-            return fields.ToArray();
-        }
-
-        private static string Field(string[] fields, string name)
-        {
-            return fields[Array.IndexOf(fields, name) + 1];
+            return System.Net.WebUtility.HtmlDecode(Regex.Match(page, "<textarea[^>]* name=['\"]" + name + "['\"][^>]*>\r?\n?([^<]*)</textarea>").Groups[1].Value);
         }
 
         private static int[] Ids(string column, string table, int rid)

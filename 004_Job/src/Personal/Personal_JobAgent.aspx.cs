@@ -86,27 +86,18 @@ namespace Job.Personal
             return lst;
         }
 
-        /// <summary>The mail kinds (zp_EmailType) as check boxes, the seeker's subscribed ones ticked.</summary>
+        /// <summary>The mail kinds (zp_EmailType) as check boxes.</summary>
         private void Type()
         {
             this.cblType.DataSource = BasicTableBiz.Instance.GetEmailType().Tables["zp_EmailType"];
             this.cblType.DataTextField = "et_Name";
             this.cblType.DataValueField = "et_ID";
             this.cblType.DataBind();
-            string[] subscribed = new zp_EmailBiz().GetUserSub(SoftClass.Instance.GetByKey("UserID")).Split(',');
-            foreach (ListItem item in this.cblType.Items)
-            {
-                item.Selected = subscribed.Contains(item.Value);
-            }
         }
 
         /// <summary>Saves the ticked kinds as the seeker's subscription (comma-separated ids; none ticked unsubscribes).</summary>
         protected void btnAge_Click(object sender, EventArgs e)
         {
-            if (base.Response.IsRequestBeingRedirected)
-            {
-                return;     // not logged in as a seeker: Page_Load sends to the login page
-            }
             string sub = string.Join(",", this.cblType.Items.Cast<ListItem>().Where(item => item.Selected).Select(item => item.Value).ToArray());
             if (new zp_EmailBiz().Update_Email(SoftClass.Instance.GetByKey("UserID"), sub))
             {

@@ -464,7 +464,7 @@ namespace Job.Personal.ajax
                         + "                <li class='both'><span><strong class='required'>*</strong>专业类别：</span><select name='eduProfessionalType'>" + bindList(zp_Professional, "pro_ID", "pro_Name", edu.Pro_ID.ToString()) + "</select><div class='clear'></div></li>\r\n"
                         + "                <li class='both'><span><strong class='required'>*</strong>专业名称：</span><input name='eduProfessionalName' class='text1 filed'  type='text' value='" + HttpUtility.HtmlEncode(edu.Edu_ProName) + "' /><div class='clear'></div></li>\r\n"
                         + "                <li class='both'><span><strong class='required'>*</strong>学历：</span><select name='eduQua'>" + bindList(zp_Qualification, "qua_ID", "qua_Name", edu.Qua_ID.ToString()) + "</select><div class='clear'></div></li>\r\n"
-                        + "                <li class='both'><span>专业描述：</span><textarea name='eduProDes' class='text2 filed'>" + TextAreaText(edu.Edu_ProRemark) + "</textarea><div class='clear'></div></li>\r\n"
+                        + "                <li class='both'><span>专业描述：</span><textarea name='eduProDes' class='text2 filed'>" + edu.Edu_ProRemark.Replace("<br />", "\n") + "</textarea><div class='clear'></div></li>\r\n"
                         + "              </ul>";
             return strhtml;
         }
@@ -517,8 +517,8 @@ namespace Job.Personal.ajax
                             + "                      <li class='both'><span>工作地点：</span><input name='workAddress' class='text1 filed' value='" + HttpUtility.HtmlEncode(exp.Exp_CompanyAddress) + "' type='text'/><div class='clear'></div></li>\r\n"
                             + "                      <li class='both'><span>所在部门：</span><input name='workDept' class='text1 filed' value='" + HttpUtility.HtmlEncode(exp.Exp_Part) + "' type='text'/><div class='clear'></div></li>\r\n"
                             + "                      <li class='both'><span><strong class='required'>*</strong>职位名称：</span><input name='workPostName' class='text1 filed'  value='" + HttpUtility.HtmlEncode(exp.Exp_Job) + "' type='text' /><div class='clear'></div></li>\r\n"
-                            + "                      <li class='both'><span>工作描述：</span><textarea name='workDescription' class='text2 filed' style='width:400px;height:80px;'>" + TextAreaText(exp.Exp_Des) + "</textarea><div class='clear'></div></li>\r\n"
-                            + "                      <li class='both'><span>离职原因：</span><textarea name='wrokDeparture' class='text2 filed' style='width:400px;height:80px;'>" + TextAreaText(exp.Exp_Reason) + "</textarea><div class='clear'></div></li>\r\n"
+                            + "                      <li class='both'><span>工作描述：</span><textarea name='workDescription' class='text2 filed' style='width:400px;height:80px;'>" + exp.Exp_Des.Replace("<br />", "\n") + "</textarea><div class='clear'></div></li>\r\n"
+                            + "                      <li class='both'><span>离职原因：</span><textarea name='wrokDeparture' class='text2 filed' style='width:400px;height:80px;'>" + exp.Exp_Reason.Replace("<br />", "\n") + "</textarea><div class='clear'></div></li>\r\n"
                             + "                    </ul>";
             return strHtml;
         }
@@ -588,18 +588,6 @@ namespace Job.Personal.ajax
                 strSex = "<input name='foreignWork' type='radio' value='0'/>无<input name='foreignWork'type='radio' value='1' checked='checked'/>有";
             }
             return strSex;
-        }
-
-        /// <summary>
-        /// A description as the seeker typed it, for a textarea: EditResumeSave stores it HTML-encoded with
-        /// a br tag for each line break, so the stored text is turned back before it is encoded once for the
-        /// form (saving the form unchanged then stores the same text). A leading line break gets one more, as
-        /// the HTML parser drops the first line break after the textarea tag.
-        /// </summary>
-        private static string TextAreaText(string stored)
-        {
-            string text = HttpUtility.HtmlDecode((stored ?? "").Replace("<br />", "\n"));
-            return (text.StartsWith("\n") || text.StartsWith("\r") ? "\n" : "") + HttpUtility.HtmlEncode(text);
         }
 
         /// <summary>
