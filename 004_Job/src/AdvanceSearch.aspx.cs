@@ -49,7 +49,7 @@ namespace Job
             Response.Redirect ("/Resume/Resume_AdvanceSearch.aspx?sid=" + jobsort 
                 + "&joid=" + jobname 
                 + "&tid=" + trade 
-                + "&n=" + HttpUtility.UrlEncode(strKeyWord));
+                + "&n=" + HttpUtility.UrlEncode(HttpUtility.UrlEncode(strKeyWord)));
         }
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
         {

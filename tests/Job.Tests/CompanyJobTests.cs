@@ -203,7 +203,7 @@ namespace Job.Tests
         {
             zp_Company company;
             Browser browser = LogIn(out company);
-            string name = Site.Unique("王"), link = "ResumeDetail.aspx?res_ID=" + Seeker(name)[1] + "\"";
+            string name = Site.Unique("王+"), link = "ResumeDetail.aspx?res_ID=" + Seeker(name)[1] + "\"";
             Assert.Contains(link, browser.Get("/Company/Company_ResumeSearch.aspx?sid=1&joid=1&tid=1&n=" + Uri.EscapeDataString(name)));
             Assert.DoesNotContain(link, browser.Get("/Company/Company_ResumeSearch.aspx?sid=1&joid=3&tid=1&n=" + Uri.EscapeDataString(name)));
         }

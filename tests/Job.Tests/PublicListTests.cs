@@ -1,4 +1,6 @@
 using System;
+using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using Job.Common;
 using zp_Biz;
 using zp_Model;
@@ -59,7 +61,7 @@ namespace Job.Tests
         public void AdvancedSearchFindsAJobByKeywordAndNotWhenAFilterExcludesIt()
         {
             zp_Company company = Company(3);
-            string name = Site.Unique("搜索");
+            string name = Site.Unique("C++搜索");
             string link = "/Job/Job_JobDetail_" + Make.Job(company, name) + ".html";
             var b = new Browser();
             Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5"));
@@ -70,12 +72,15 @@ namespace Job.Tests
             // Job category and sub-categories as the cascade fills the hidden fields.
             Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
             Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            // 21 jobs: the pager's link to page 2 keeps the keyword, and page 2 holds the one job left.
+            for (int i = 0; i < 20; i++) Make.Job(company, name);
+            Assert.Equal(1, Regex.Matches(SecondPage(b, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5")), "/Job/Job_JobDetail_").Count);
         }
 
         [Fact]
         public void AdvancedSearchFindsAResumeByKeywordAndNotInAnotherIndustry()
         {
-            string name = Site.Unique("seek");
+            string name = Site.Unique("C++seek");
             int res = Make.Resume(name);
             var b = new Browser();
             string found = b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
@@ -83,6 +88,15 @@ namespace Job.Tests
             Assert.Contains("/ResumeDetail_" + res + ".html", found);
             Assert.DoesNotContain("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "drpTrade", "5", "ImageButton2.x", "5", "ImageButton2.y", "5"));
             Assert.Contains("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "hidper", "2", "hidpersort", "2", "ImageButton2.x", "5", "ImageButton2.y", "5"));
+            int uid = Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=@res", new SqlParameter("@res", res)));
+            for (int i = 0; i < 20; i++) Make.AddResume(uid, name);
+            Assert.Equal(1, Regex.Matches(SecondPage(b, b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5")), "/ResumeDetail_").Count);
+        }
+
+        /// <summary>The page that a result list's pager links as page 2.</summary>
+        private static string SecondPage(Browser b, string list)
+        {
+            return b.Get(System.Net.WebUtility.HtmlDecode(Regex.Match(list, "href=\"([^\"]*page=2)\"").Groups[1].Value));
         }
 
         [Fact]

@@ -138,13 +138,14 @@ namespace Job.Tests
         [Fact]
         public void RecommendingAJobMailsTheFriendAndAWrongCaptchaIsRefused()
         {
-            string friend = Site.Unique("friend") + "@example.com", job = Site.Unique("推荐职位");
+            string friend = Site.Unique("friend+") + "@example.com", job = Site.Unique("C++推荐职位");
             int rel = Make.Job(Make.Company(), job);
             var browser = new Browser();
             Assert.Contains("recommendYouFriends", browser.Get("/Job/Job_JobDetail_" + rel + ".html"));
             string code = browser.CheckCode(), mail = "/Ashx/Mail.aspx?ver=recommendYouFriends";
             Assert.Equal("验证码错误!", browser.Post(mail, "code", code == "0000" ? "1111" : "0000", "email", friend, "username", "王五", "info", job));
-            Assert.Equal("ok", browser.Post(mail, "code", browser.CheckCode(), "email", friend, "username", "王五", "info", "<a href=\"/Job/Job_JobDetail_" + rel + ".html\">" + job + "</a>"));
+            // The page encodes email and info twice, as the handler decodes them once more.
+            Assert.Equal("ok", browser.Post(mail, "code", browser.CheckCode(), "email", Uri.EscapeDataString(friend), "username", "王五", "info", Uri.EscapeDataString("<a href=\"/Job/Job_JobDetail_" + rel + ".html\">" + job + "</a>")));
             Assert.Contains(job, Site.Mail(friend));
         }
 

@@ -66,7 +66,7 @@ namespace Job.Company
                     sid = isid;  //行业id
                     tid = itid;  //职位类别
                     joid = ijoid;    //职位分类
-                    n = Server.UrlDecode(Request.QueryString["n"].ToString());
+                    n = Request.QueryString["n"].ToString();
                 }
             }
             catch
@@ -81,7 +81,7 @@ namespace Job.Company
                 }
                 else
                 {
-                    n = Server.UrlDecode(Request.QueryString["n"].ToString());
+                    n = Request.QueryString["n"].ToString();
                 }
             }
         }

@@ -146,7 +146,7 @@ namespace Job.Job
                 }
                 sid = id1;
                 tid = id2;
-                n = Server.UrlDecode(id3);
+                n = id3;
                 qid = id4;
                 eid = id5;
                 m = id6;
@@ -164,7 +164,7 @@ namespace Job.Job
                 d = 1;
                 jid = 7;
                 joid = 1;
-                n = Server.UrlDecode(Request.QueryString["n"] ?? "");
+                n = Request.QueryString["n"] ?? "";
             }
         }
     }

@@ -45,7 +45,7 @@ function post(url, data, done) { var x = new XMLHttpRequest(); x.open('POST', ur
 function saveJob() { post('/Ashx/Job/JobInfo.aspx', 'ver=jFavorites&cuser_ID=<%= dtcom.Rows[0]["User_ID"] %>&rel_ID=<%= rel_ID %>', function (t) { alert(t == 'ok' ? '收藏成功!' : '请先登录个人会员!'); }); }
 function recommend() {
   var v = function (id) { return encodeURIComponent(document.getElementById(id).value); };
-  post('/Ashx/Mail.aspx', 'ver=recommendYouFriends&code=' + v('recCode') + '&email=' + v('recEmail') + '&username=' + v('recName') + '&info=' + encodeURIComponent('<a href="' + location.href + '">' + document.title + '</a>'), function (t) { alert(t == 'ok' ? '推荐成功!' : t); });
+  post('/Ashx/Mail.aspx', 'ver=recommendYouFriends&code=' + v('recCode') + '&email=' + encodeURIComponent(v('recEmail')) + '&username=' + v('recName') + '&info=' + encodeURIComponent(encodeURIComponent('<a href="' + location.href + '">' + document.title + '</a>')), function (t) { alert(t == 'ok' ? '推荐成功!' : t); });
 }
 </script>
 <uc:WebFoot ID="buttomfoot" runat="server" />

@@ -9,7 +9,7 @@
 <form id="form1" runat="server">
 <uc:WebTop ID="headtop" runat="server" />
 <h2>简历搜索结果</h2>
-<div>关键字：<input type="text" id="txtKeyWords" runat="server" /> <input type="button" value="搜索" onclick="location='/Resume/Resume_AdvanceSearch.aspx?n='+encodeURIComponent(document.getElementById('txtKeyWords').value)" /></div>
+<div>关键字：<input type="text" id="txtKeyWords" runat="server" /> <input type="button" value="搜索" onclick="location='/Resume/Resume_AdvanceSearch.aspx?n='+encodeURIComponent(encodeURIComponent(document.getElementById('txtKeyWords').value))" /></div>
 <webdiyer:AspNetPager ID="AspNetPagerTop" runat="server" PageSize="20" UrlPaging="true" />
 <asp:Repeater ID="repJob" runat="server">
 <HeaderTemplate><table><tr><th>姓名</th><th>简历名称</th><th>性别</th><th>学历</th><th>工作年限</th><th>期望职位</th><th>期望地区</th><th>更新日期</th></tr></HeaderTemplate>
