@@ -100,8 +100,13 @@ namespace Job.Tests
             Browser browser = LogIn(out company);
             int job = Make.Job(company, "会计"), foreign = Make.Job(Make.Company(), "出纳");
             Assert.Contains("value=\"会计\"", browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + job));
-            Assert.Equal(Ok, browser.Post(Update, JobForm("高级会计", "rel_ID", job.ToString())));
+            string[] form = JobForm("高级会计", "rel_ID", job.ToString());
+            form[Array.IndexOf(form, "selSex") + 1] = "2";
+            Assert.Equal(Ok, browser.Post(Update, form));
             Assert.Equal("高级会计", Q("select rel_Name from zp_ReleaseJob where rel_ID=@id", job));
+            // The form shows the job as stored: its city and district (listed for its own province, not the company's) and its gender.
+            string page = browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + job);
+            foreach (string option in new[] { "1001\">成都市", "1002\">锦江区", "2\">女" }) Assert.Contains("selected=\"selected\" value=\"" + option, page);
             Assert.Equal("{\"message\":\"error\"}", browser.Post(Update, JobForm("别人的职位", "rel_ID", foreign.ToString())));
             Assert.Equal("出纳", Q("select rel_Name from zp_ReleaseJob where rel_ID=@id", foreign));
             browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + foreign);

@@ -17,7 +17,7 @@
 <tr><td>截止日期：</td><td><input type="text" id="txtEndTime" runat="server" /></td></tr>
 <tr><td>招聘人数：</td><td><input type="text" id="txtPeopleNum" runat="server" /></td></tr>
 <tr><td>年龄要求：</td><td><input type="text" id="txtAge" runat="server" size="3" /> ~ <input type="text" id="txtAge1" runat="server" size="3" /></td></tr>
-<tr><td>性别要求：</td><td><select id="selSex"><option value="0">不限</option><option value="1">男</option><option value="2">女</option></select></td></tr>
+<tr><td>性别要求：</td><td><select id="selSex" runat="server"><option value="0">不限</option><option value="1">男</option><option value="2">女</option></select></td></tr>
 <tr><td>月薪：</td><td><select id="selMoney" runat="server"></select></td></tr>
 <tr><td>工作经验：</td><td><select id="selExp" runat="server"></select></td></tr>
 <tr><td>学历要求：</td><td><select id="selQua" runat="server"></select></td></tr>

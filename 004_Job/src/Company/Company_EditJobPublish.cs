@@ -23,6 +23,7 @@ namespace Job.Company
         protected System.Web.UI.HtmlControls.HtmlInputText txtAge;
         protected System.Web.UI.HtmlControls.HtmlInputText txtAge1;
         protected System.Web.UI.HtmlControls.HtmlTextArea txtareContent;
+        protected System.Web.UI.HtmlControls.HtmlSelect selSex;
         protected System.Web.UI.HtmlControls.HtmlSelect selMoney;
         protected System.Web.UI.HtmlControls.HtmlTextArea txtfl;
         protected System.Web.UI.HtmlControls.HtmlSelect selExp;
@@ -67,6 +68,7 @@ namespace Job.Company
 
                 txtAge.Value = date.Length > 0 && model.Age != "" ? date[0] : "0";
                 txtAge1.Value = date.Length > 1 ? date[1] :"0";
+                selSex.Value = model.Sex.ToString();
                 jobid = model.Job_ID.ToString();
                 jobsortid = model.Sort_ID.ToString();
 
@@ -82,7 +84,7 @@ namespace Job.Company
                         selArea.Items[s].Selected = true;
                 }
                 dt.Dispose();
-                dt = BasicTableBiz.Instance.GetCityCTE(comM.City_Code.ToString()).Tables[0];
+                dt = BasicTableBiz.Instance.GetCityCTE(model.ct_Code.ToString()).Tables[0];
                 selArea1.Items.Add(new System.Web.UI.WebControls.ListItem("", ""));
                 int r = 0;
                 foreach (DataRow dr in dt.Select("ParentID=" + model.ct_Code))
