@@ -141,6 +141,11 @@ namespace Job.Tests
             Assert.Equal(1, Site.Count("select RoleId from zp_Admin where ID=" + id));
             admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "CheckBox1", "on", "txtPass", "p3", "BtnSave", "保存");
             Assert.Equal(SoftClass.Instance.MD5("p3"), Site.Scalar("select AdminPass from zp_Admin where ID=" + id));
+            // A browser posts the disabled password box only once ticking 修改密码 has enabled it; the new password logs in.
+            Assert.Contains("onclick=\"txtPass.disabled=!this.checked\"", admin.Get("/Admin/Sys/AddAdmin.aspx?id=" + id));
+            var user = new Browser();
+            Login(user, login, "p3");
+            Assert.Equal("/Admin/index.aspx", user.Location.AbsolutePath);
         }
 
         [Fact]
