@@ -161,7 +161,7 @@ namespace Job.Tests
             string page = Upload(b, "/Admin/Link/LinkManage.aspx", b.Get("/Admin/Link/LinkManage.aspx"), "fileUp", "l.gif", "btnUpload");
             string logo = Regex.Match(page, "<span id=\"labFile\">([^<]+)</span>").Groups[1].Value;
             Assert.StartsWith("/zp_UpFile/Link/", logo);
-            Assert.Contains("保存成功", b.PostBackFrom(page, "txtName", name, "txtLink", "http://link.example", "rdoStatus", "1", "txtSort", "-1", "btnSave", "保存"));
+            Assert.Contains("保存成功", b.PostBackFrom(page, "txtName", name, "txtLink", "http://link.example", "txtSort", "-1", "btnSave", "保存"));
             Mzp_Link link = new Bzp_Link().GetList().Single(l => l.L_Name == name);
             Assert.Equal(new object[] { logo, 1, -1 }, new object[] { link.ImgUrl, link.IsIndex, link.Sort });
 

@@ -33,6 +33,7 @@ public class LinkManage : System.Web.UI.Page
         ValidatorPage.CheakAdmin(Request.RawUrl);
         if (!IsPostBack)
         {
+            rdoStatus.Items[0].Selected = true;
             if (!string.IsNullOrEmpty(Request.QueryString["lkId"]))
             {
                 Bzp_Link bllLink = new Bzp_Link();
