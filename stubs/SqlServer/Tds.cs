@@ -199,7 +199,8 @@ sealed class W
 
     public void Value(ColType t, object v)
     {
-        if (v is DateTime d0 && d0 < MinDateTime) v = DBNull.Value; // zero/out-of-range dates
+        // MariaDB's zero date (what it stores for '') is SQL Server's 1900-01-01; other out-of-range dates are NULL.
+        if (v is DateTime d0 && d0 < MinDateTime) v = d0 == DateTime.MinValue ? Base1900 : DBNull.Value;
         bool nul = v == null || v is DBNull;
         switch (t.T)
         {
