@@ -157,7 +157,7 @@ namespace Job.Tests
             string page = Upload(b, "/Admin/Link/LinkManage.aspx", b.Get("/Admin/Link/LinkManage.aspx"), "fileUp", "l.gif", "btnUpload");
             string logo = Regex.Match(page, "<span id=\"labFile\">([^<]+)</span>").Groups[1].Value;
             Assert.StartsWith("/zp_UpFile/Link/", logo);
-            Assert.Contains("保存成功", b.PostBackFrom(page, "txtName", name, "txtLink", "http://link.example", "rdoStatus", "1", "txtSort", "-1", "btnSave", "保存"));
+            Assert.Contains("保存成功", b.PostBackFrom(page, "txtName", name, "txtLink", "http://link.example", "txtSort", "-1", "btnSave", "保存"));
             Mzp_Link link = new Bzp_Link().GetList().Single(l => l.L_Name == name);
             Assert.Equal(new object[] { logo, 1, -1 }, new object[] { link.ImgUrl, link.IsIndex, link.Sort });
 
@@ -224,6 +224,10 @@ namespace Job.Tests
             company.Post("/Ashx/UserLogin.aspx?ver=companyLogin", "txtUsername", name, "txtPassword", Make.Password);
             Assert.Equal("2", company.Cookie("UserRole"));
             Assert.Contains("<span id=\"labBr\">" + Bzp_CompanyConfig.Instance.Get(2).ResumeBrowse + "</span>", b.Get("/Admin/User/Company_Edit.aspx?cid=" + c.User_ID));
+
+            // Blank dates are stored as SQL Server stores '' (1900-01-01), and the company's dashboard shows them.
+            b.Post(Sys + "UpUserType", "taguserid", c.User_ID.ToString(), "tags", "2", "btim", "", "etim", "");
+            Assert.Contains("VIP会员</font>(1900-01-01到1900-01-01", company.Get("/Company/Company_Management1.aspx"));
         }
 
         [Fact]
