@@ -93,7 +93,7 @@ namespace Job.Tests
             string page = admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName,
                 "tvRole_cs_0", "on", "tvRole_cs_0_5", "on", "BtnSave", "保存");
             Assert.Contains("增加成功", page);
-            int roleId = Site.Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
+            int roleId = Site.Count("select ID from zp_Role where RoleName=@id", roleName);
             Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where ID=@id", roleId));
 
             string login = Site.Unique("adm");
@@ -118,7 +118,7 @@ namespace Job.Tests
             Assert.DoesNotMatch("name=\"tvRole_cs_0_0\"[^>]*checked", page);
             page = admin.PostBackFrom(page, "txtRoleName", roleName + "改", "BtnSave", "保存");
             Assert.Contains("修改成功", page);
-            Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where RoleName=@n", new SqlParameter("@n", roleName + "改")));
+            Assert.Equal("1,7", Site.Scalar("select RoleMenu from zp_Role where RoleName=@id", roleName + "改"));
         }
 
         [Fact]
@@ -128,11 +128,11 @@ namespace Job.Tests
             string login = Site.Unique("adm");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", Site.Unique("组"), "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "甲", "txtLogin", login, "txtPass", "p1", "dropRole", "1", "BtnSave", "保存");
-            int id = Site.Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
+            int id = Site.Count("select ID from zp_Admin where AdminLogin=@id", login);
 
             string page = admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", "乙", "txtLogin", login, "txtPass", "p2", "BtnSave", "保存");
             Assert.Contains("登陆名重复", page);
-            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login)));
+            Assert.Equal(1, Site.CountRows("zp_Admin where AdminLogin=@id", login));
 
             // Changing the name leaves the role, and the password unless 修改密码 is ticked, as they were.
             page = admin.PostBack("/Admin/Sys/AddAdmin.aspx?id=" + id, "txtName", "丙", "BtnSave", "保存");
@@ -156,21 +156,21 @@ namespace Job.Tests
             string login = Site.Unique("adm"), roleName = Site.Unique("组"), name = Site.Unique("丁");
             admin.PostBack("/Admin/Sys/AddAdmin.aspx", "txtName", name, "txtLogin", login, "txtPass", "p1", "BtnSave", "保存");
             admin.PostBack("/Admin/Sys/RoleEdit.aspx", "txtRoleName", roleName, "BtnSave", "保存");
-            int id = Site.Count("select ID from zp_Admin where AdminLogin=@l", new SqlParameter("@l", login));
-            int roleId = Site.Count("select ID from zp_Role where RoleName=@n", new SqlParameter("@n", roleName));
+            int id = Site.Count("select ID from zp_Admin where AdminLogin=@id", login);
+            int roleId = Site.Count("select ID from zp_Role where RoleName=@id", roleName);
 
             string page = admin.Get("/Admin/Sys/AdminManage.aspx");
             Assert.Contains(login, page);
             Assert.Contains("AddAdmin.aspx?id=" + id, page);
             TickAndPost(admin, "/Admin/Sys/AdminManage.aspx", "linkDel", id, 1);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Admin where ID=@id", id));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Admin where ID=@id", 1));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Log where LogContent=@c", new SqlParameter("@c", "删除了管理员" + name)));
+            Assert.Equal(0, Site.CountRows("zp_Admin where ID=@id", id));
+            Assert.Equal(1, Site.CountRows("zp_Admin where ID=@id", 1));
+            Assert.Equal(1, Site.CountRows("zp_Log where LogContent=@id", "删除了管理员" + name));
 
             Assert.Contains(roleName, admin.Get("/Admin/Sys/RoleManage.aspx"));
             TickAndPost(admin, "/Admin/Sys/RoleManage.aspx", "linkDel1", roleId, 1);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Role where ID=@id", roleId));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Role where ID=@id", 1));
+            Assert.Equal(0, Site.CountRows("zp_Role where ID=@id", roleId));
+            Assert.Equal(1, Site.CountRows("zp_Role where ID=@id", 1));
         }
 
         [Fact]
@@ -189,7 +189,7 @@ namespace Job.Tests
 
             page = TickAndPost(admin, "/Admin/Sys/Message.aspx", "linkDel", id);
             Assert.Contains("删除成功", page);
-            Assert.Equal(0, Site.Count("select count(*) from zp_Message where ID=@id", id));
+            Assert.Equal(0, Site.CountRows("zp_Message where ID=@id", id));
         }
 
         [Fact]
@@ -199,7 +199,7 @@ namespace Job.Tests
             string name = Site.Unique("行业");
             string page = admin.PostBack("/Admin/Sys/Trade.aspx", "txtTName", name, "txtSort", "3", "btnAdd", "增加");
             Assert.Contains("增加成功", page);
-            int id = Site.Count("select trade_ID from zp_Trade where trade_Name=@n", new SqlParameter("@n", name));
+            int id = Site.Count("select trade_ID from zp_Trade where trade_Name=@id", name);
 
             page = admin.Get("/Admin/Sys/Trade.aspx");
             string row = Regex.Match(page, "name=\"([^\"]+)\\$hidid\"[^>]*value=\"" + id + "\"").Groups[1].Value;

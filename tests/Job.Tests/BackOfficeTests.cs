@@ -46,19 +46,19 @@ namespace Job.Tests
             string name = Site.Unique("类");
             string page = b.PostBack("/Admin/Info/InfoType.aspx", "InfoTypei$txtKindName", name, "InfoTypei$dropFather", "41",
                 "InfoTypei$txtIdDesc", "7", "InfoTypei$btnSave", "保存");
-            int id = Convert.ToInt32(Site.Scalar("select ID from zp_Kinds where KindName=@id", name));
+            int id = Site.Count("select ID from zp_Kinds where KindName=@id", name);
             Assert.Contains("<td>" + id + "</td><td>" + name + "</td><td>41</td><td>7</td>", page);
             Assert.Equal("News", Site.Scalar("select TypeName from zp_Kinds where ID=@id", id));
             Assert.DoesNotContain(name, b.Get("/Admin/Recruitment/ZpType.aspx"));
 
             b.PostBack("/Admin/Info/InfoType.aspx?kid=" + id, "InfoTypei$txtKindName", name + "改", "InfoTypei$btnSave", "保存");
             Assert.Equal(name + "改", Site.Scalar("select KindName from zp_Kinds where ID=@id", id));
-            Assert.Equal(41, Convert.ToInt32(Site.Scalar("select FatherId from zp_Kinds where ID=@id", id)));
+            Assert.Equal(41, Site.Count("select FatherId from zp_Kinds where ID=@id", id));
 
             page = b.Get("/Admin/Info/InfoType.aspx");
             string target = Regex.Match(page, "<td>" + id + "</td>.*?__doPostBack\\(&#39;([^&]+)&#39;", RegexOptions.Singleline).Groups[1].Value;
             b.PostBackFrom(page, "__EVENTTARGET", target);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Kinds where ID=@id", id)));
+            Assert.Equal(0, Site.CountRows("zp_Kinds where ID=@id", id));
 
             b.PostBack("/Admin/Recruitment/ZpType.aspx", "InfoType$txtKindName", name, "InfoType$btnSave", "保存");
             Assert.Equal("Recruitment", Site.Scalar("select TypeName from zp_Kinds where KindName=@id", name));
@@ -76,7 +76,7 @@ namespace Job.Tests
             visitor.Get(img);
             Assert.Equal(new byte[] { 71, 73, 70 }, visitor.Bytes);
             Assert.Contains("添加成功", b.PostBackFrom(page, "txtAdName", name, "txtHttp", "http://ad.example", "rdoAlign", "1", "BtnSave", "保存"));
-            int id = Convert.ToInt32(Site.Scalar("select ID from zp_AdManage where AdName=@id", name));
+            int id = Site.Count("select ID from zp_AdManage where AdName=@id", name);
             Assert.Contains("title=\"" + name + "\"", visitor.Get("/Error.aspx"));
 
             Assert.Equal("{\"success\":true}", b.Post(Sys + "AdStatus", "id", id.ToString(), "s", "0"));
@@ -94,11 +94,11 @@ namespace Job.Tests
             string name = Site.Unique("广告");
             b.PostBack("/Admin/Ad/AdEdit.aspx", "txtAdName", name, "rdoAlign", "1", "BtnSave", "保存");
             string page = b.Get("/Admin/Ad/AdManage.aspx");
-            int id = Convert.ToInt32(Site.Scalar("select ID from zp_AdManage where AdName=@id", name));
+            int id = Site.Count("select ID from zp_AdManage where AdName=@id", name);
             Assert.Contains("<td>" + id + "</td><td>" + name + "</td>", page);
             string target = Regex.Match(page, "<td>" + id + "</td>.*?__doPostBack\\(&#39;([^&]+)&#39;", RegexOptions.Singleline).Groups[1].Value;
             Assert.Contains("删除成功", b.PostBackFrom(page, "__EVENTTARGET", target));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_AdManage where ID=@id", id)));
+            Assert.Equal(0, Site.CountRows("zp_AdManage where ID=@id", id));
         }
 
         [Fact]
@@ -146,7 +146,7 @@ namespace Job.Tests
             page = b.Get("/Admin/Recruitment/ZpManage.aspx");
             Assert.Contains(title + "改</a>", page);
             b.PostBackFrom(page, "__EVENTTARGET", "linkDel", Check(page, zid), "on");
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_ZhaoPinHui where G_ID=@id", zid)));
+            Assert.Equal(0, Site.CountRows("zp_ZhaoPinHui where G_ID=@id", zid));
         }
 
         [Fact]
@@ -183,13 +183,13 @@ namespace Job.Tests
             Assert.DoesNotContain(c.Com_Name, b.Get("/Admin/User/CompanyUser.aspx?ViewKey=" + name));
 
             Assert.Equal("{\"success\":true}", b.Post(Sys + "ComAudit", "uid", c.User_ID.ToString()));
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select Status from zp_Company where user_ID=@id", c.User_ID)));
+            Assert.Equal(1, Site.Count("select Status from zp_Company where user_ID=@id", c.User_ID));
             Assert.DoesNotContain(c.Com_Name, b.Get("/Admin/User/CompanyAudit.aspx?ViewKey=" + name));
             Assert.Contains(">" + c.Com_Name + "</a>", b.Get("/Admin/User/CompanyUser.aspx?ViewKey=" + name));
 
             string page = b.Get("/Admin/User/CompanyAudit.aspx?ViewKey=" + other);
             Assert.Contains("操作成功", b.PostBackFrom(page, "__EVENTTARGET", "linkDel", Check(page, d.User_ID), "on"));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Company where user_ID=@id", d.User_ID)));
+            Assert.Equal(0, Site.CountRows("zp_Company where user_ID=@id", d.User_ID));
         }
 
         [Fact]
@@ -218,7 +218,7 @@ namespace Job.Tests
             Assert.Contains("\"UserType\":\"VIP会员\"", b.Post(Sys + "SelectUser"));
             Assert.Equal("{\"success\":true}", b.Post(Sys + "UpUserType", "taguserid", c.User_ID.ToString(), "tags", "2", "btim", "2026-01-01", "etim", "2099-06-30"));
             Assert.Contains("VIP会员(2026-01-01到2099-06-30)", b.Get("/Admin/User/CompanyUser.aspx?ViewKey=" + name));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID)));
+            Assert.Equal(0, Site.Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID));
 
             var company = new Browser();
             company.Post("/Ashx/UserLogin.aspx?ver=companyLogin", "txtUsername", name, "txtPassword", Make.Password);
@@ -245,7 +245,7 @@ namespace Job.Tests
             Assert.Contains("操作成功", b.PostBackFrom(page, "__EVENTTARGET", "linkDel", Check(page, c.User_ID), "on"));
             foreach (string table in new[] { "zp_User", "zp_Company", "zp_ReleaseJob", "zp_RoleIsCount" })
             {
-                Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from " + table + " where user_ID=@id", c.User_ID)));
+                Assert.Equal(0, Site.CountRows(table + " where user_ID=@id", c.User_ID));
             }
             Assert.NotEqual("ok", CompanyLogin(name, "123456"));
         }
@@ -262,10 +262,10 @@ namespace Job.Tests
             zp_Company saved = new zp_CompanyBiz().GetCompanyByUserID(c.User_ID.ToString());
             Assert.Equal(new object[] { c.Com_Name + "改", 1000 }, new object[] { saved.Com_Name, saved.City_Code });
             Assert.Equal("new" + c.User_ID + "@example.com", new zp_UserBiz().GetUserAllInfo(c.User_ID.ToString()).User_Email);
-            Assert.Equal(5, Convert.ToInt32(Site.Scalar("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID)));
+            Assert.Equal(5, Site.Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID));
 
             Assert.Contains("不能大于此会员应有的总次数", b.PostBackFrom(page, "txtJL", "1000000", "BtnSave", "保存"));
-            Assert.Equal(5, Convert.ToInt32(Site.Scalar("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID)));
+            Assert.Equal(5, Site.Count("select ResumeBrowse from zp_RoleIsCount where user_ID=@id", c.User_ID));
         }
 
         [Fact]
@@ -289,7 +289,7 @@ namespace Job.Tests
             Assert.Equal(SoftClass.Instance.MD5("123456"), Site.Scalar("select user_Pwd from zp_User where user_ID=@id", id));
             page = b.Get("/Admin/User/Person_List.aspx?ViewKey=" + name);
             b.PostBackFrom(page, "__EVENTTARGET", "linkDel", Check(page, id), "on");
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_User where user_ID=@id", id)) + Convert.ToInt32(Site.Scalar("select count(*) from zp_UserBasicInfo where user_ID=@id", id)));
+            Assert.Equal(0, Site.CountRows("zp_User where user_ID=@id", id) + Site.CountRows("zp_UserBasicInfo where user_ID=@id", id));
         }
 
         [Fact]
@@ -315,7 +315,7 @@ namespace Job.Tests
 
             page = b.Get("/Admin/User/Recruit_List.aspx?ViewKey=" + job);
             Assert.Contains("操作成功", b.PostBackFrom(page, "__EVENTTARGET", "linkDel", Check(page, rel), "on"));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_ReleaseJob where rel_ID=@id", rel)));
+            Assert.Equal(0, Site.CountRows("zp_ReleaseJob where rel_ID=@id", rel));
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using zp_Biz;
 using zp_Model;
 using Xunit;
@@ -38,7 +37,7 @@ namespace Job.Tests
             Assert.Equal(DateTime.Today.AddDays(365), user.User_EndTim.Value.Date);
             zp_Company company = new zp_CompanyBiz().GetCompanyByUserID(browser.Cookie("UserID"));
             Assert.Equal(0, company.Status);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_RoleIsCount where user_ID=@id", user.User_ID)));
+            Assert.Equal(1, Site.CountRows("zp_RoleIsCount where user_ID=@id", user.User_ID));
 
             Assert.Equal("{\"message\":\"ok\"}", browser.Post("/Ashx/Company/CompanyBasicInfo.aspx", Profile(email)));
             DataRow row = new zp_CompanyBiz().GetCompanyDS(company.Com_ID.ToString()).Tables[0].Rows[0];
@@ -62,7 +61,7 @@ namespace Job.Tests
                 Assert.Contains("该用户名或电子邮件已被注册!", page);
                 Assert.Equal("", browser.Cookie("UserID"));
             }
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_User where user_Name=@n", new SqlParameter("@n", name))));
+            Assert.Equal(0, Site.CountRows("zp_User where user_Name=@id", name));
         }
 
         [Fact]

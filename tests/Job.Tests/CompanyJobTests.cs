@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Threading;
 using Job.Common;
@@ -30,7 +29,7 @@ namespace Job.Tests
         private static int[] Seeker(string name)
         {
             int res = Make.Resume(name);
-            return new[] { Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=@id", res)), res };
+            return new[] { Site.Count("select user_ID from zp_Resume where res_ID=@id", res), res };
         }
 
         /// <summary>An application as the seeker's apply form will make it: zp_JobApply and the company's received row (cr_Stow 0).</summary>
@@ -60,8 +59,7 @@ namespace Job.Tests
         [Fact]
         public void PublishesAJobInChinese()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             string form = browser.Get("/Company/Company_JobPublish.aspx");
             Assert.Contains(company.Com_Name, form);
             Assert.Contains(">全职</option>", form);
@@ -73,21 +71,19 @@ namespace Job.Tests
         [Fact]
         public void PublishingIsRefusedPastTheLevelsJobLimitAndWhenExpired()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             int limit = Bzp_CompanyConfig.Instance.Get(1).ReleaseJobs.Value;
             for (int i = 0; i < limit; i++) Make.Job(company, "职位" + i);
             Assert.Equal("{\"message\":\"-2\"}", browser.Post(Add, JobForm("超出上限")));
             Expire(company);
             Assert.Equal("{\"message\":\"-1\"}", browser.Post(Add, JobForm("会员到期")));
-            Assert.Equal(limit, Site.Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal(limit, Site.CountRows("zp_ReleaseJob where user_ID=@id", company.User_ID));
         }
 
         [Fact]
         public void EditsItsOwnJobOnly()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             int job = Make.Job(company, "会计"), foreign = Make.Job(Make.Company(), "出纳");
             Assert.Contains("value=\"会计\"", browser.Get("/Company/Company_EditJobPublish.aspx?rel_ID=" + job));
             string[] form = JobForm("高级会计", "rel_ID", job.ToString());
@@ -106,8 +102,7 @@ namespace Job.Tests
         [Fact]
         public void ListsRefreshesPausesAndDeletesItsJobs()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             int first = Make.Job(company, "前台接待"), second = Make.Job(company, "司机");
             Apply(company, second, Seeker(Site.Unique("p")), 0);
             new zp_JobStowBiz().Insert_JobStow(new zp_JobStow { User_ID = 1, Cuser_ID = company.User_ID, Rel_ID = second });
@@ -130,16 +125,15 @@ namespace Job.Tests
             Assert.Equal("error", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", Make.Job(Make.Company(), "别人的").ToString()));
 
             Assert.Equal("ok", browser.Post("/Ashx/Company/ComJobPublish.ashx?ver=deleteComJob", "sd", first + "," + second));
-            Assert.Equal(0, Site.Count("select count(*) from zp_ReleaseJob where user_ID=@id", company.User_ID));
-            Assert.Equal(0, Site.Count("select count(*) from zp_CompanyResume where user_ID=@id", company.User_ID));
-            Assert.Equal(0, Site.Count("select count(*) from zp_JobStow where rel_ID=@id", second));
+            Assert.Equal(0, Site.CountRows("zp_ReleaseJob where user_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.CountRows("zp_CompanyResume where user_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.CountRows("zp_JobStow where rel_ID=@id", second));
         }
 
         [Fact]
         public void SeesAnApplicationReadsItsLetterAndDeletesIt()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             int job = Make.Job(company, "软件工程师");
             string name = Site.Unique("张");
             int[] seeker = Seeker(name);
@@ -161,14 +155,13 @@ namespace Job.Tests
         [Fact]
         public void AddsResumesToItsTalentPoolListsAndRemovesThem()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             string name = Site.Unique("李");
             int[] seeker = Seeker(name);
             string sd = "[{\"Puser_ID\":" + seeker[0] + ",\"Res_ID\":" + seeker[1] + "}]";
             Assert.Equal("ok", browser.Post(Stow, "ver", "rMoreFavorites", "sd", sd));
             Assert.Equal("ok", browser.Post(Stow, "ver", "rMoreFavorites", "sd", sd));
-            Assert.Equal(1, Site.Count("select count(*) from zp_CompanyResume where cr_Stow=1 and user_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.CountRows("zp_CompanyResume where cr_Stow=1 and user_ID=@id", company.User_ID));
             Assert.Contains(name, browser.Get(ComPage + "comStowRescumePage&keys="));
 
             int row = Site.Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
@@ -199,8 +192,7 @@ namespace Job.Tests
         [Fact]
         public void SearchesResumes()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             string name = Site.Unique("王+"), link = "ResumeDetail.aspx?res_ID=" + Seeker(name)[1] + "\"";
             Assert.Contains(link, browser.Get("/Company/Company_ResumeSearch.aspx?sid=1&joid=1&tid=1&n=" + Uri.EscapeDataString(name)));
             Assert.DoesNotContain(link, browser.Get("/Company/Company_ResumeSearch.aspx?sid=1&joid=3&tid=1&n=" + Uri.EscapeDataString(name)));
@@ -209,8 +201,7 @@ namespace Job.Tests
         [Fact]
         public void InvitesASeekerWhoSeesTheInvitationAndGetsTheMailOnlyOnceInADay()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             int job = Make.Job(company, "测试工程师");
             string name = Site.Unique("zhao");
             int[] seeker = Seeker(name);
@@ -230,8 +221,8 @@ namespace Job.Tests
             int sent = Site.Count("select ID from zp_Interview where InType=1 and Company_ID=@id", company.User_ID);
             Assert.Contains("测试工程师", browser.Post("/Ashx/Company/ComInterview.ashx?ver=contentShow", "showid", sent.ToString()));
             Assert.Equal("ok", browser.Get("/Ashx/Company/ComInterview.ashx?ver=deleteInterview&sd=" + sent));
-            Assert.Equal(0, Site.Count("select count(*) from zp_Interview where InType=1 and Company_ID=@id", company.User_ID));
-            Assert.Equal(1, Site.Count("select count(*) from zp_Interview where InType=0 and Company_ID=@id", company.User_ID));
+            Assert.Equal(0, Site.CountRows("zp_Interview where InType=1 and Company_ID=@id", company.User_ID));
+            Assert.Equal(1, Site.CountRows("zp_Interview where InType=0 and Company_ID=@id", company.User_ID));
         }
 
         [Fact]
@@ -255,8 +246,7 @@ namespace Job.Tests
         [Fact]
         public void UnlocksAResumesContactsAndCountsIt()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             string name = Site.Unique("孙");
             int[] seeker = Seeker(name);
             string html = browser.Post(Contact, "status", "", "user_id", seeker[0].ToString(), "res_ID", seeker[1].ToString());
@@ -287,8 +277,7 @@ namespace Job.Tests
         [Fact]
         public void ExportsAResumeAsWordAndCountsIt()
         {
-            zp_Company company;
-            Browser browser = LogIn(out company);
+            Browser browser = LogIn(out zp_Company company);
             string name = Site.Unique("周");
             int[] seeker = Seeker(name);
             string doc = browser.Get(Export + seeker[1]);

@@ -80,6 +80,12 @@ namespace Job.Tests
             return Count(sql, new SqlParameter("@id", id));
         }
 
+        /// <summary>The number of rows of "table where ...", with the value of @id.</summary>
+        public static int CountRows(string tableWhere, object id)
+        {
+            return Count("select count(*) from " + tableWhere, id);
+        }
+
         /// <summary>First column of the first row of a query, with the value of @id.</summary>
         public static object Scalar(string sql, object id)
         {

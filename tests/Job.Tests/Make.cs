@@ -104,7 +104,7 @@ namespace Job.Tests
                 Rel_Number = "3", Rel_Description = "负责" + name + "的工作", Money_ID = 2, Rel_Deal = "五险一金", Exp_ID = 1,
                 Qua_ID = 2, Lan_ID = 1, Lq_ID = 1, Rel_Rest = "", ct_Code = 1000, ct_Code_Are = 1001, ct_Code_Are1 = 1002, Sex = 0, Age = "20~35"
             });
-            return Convert.ToInt32(Site.Scalar("select max(rel_ID) from zp_ReleaseJob where user_ID=@id", company.User_ID));
+            return Site.Count("select max(rel_ID) from zp_ReleaseJob where user_ID=@id", company.User_ID);
         }
     }
 }

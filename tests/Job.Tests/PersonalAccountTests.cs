@@ -26,7 +26,7 @@ namespace Job.Tests
 
         private static object UserColumn(string column, string name)
         {
-            return Site.Scalar("select " + column + " from zp_User where user_Name=@n", new SqlParameter("@n", name));
+            return Site.Scalar("select " + column + " from zp_User where user_Name=@id", name);
         }
 
         [Fact]
@@ -59,7 +59,7 @@ namespace Job.Tests
             Assert.Contains("注册失败", page);
             page = browser.PostBack("/Personal/Personal_Register.aspx", "txtUserName", other, "txtPassword", "pw1234", "txtEmail", email, "btnRegister", "注册");
             Assert.Contains("注册失败", page);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_User where user_Name=@n or user_Email=@e", new SqlParameter("@n", name), new SqlParameter("@e", email))));
+            Assert.Equal(1, Site.Count("select count(*) from zp_User where user_Name=@n or user_Email=@e", new SqlParameter("@n", name), new SqlParameter("@e", email)));
             Assert.Null(UserColumn("user_ID", other));
             Assert.Equal("", browser.Cookie("UserID"));
 
@@ -90,9 +90,7 @@ namespace Job.Tests
         [Fact]
         public void MemberHomeShowsTheAccountResumesSavedJobsAndNewestJobs()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             string resumeId = new zp_ResumeBiz().Add_ResumeName1(new zp_Resume { Res_Name = "我的简历" + name, User_ID = userId, Res_State = 1 });
             zp_Company company = Make.Company();
             string job = Site.Unique("会计");
@@ -116,9 +114,7 @@ namespace Job.Tests
         [Fact]
         public void BasicInformationSavesInChineseThroughTheAjaxEndpointAndShowsAgain()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             Assert.Contains("name='GraduationTime' class='Wdate text1'  type='text' value=''", browser.Get("/Personal/Personal_AccountBasic.aspx"));
             string cities = browser.Get("/Ashx/Comm/CommonRequest.aspx?ver=verArea&pid=1000");
             Assert.Contains("\"city_Name\":\"成都市\"", cities);
@@ -142,9 +138,7 @@ namespace Job.Tests
         [Fact]
         public void PhotoUploadSavesTheImageShowsItAndSavesThePublicFlag()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 1, 2, 3, 4 };
             string page = PostPhoto(browser, "btupload", "my photo!.png", png, "chkIsOpen", "on");
             Assert.Contains("上传照片成功", page);
@@ -158,20 +152,18 @@ namespace Job.Tests
 
             page = PostPhoto(browser, "btnSave", null, null);
             Assert.Contains("保存成功", page);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select P_IsOpen from zp_Photo where user_ID=@id", userId)));
+            Assert.Equal(0, Site.Count("select P_IsOpen from zp_Photo where user_ID=@id", userId));
         }
 
         [Fact]
         public void PhotoUploadRefusesAFileThatIsNotAnImageOrTooLarge()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             Assert.Contains("上传图片不是正常的图片", PostPhoto(browser, "btupload", "a.png", System.Text.Encoding.ASCII.GetBytes("hello world")));
             byte[] big = new byte[300 * 1000 + 1];
             big[0] = 0xFF; big[1] = 0xD8;
             Assert.Contains("文件不能超过300K", PostPhoto(browser, "btupload", "big.jpg", big));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Photo where user_ID=@id", userId)));
+            Assert.Equal(0, Site.CountRows("zp_Photo where user_ID=@id", userId));
         }
 
         private static string PostPhoto(Browser browser, string button, string fileName, byte[] data, params string[] more)
@@ -191,9 +183,7 @@ namespace Job.Tests
         [Fact]
         public void PasswordChangeChecksTheOldPasswordAndTheNewOneLogsIn()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             string page = browser.PostBack("/Personal/Personal_AccountPassword.aspx", "txtOldPwd", "wrong", "txtNewPwd", "new789", "btnSave", "修改");
             Assert.Contains("原密码错误", page);
             Assert.Equal(SoftClass.Instance.MD5(Make.Password), UserColumn("user_Pwd", name));
@@ -208,9 +198,7 @@ namespace Job.Tests
         [Fact]
         public void JobAgentSavesTheTickedMailKindsLeadsToTheResumeEditorAndItsExitButtonLogsOut()
         {
-            string name;
-            int userId;
-            var browser = Seeker(out name, out userId);
+            var browser = Seeker(out string name, out int userId);
             string page = browser.Get("/Personal/Personal_JobAgent.aspx");
             Assert.Contains(name, page);
             Assert.Contains("value=\"3\" /><label for=\"cblType_1\">网站通知</label>", page);

@@ -16,8 +16,7 @@ namespace Job.Tests
         [Fact]
         public void ASeekerWritesEveryResumeSectionInChineseAndTheEditPageShowsIt()
         {
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             int rid = Resume(b, "软件工程师简历");
             Assert.Equal("基本信息 求职意向 教育背景 ", Save(b, rid, "CheckResume"));
 
@@ -43,8 +42,7 @@ namespace Job.Tests
         [Fact]
         public void LanguageEducationAndWorkEntriesAreChangedAndDeleted()
         {
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             int rid = Resume(b, "简历");
             Save(b, rid, "languageAdd", "languageName", "2", "languageQuali", "4");
             Save(b, rid, "languageAdd", "languageName", "3", "languageQuali", "2");
@@ -67,7 +65,7 @@ namespace Job.Tests
             Assert.Equal("True", Save(b, rid, "work-" + exp[0], "action", "delete"));
 
             Assert.Equal(new[] { lan[0] }, Ids("rl_ID", "zp_ResumeLanguage", rid));
-            Assert.Equal(5, Convert.ToInt32(Site.Scalar("select qua_ID from zp_ResumeLanguage where rl_ID=@id", lan[0])));
+            Assert.Equal(5, Site.Count("select qua_ID from zp_ResumeLanguage where rl_ID=@id", lan[0]));
             Assert.Equal("西南交通大学|学习软件工程<br />C# &amp; SQL", Site.Scalar("select concat(edu_School, '|', edu_ProRemark) from zp_Education where res_ID=@id", rid));
             Assert.Equal("技术部|开发&lt;招聘&gt;网站<br />维护|个人发展<br />回成都", Site.Scalar("select concat(exp_Part, '|', exp_Des, '|', exp_Reason) from zp_ResumeJobExperience where res_ID=@id", rid));
             Assert.Equal(1, Ids("exp_ID", "zp_ResumeJobExperience", rid).Length);
@@ -76,8 +74,8 @@ namespace Job.Tests
         [Fact]
         public void MyResumesAreListedRefreshedAndDeletedOnlyByTheirOwner()
         {
-            int uid, otherUid;
-            Browser b = Seeker(out uid);
+            int otherUid;
+            Browser b = Seeker(out int uid);
             int rid = Resume(b, "我的第一份简历");
             int other = Resume(Seeker(out otherUid), "别人的简历");
             Assert.Contains("我的第一份简历", b.Get("/Personal/Personal_MyResume.aspx"));
@@ -100,8 +98,8 @@ namespace Job.Tests
         [Fact]
         public void TheOwnerExportsTheResumeAsAWordFileInGb2312()
         {
-            int uid, otherUid;
-            Browser b = Seeker(out uid);
+            int otherUid;
+            Browser b = Seeker(out int uid);
             int rid = Resume(b, "导出的简历");
             BaseInfo(b, rid, "李雷");
             Save(b, rid, "jobskill", "ResSkill", "会说四川话");
@@ -123,8 +121,7 @@ namespace Job.Tests
             zp_Company company = Make.Company();
             string jobName = Site.Unique("职位");
             int rel = Make.Job(company, jobName);
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             int rid = Resume(b, "应聘用简历");
             BaseInfo(b, rid, "王五");
             new zp_JobLetterBiz().Insert_JobLetter(new zp_JobLetter { User_ID = uid, Jl_Title = "致贵公司", Jl_Content = "您好", Jl_Time = DateTime.Now.ToString("yyyy-MM-dd") });
@@ -135,10 +132,10 @@ namespace Job.Tests
             Assert.Contains(jobName, page);
             Assert.Contains("应聘用简历", page);
             Assert.Contains("请选择简历", b.PostBack(url));
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=@id", uid)));
+            Assert.Equal(0, Site.CountRows("zp_JobApply where user_ID=@id", uid));
 
             Assert.Contains("申请成功", b.PostBack(url, "checkedResume", rid.ToString(), "ddlLetter", jl));
-            Assert.Equal(rel, Convert.ToInt32(Site.Scalar("select rel_ID from zp_JobApply where user_ID=@id", uid)));
+            Assert.Equal(rel, Site.Count("select rel_ID from zp_JobApply where user_ID=@id", uid));
             int total, pages;
             var rows = new zp_CompanyResumeBiz().GetComResPage("8", "1", company.User_ID.ToString(), "", "-1", "1", "1", out total, out pages).Tables[0];
             Assert.Equal(1, total);
@@ -152,8 +149,7 @@ namespace Job.Tests
         public void ApplicationsAreListedEightAPageAndDeleted()
         {
             zp_Company company = Make.Company();
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             foreach (string name in new[] { "职位甲", "职位乙" })
             {
                 new zp_JobApplyBiz().Insert_JobApply(new zp_JobApply { User_ID = uid, Cuser_ID = company.User_ID, Rel_ID = Make.Job(company, name) });
@@ -167,7 +163,7 @@ namespace Job.Tests
             Assert.StartsWith("Personal_DeleteJobAppList.aspx?ja_ID=", link);
             b.Get("/Personal/" + link);
             Assert.Equal("/Personal/Personal_JobAppList.aspx", b.Location.AbsolutePath);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobApply where user_ID=@id", uid)));
+            Assert.Equal(1, Site.CountRows("zp_JobApply where user_ID=@id", uid));
             Assert.Contains("id='hidTotalCount' value='1'", b.Get("/Personal/ajax/ListPage.ashx?ver=applypage&page=1"));
         }
 
@@ -176,14 +172,13 @@ namespace Job.Tests
         {
             zp_Company company = Make.Company();
             int r1 = Make.Job(company, "收藏职位一"), r2 = Make.Job(company, "收藏职位二");
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             string one = "/Ashx/Job/JobInfo.aspx?ver=jFavorites&cuser_ID=" + company.User_ID + "&rel_ID=" + r1;
             Assert.Equal("0", new Browser().Get(one));
             Assert.Equal("ok", b.Get(one));
             Assert.Equal("ok", b.Post("/Ashx/Job/JobInfo.aspx?ver=jMoreFavorites", "sd",
                 "[{\"Cuser_ID\":" + company.User_ID + ",\"Rel_ID\":" + r1 + "},{\"Cuser_ID\":" + company.User_ID + ",\"Rel_ID\":" + r2 + "}]"));
-            Assert.Equal(2, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=@id", uid)));
+            Assert.Equal(2, Site.CountRows("zp_JobStow where user_ID=@id", uid));
 
             string page = b.Get("/Personal/Personal_JobFavorite.aspx");
             Assert.Contains("收藏职位一", page);
@@ -191,7 +186,7 @@ namespace Job.Tests
             Assert.Contains("id='hidTotalCount' value='2'", b.Get("/Personal/ajax/ListPage.ashx?ver=Favoritepage&page=1"));
             b.Get("/Personal/" + Regex.Match(page, "href=\"(Personal_DeleteJobFavorite[^\"]+)\"").Groups[1].Value);
             Assert.Equal("/Personal/Personal_JobFavorite.aspx", b.Location.AbsolutePath);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobStow where user_ID=@id", uid)));
+            Assert.Equal(1, Site.CountRows("zp_JobStow where user_ID=@id", uid));
         }
 
         [Fact]
@@ -199,8 +194,8 @@ namespace Job.Tests
         {
             zp_Company company = Make.Company();
             int rel = Make.Job(company, "面试职位");
-            int uid, otherUid;
-            Browser b = Seeker(out uid);
+            int otherUid;
+            Browser b = Seeker(out int uid);
             // As the company's invite endpoint (ComInterview.ashx comSendInterview) writes it.
             new Bzp_Interview().Insert_Interview(new Mzp_Interview { Person_ID = uid, Company_ID = company.User_ID, EndDate = DateTime.Now.AddDays(3), Contents = "请周一来面试", Rel_ID = rel });
 
@@ -212,10 +207,10 @@ namespace Job.Tests
             Browser other = Seeker(out otherUid);
             other.Get("/Personal/Personal_DeleteInterview.aspx?ID=" + id);
             Assert.Equal("/Error.aspx?id=8", other.Location.PathAndQuery);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=@id", uid)));
+            Assert.Equal(1, Site.CountRows("zp_Interview where InType=0 and Person_ID=@id", uid));
             b.Get("/Personal/Personal_DeleteInterview.aspx?ID=" + id);
             Assert.Equal("/Personal/Personal_Interview.aspx", b.Location.AbsolutePath);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Interview where InType=0 and Person_ID=@id", uid)));
+            Assert.Equal(0, Site.CountRows("zp_Interview where InType=0 and Person_ID=@id", uid));
 
             var visitor = new Browser();
             visitor.Get("/Personal/Personal_Interview.aspx");
@@ -225,13 +220,13 @@ namespace Job.Tests
         [Fact]
         public void CoverLettersAreWrittenChangedAndDeleted()
         {
-            int uid, otherUid;
-            Browser b = Seeker(out uid);
+            int otherUid;
+            Browser b = Seeker(out int uid);
             Assert.Contains("求职信一", b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "求职信一", "txtContent", "您好：\n我想应聘C# & <SQL>。", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@id", uid).ToString();
             Assert.Equal("您好：<br />我想应聘C# &amp; &lt;SQL&gt;。", Site.Scalar("select jl_Content from zp_JobLetter where jl_ID=@id", jl));
             b.PostBack("/Personal/Personal_Letter.aspx", "txtTitle", "", "txtContent", "没有标题", "ImageButton1.x", "1", "ImageButton1.y", "1");
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
+            Assert.Equal(1, Site.CountRows("zp_JobLetter where user_ID=@id", uid));
 
             string update = "/Personal/Personal_Letter.aspx?action=update&jl_ID=" + jl;
             Browser other = Seeker(out otherUid);
@@ -243,7 +238,7 @@ namespace Job.Tests
             Assert.Contains("求职信二", b.PostBack(update, "txtTitle", "求职信二", "txtContent", "您好", "ImageButton1.x", "1", "ImageButton1.y", "1"));
             Assert.Equal("求职信二", Site.Scalar("select jl_Title from zp_JobLetter where jl_ID=@id", jl));
             b.Get("/Personal/Personal_Letter.aspx?action=delete&jl_ID=" + jl);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_JobLetter where user_ID=@id", uid)));
+            Assert.Equal(0, Site.CountRows("zp_JobLetter where user_ID=@id", uid));
         }
 
         [Fact]
@@ -251,8 +246,7 @@ namespace Job.Tests
         {
             string name = Site.Unique("搜索职位");
             Make.Job(Make.Company(), name);
-            int uid;
-            Browser b = Seeker(out uid);
+            Browser b = Seeker(out int uid);
             Assert.Contains(name, b.Get("/Personal/WorkSearch.aspx?joid=2&sid=2&d=4&n=" + Uri.EscapeDataString(name)));
             Assert.DoesNotContain(name, b.Get("/Personal/WorkSearch.aspx?joid=2&sid=3&d=0&n=" + Uri.EscapeDataString(name)));
             Assert.DoesNotContain(name, b.Get("/Personal/WorkSearch.aspx?joid=1&sid=1&d=0&n=" + Uri.EscapeDataString(name + "无")));

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Job.Common;
 using zp_Biz;
@@ -64,17 +65,17 @@ namespace Job.Tests
             string name = Site.Unique("C++搜索");
             string link = "/Job/Job_JobDetail_" + Make.Job(company, name) + ".html";
             var b = new Browser();
-            Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.Contains(link, Search(b, 1, "txtSearchR", name));
             Assert.Equal("/Job/Job_AdvanceSearch.aspx", b.Location.AbsolutePath);
             // The job asks for qualification 2; a search for qualification 6 or another industry leaves it out.
-            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "drpQua", "6", "ImageButton1.x", "5", "ImageButton1.y", "5"));
-            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "drpTrade0", "5", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.DoesNotContain(link, Search(b, 1, "txtSearchR", name, "drpQua", "6"));
+            Assert.DoesNotContain(link, Search(b, 1, "txtSearchR", name, "drpTrade0", "5"));
             // Job category and sub-categories as the cascade fills the hidden fields.
-            Assert.Contains(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
-            Assert.DoesNotContain(link, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,", "ImageButton1.x", "5", "ImageButton1.y", "5"));
+            Assert.Contains(link, Search(b, 1, "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "2,"));
+            Assert.DoesNotContain(link, Search(b, 1, "txtSearchR", name, "hidindustry", "2", "hidJobSort0", "3,4,"));
             // 21 jobs: the pager's link to page 2 keeps the keyword, and page 2 holds the one job left.
             for (int i = 0; i < 20; i++) Make.Job(company, name);
-            Assert.Equal(1, Regex.Matches(SecondPage(b, b.PostBack("/AdvanceSearch.aspx", "txtSearchR", name, "ImageButton1.x", "5", "ImageButton1.y", "5")), "/Job/Job_JobDetail_").Count);
+            Assert.Equal(1, Regex.Matches(SecondPage(b, Search(b, 1, "txtSearchR", name)), "/Job/Job_JobDetail_").Count);
         }
 
         [Fact]
@@ -83,14 +84,20 @@ namespace Job.Tests
             string name = Site.Unique("C++seek");
             int res = Make.Resume(name);
             var b = new Browser();
-            string found = b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5");
+            string found = Search(b, 2, "txtSearch", name);
             Assert.Equal("/Resume/Resume_AdvanceSearch.aspx", b.Location.AbsolutePath);
             Assert.Contains("/ResumeDetail_" + res + ".html", found);
-            Assert.DoesNotContain("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "drpTrade", "5", "ImageButton2.x", "5", "ImageButton2.y", "5"));
-            Assert.Contains("/ResumeDetail_" + res + ".html", b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "hidper", "2", "hidpersort", "2", "ImageButton2.x", "5", "ImageButton2.y", "5"));
-            int uid = Convert.ToInt32(Site.Scalar("select user_ID from zp_Resume where res_ID=@res", new SqlParameter("@res", res)));
+            Assert.DoesNotContain("/ResumeDetail_" + res + ".html", Search(b, 2, "txtSearch", name, "drpTrade", "5"));
+            Assert.Contains("/ResumeDetail_" + res + ".html", Search(b, 2, "txtSearch", name, "hidper", "2", "hidpersort", "2"));
+            int uid = Site.Count("select user_ID from zp_Resume where res_ID=@id", res);
             for (int i = 0; i < 20; i++) Make.AddResume(uid, name);
-            Assert.Equal(1, Regex.Matches(SecondPage(b, b.PostBack("/AdvanceSearch.aspx", "txtSearch", name, "ImageButton2.x", "5", "ImageButton2.y", "5")), "/ResumeDetail_").Count);
+            Assert.Equal(1, Regex.Matches(SecondPage(b, Search(b, 2, "txtSearch", name)), "/ResumeDetail_").Count);
+        }
+
+        /// <summary>The advanced search form posted with its job (1) or resume (2) search button.</summary>
+        private static string Search(Browser b, int button, params string[] fields)
+        {
+            return b.PostBack("/AdvanceSearch.aspx", fields.Concat(new[] { "ImageButton" + button + ".x", "5", "ImageButton" + button + ".y", "5" }).ToArray());
         }
 
         /// <summary>The page that a result list's pager links as page 2.</summary>

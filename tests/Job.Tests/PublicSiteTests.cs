@@ -47,7 +47,7 @@ namespace Job.Tests
             Assert.Contains("<p>面试正文</p>", page);
             Assert.Contains("<a id=\"clickCount\">1</a>", page);
             browser.Get("/zhichang/Show_" + guid + ".html");
-            Assert.Equal(2, Convert.ToInt32(Site.Scalar("select Info_Count from zp_Info where GuID=@g", new SqlParameter("@g", guid))));
+            Assert.Equal(2, Site.Count("select Info_Count from zp_Info where GuID=@id", guid));
 
             string oldest = News(44, "旧闻", "", new DateTime(2001, 1, 1));
             for (int i = 0; i < 15; i++) News(44, "简历新闻" + i);
@@ -71,7 +71,7 @@ namespace Job.Tests
             string page = browser.Get("/zhaopinhui/Show_" + top + ".html");
             Assert.Contains("地点：会展中心", page);
             Assert.Contains("<a id=\"clickCount\">1</a>", page);
-            Assert.Equal(1, Convert.ToInt32(Site.Scalar("select z_Count from zp_ZhaoPinHui where G_ID=@g", new SqlParameter("@g", top))));
+            Assert.Equal(1, Site.Count("select z_Count from zp_ZhaoPinHui where G_ID=@id", top));
         }
 
         [Fact]
@@ -115,7 +115,7 @@ namespace Job.Tests
             string code = browser.CheckCode();
             string wrong = browser.PostBack("/Message/Index.aspx", "txtName", "李四", "txtTitle", title, "txtareContent", "建议", "txtCode", code == "0000" ? "1111" : "0000", "Button1", "提交留言");
             Assert.Contains("验证码错误", wrong);
-            Assert.Equal(0, Convert.ToInt32(Site.Scalar("select count(*) from zp_Message where Title=@t", new SqlParameter("@t", title))));
+            Assert.Equal(0, Site.CountRows("zp_Message where Title=@id", title));
 
             string done = browser.PostBack("/Message/Index.aspx", "txtName", "李四", "txtPhone", "13800000000", "txtEmail", "li@example.com",
                 "txtTitle", title, "txtareContent", "希望增加职位", "txtCode", code, "Button1", "提交留言");
@@ -199,7 +199,7 @@ namespace Job.Tests
         {
             title = Site.Unique(title);
             new Bzp_Info().Add(new Mzp_Info { Info_Title = title, Info_Body = body, Info_Type = kind.ToString(), Info_People = "编辑", Info_CreateDate = date ?? DateTime.Now, Info_Get = "本站", Img_Url = "" });
-            return (string)Site.Scalar("select GuID from zp_Info where Info_Title=@t", new SqlParameter("@t", title));
+            return (string)Site.Scalar("select GuID from zp_Info where Info_Title=@id", title);
         }
 
         /// <summary>A job fair through Bzp_ZhaoPinHui.Add as the back office adds one; returns its G_ID.</summary>
@@ -207,7 +207,7 @@ namespace Job.Tests
         {
             title = Site.Unique(title);
             new Bzp_ZhaoPinHui().Add(new Mzp_ZhaoPinHui { Title = title, z_Date = date, z_Address = "会展中心", z_Bus = "1路", z_Content = "<p>欢迎参加</p>", z_Img = "", z_IsTop = isTop, zp_Type = kind });
-            return (string)Site.Scalar("select G_ID from zp_ZhaoPinHui where Title=@t", new SqlParameter("@t", title));
+            return (string)Site.Scalar("select G_ID from zp_ZhaoPinHui where Title=@id", title);
         }
 
     }
