@@ -225,7 +225,7 @@ namespace Job.Tests
             Assert.Equal("2", company.Cookie("UserRole"));
             Assert.Contains("<span id=\"labBr\">" + Bzp_CompanyConfig.Instance.Get(2).ResumeBrowse + "</span>", b.Get("/Admin/User/Company_Edit.aspx?cid=" + c.User_ID));
 
-            // Blank dates are stored as SQL Server stores '' (1900-01-01), and the company's dashboard shows them.
+            // Blank dates read back as SQL Server stores '' (1900-01-01), and the company's dashboard shows them.
             b.Post(Sys + "UpUserType", "taguserid", c.User_ID.ToString(), "tags", "2", "btim", "", "etim", "");
             Assert.Contains("VIP会员</font>(1900-01-01到1900-01-01", company.Get("/Company/Company_Management1.aspx"));
         }

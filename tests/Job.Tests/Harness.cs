@@ -113,7 +113,7 @@ namespace Job.Tests
         {
             client = new HttpClient(new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = true });
             client.Timeout = TimeSpan.FromSeconds(120);
-            // As Chromium: the site renders client-side validation only for browsers it takes to run script.
+            // As Chromium: the site renders client-side validation only for browsers that run script.
             client.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0.0.0 Safari/537.36");
         }
 

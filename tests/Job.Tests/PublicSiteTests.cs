@@ -141,7 +141,9 @@ namespace Job.Tests
             string friend = Site.Unique("friend+") + "@example.com", job = Site.Unique("C++推荐职位");
             int rel = Make.Job(Make.Company(), job);
             var browser = new Browser();
-            Assert.Contains("recommendYouFriends", browser.Get("/Job/Job_JobDetail_" + rel + ".html"));
+            string page = browser.Get("/Job/Job_JobDetail_" + rel + ".html");
+            Assert.Contains("recommendYouFriends", page);
+            Assert.Contains("'&email=' + encodeURIComponent(v('recEmail'))", page);
             string code = browser.CheckCode(), mail = "/Ashx/Mail.aspx?ver=recommendYouFriends";
             Assert.Equal("验证码错误!", browser.Post(mail, "code", code == "0000" ? "1111" : "0000", "email", friend, "username", "王五", "info", job));
             // The page encodes email and info twice, as the handler decodes them once more.
