@@ -122,10 +122,41 @@ namespace Job.Common
         /// <returns></returns>
         public static T JsonToObject<T>(this string json, params JsonConverter[] converts)
         {
-            // The replacement is plain text, so every "null" in the string becomes "". That
-            // includes text inside values: {"a":null} is read as {"a":""}.
-            json = json.Replace("null", "\"\"");
+            // Every null token outside string values becomes "". For example,
+            // {"a":null} is read as {"a":""}.
+            json = ReplaceNullTokens(json);
             return JsonConvert.DeserializeObject<T>(json, converts);
+        }
+
+        private static string ReplaceNullTokens(string json)
+        {
+            StringBuilder builder = new StringBuilder(json.Length);
+            bool inString = false;
+            for (int i = 0; i < json.Length; i++)
+            {
+                char c = json[i];
+                if (inString)
+                {
+                    builder.Append(c);
+                    if (c == '\\' && i + 1 < json.Length) builder.Append(json[++i]);
+                    else if (c == '"') inString = false;
+                }
+                else if (c == '"')
+                {
+                    inString = true;
+                    builder.Append(c);
+                }
+                else if (string.CompareOrdinal(json, i, "null", 0, 4) == 0)
+                {
+                    builder.Append("\"\"");
+                    i += 3;
+                }
+                else
+                {
+                    builder.Append(c);
+                }
+            }
+            return builder.ToString();
         }
 
         /// <summary>
@@ -528,7 +559,8 @@ namespace Job.Common
                 {
                     foreach (PropertyInfo info in type.GetProperties())
                     {
-                        list.First().SetValue(info, info.GetValue(obj, null));
+                        if (info.CanWrite)
+                            list.First().SetValue(info, info.GetValue(obj, null));
                     }
                 }
             }
