@@ -178,9 +178,11 @@ namespace Job.Common
         public int GetAge(string s)
         {
             string bornDate = s;
-            int bornYear = DateTime.Parse(bornDate).Year;
+            DateTime born = DateTime.Parse(bornDate);
+            int bornYear = born.Year;
             int nowYear = DateTime.Now.Year;
             int age=nowYear - bornYear;
+            if (born.Date.AddYears(age) > DateTime.Now.Date) age--;
             return age;
         }
 
