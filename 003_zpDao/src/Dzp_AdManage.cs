@@ -120,10 +120,10 @@ namespace zp_Dao
             parameters[3].Value = model.CustPhone;
             parameters[4].Value = model.AdHttp;
             parameters[5].Value = model.AdImgUrl;
-            // A null AdDate leaves the parameter value null rather than DBNull.Value.
-            parameters[6].Value = model.AdDate;
-            parameters[7].Value = model.AdStatus;
-            parameters[8].Value = model.AdType;
+            // A null AdDate, AdStatus or AdType is sent as DBNull.Value.
+            parameters[6].Value = (object)model.AdDate ?? DBNull.Value;
+            parameters[7].Value = (object)model.AdStatus ?? DBNull.Value;
+            parameters[8].Value = (object)model.AdType ?? DBNull.Value;
             parameters[9].Value = model.Adremark;
 
             SqlHelper.ExecuteSql(strSql.ToString(), parameters);
@@ -225,9 +225,9 @@ namespace zp_Dao
             parameters[2].Value = model.CustPhone;
             parameters[3].Value = model.AdHttp;
             parameters[4].Value = model.AdImgUrl;
-            parameters[5].Value = model.AdDate;
-            parameters[6].Value = model.AdStatus;
-            parameters[7].Value = model.AdType;
+            parameters[5].Value = (object)model.AdDate ?? DBNull.Value;
+            parameters[6].Value = (object)model.AdStatus ?? DBNull.Value;
+            parameters[7].Value = (object)model.AdType ?? DBNull.Value;
             parameters[8].Value = model.Adremark;
 
             DataTable dt = SqlHelper.Query(strSql.ToString(), parameters).Tables[0];
