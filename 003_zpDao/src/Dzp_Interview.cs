@@ -28,16 +28,20 @@ namespace zp_Dao
         /// <returns></returns>
         public bool Update_Interview(Mzp_Interview jobapply)
         {
-            sql = @"update zp_Interview set send_Date=@send_Date,EndDate=@EndDate,Contents=@Contents where ID in (@IDs)";
+            List<SqlParameter> sparams = new List<SqlParameter>();
+            sparams.Add(new SqlParameter("@send_Date",System.DateTime.Now.ToString("yyyy-MM-dd")));
+            sparams.Add(new SqlParameter("@Contents",jobapply.Contents));
+            sparams.Add(new SqlParameter("@EndDate",jobapply.EndDate));
+            string[] ids = Convert.ToString(jobapply.IDs).Split(',');
+            List<string> names = new List<string>();
+            for (int i = 0; i < ids.Length; i++)
+            {
+                names.Add("@ID" + i);
+                sparams.Add(new SqlParameter("@ID" + i, ids[i].Trim()));
+            }
+            sql = @"update zp_Interview set send_Date=@send_Date,EndDate=@EndDate,Contents=@Contents where ID in (" + string.Join(",", names) + ")";
 
-            SqlParameter[] sparams ={ 
-                    new SqlParameter("@send_Date",System.DateTime.Now.ToString("yyyy-MM-dd")),
-                    new SqlParameter("@Contents",jobapply.Contents),
-                    new SqlParameter("@IDs",jobapply.IDs),
-                    new SqlParameter("@EndDate",jobapply.EndDate)
-            };
-
-            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sparams) > 0;
+            return SqlHelper.ExecuteNonQuery(sql, CommandType.Text, sparams.ToArray()) > 0;
         }
         #endregion
 
@@ -203,7 +207,8 @@ namespace zp_Dao
 			parameters[6].Value = model.res_ID;
             parameters[7].Value = model.Rel_ID;
 
-            return SqlHelper.ExecuteSql(strSql.ToString(), parameters);
+            DataSet ds = SqlHelper.Query(strSql.ToString(), parameters);
+            return Convert.ToInt32(ds.Tables[0].Rows[0][0]);
 		}
         #endregion
         #region Int
