@@ -68,7 +68,7 @@ namespace zp_Dao
             if (ds.Tables[0].Rows.Count == 0)
                 return 0;
             else
-                return ds.Tables[0].Rows.Count;
+                return System.Convert.ToInt32(ds.Tables[0].Rows[0][0]);
         }
         /// <summary>
         /// 更新一条数据
