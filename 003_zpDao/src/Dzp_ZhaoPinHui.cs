@@ -53,10 +53,9 @@ namespace zp_Dao
                 model.Zp_IsFlash = int.Parse(dr["Zp_IsFlash"].ToString());
             }
             Dzp_Kinds bll1 = new Dzp_Kinds();
-            // .Value throws when zp_Type was NULL in the row, because then the field is never
-            // assigned.
-            Mzp_Kinds model1 = bll1.Get(model.zp_Type.Value);
-            model.Type = string.IsNullOrEmpty(model1.KindName.ToString()) ? "" : model1.KindName;
+            // When zp_Type was NULL in the row, or no kind matches it, Type is left empty.
+            Mzp_Kinds model1 = model.zp_Type.HasValue ? bll1.Get(model.zp_Type.Value) : null;
+            model.Type = (model1 == null || string.IsNullOrEmpty(model1.KindName.ToString())) ? "" : model1.KindName;
             return model;
         }
 
