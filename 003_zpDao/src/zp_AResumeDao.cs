@@ -71,9 +71,12 @@ namespace zp_Dao
                 // A SqlException is swallowed and reported only as false.
                 flag = false;
             }
-            // Complete is called even after a SqlException, so the deletes that already succeeded
-            // are committed rather than rolled back.
-            tran.Complete();
+            // Complete is called only when every delete succeeded, so after a SqlException the
+            // deletes that already ran are rolled back rather than committed.
+            if (flag)
+            {
+                tran.Complete();
+            }
             tran.Dispose();
             return flag;
         }
