@@ -50,7 +50,8 @@ namespace zp_Dao
                 + "con2_ID2,ub_ContactNumber3,ub_Address,ub_Postcode,ub_HomePage "
                 + "from zp_UserBasicInfo where user_ID=@user_ID";
             SqlDataReader dr = SqlHelper.ExecuteReader(sql, CommandType.Text, new SqlParameter("@user_ID", userid));
-
+            try
+            {
             if (dr.Read())
             {
                 // Each numeric column goes through ToString and Convert.ToInt32, so a NULL in any
@@ -83,8 +84,12 @@ namespace zp_Dao
                 // Keeps a date-only text form of the birthday alongside the DateTime value.
                 UserBasicInfo.Ub_BirthdayStr = UserBasicInfo.Ub_Birthday.ToString("yyyy-MM-dd");
             }
-            dr.Close();
-            dr.Dispose();
+            }
+            finally
+            {
+                dr.Close();
+                dr.Dispose();
+            }
             return UserBasicInfo;
         }
         public DataSet GetAllUser()
