@@ -80,9 +80,8 @@ namespace zp_Dao
                 company.Size_ID = Convert.ToInt32(reader["Size_ID"].ToString());
                 company.Com_URL = reader["Com_URL"].ToString();
                 company.Trade_ID = string.IsNullOrEmpty(reader["Trade_ID"].ToString()) ? 1 : Convert.ToInt32(reader["Trade_ID"].ToString());
-                // Convert.ToInt32 on a DBNull City_Code throws InvalidCastException, unlike
-                // GetCompanyByComID, which maps an empty value to 0.
-                company.City_Code = Convert.ToInt32(reader["City_Code"]);
+                // A DBNull City_Code is read through ConvertHelper, as the area codes below are.
+                company.City_Code = ConvertHelper.ToInt32(reader["City_Code"]);
                 company.City_Code_Area = ConvertHelper.ToInt32(reader["city_Code_Area"]);
                 company.City_Code_Area1 = ConvertHelper.ToInt32(reader["city_Code_Area1"]);
                 company.Com_Bus = reader["Com_Bus"].ToString();
