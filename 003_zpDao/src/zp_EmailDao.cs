@@ -148,7 +148,7 @@ namespace zp_Dao
         {
             string str = "";
             this.sql = "select top 1 e_ID from zp_Email order by e_ID Desc";
-            SqlDataReader reader = SqlHelper.ExecuteReader(this.sql, CommandType.Text, new SqlParameter[0]);
+            using (SqlDataReader reader = SqlHelper.ExecuteReader(this.sql, CommandType.Text, new SqlParameter[0]))
             if (reader.Read())
             {
                 str = reader["e_ID"].ToString();
@@ -175,7 +175,7 @@ namespace zp_Dao
             this.sql = "select * from zp_Email where e_ID=@e_ID";
             string cmdText = this.sql;
             SqlParameter[] commandParameters = new SqlParameter[] { new SqlParameter("@e_ID", eid) };
-            SqlDataReader reader = SqlHelper.ExecuteReader(cmdText, CommandType.Text, commandParameters);
+            using (SqlDataReader reader = SqlHelper.ExecuteReader(cmdText, CommandType.Text, commandParameters))
             if (reader.Read())
             {
                 email.E_ID = Convert.ToInt32(reader["e_ID"]);
