@@ -243,25 +243,28 @@ namespace zp_Dao
                 // Each record's id is re-read after its insert. If an insert returns false, the id
                 // on the model keeps whatever value it had on entry.
                 bool boo = eduDao.Insert_Education(edu);
+                bool allInserted = boo;
                 if (boo)
                 {
                     edu.Edu_ID = Convert.ToInt32(eduDao.Select_EducationID(edu));
                 }
 
                 boo = rlDao.Insert_ResumeLanguage(resLanguage);
+                allInserted = allInserted && boo;
                 if (boo)
                 {
                     resLanguage.Rl_ID = Convert.ToInt32(rlDao.Select_ResumeLanguageID(resLanguage));
                 }
 
                 boo = reJobExpDao.Insert_JobExperience(resjobexp);
+                allInserted = allInserted && boo;
                 if (boo)
                 {
                     resjobexp.Exp_ID = Convert.ToInt32(reJobExpDao.Select_ResExperienceID(resjobexp));
                 }
-                // Each id is an int, so its ToString is never null or empty. Because of that, this
-                // check never fails and ii becomes 1 whenever no exception is thrown.
-                boo = (!string.IsNullOrEmpty(edu.Edu_ID.ToString()) && !string.IsNullOrEmpty(resLanguage.Rl_ID.ToString()) && !string.IsNullOrEmpty(resjobexp.Exp_ID.ToString()));
+                // Each id is an int, so its ToString is never null or empty. ii becomes 1 only
+                // when all three inserts returned true.
+                boo = allInserted && (!string.IsNullOrEmpty(edu.Edu_ID.ToString()) && !string.IsNullOrEmpty(resLanguage.Rl_ID.ToString()) && !string.IsNullOrEmpty(resjobexp.Exp_ID.ToString()));
                 if (boo)
                 {
                     ii = 1;  //成功
@@ -270,12 +273,13 @@ namespace zp_Dao
             }
             catch (SqlException e)
             {
+                transscope.Dispose();
                 throw new Exception(e.Message);
             }
 
-            // Complete runs on every path that reaches it, including when an insert returned
-            // false.
-            transscope.Complete();
+            // Complete runs only when every insert succeeded.
+            if (ii == 1)
+                transscope.Complete();
             transscope.Dispose();
             return ii;
         }
