@@ -18,10 +18,7 @@ namespace Job.Admin.User
         {
             ValidatorPage.CheakAdmin(Request.RawUrl);
 
-            if (!IsPostBack)
-            {
-                GetConditon();
-            }
+            GetConditon();
         }
 
         private void GetConditon()
@@ -29,7 +26,7 @@ namespace Job.Admin.User
             if (!String.IsNullOrEmpty(Request.QueryString["ViewKey"]))
             {
                 ViewKey = HttpUtility.UrlDecode(Request.QueryString["ViewKey"]);
-                this.txtSearch.Text = ViewKey;
+                if (!IsPostBack) this.txtSearch.Text = ViewKey;
             }
         }
 
