@@ -46,6 +46,7 @@ namespace Job.Admin.User
         #endregion
         protected void Page_Load (object sender, EventArgs e)
         {
+            ValidatorPage.CheakAdmin();
             user_id = Request.QueryString["cid"];
             zp_CompanyBiz biz = new zp_CompanyBiz ();
             zp_Company model = new zp_Company ();
@@ -53,7 +54,6 @@ namespace Job.Admin.User
             model = biz.GetCompany(model);
             if (!IsPostBack)
             {
-                ValidatorPage.CheakAdmin();              
                if(model.Com_ID!=0)
                {
                    
@@ -75,7 +75,7 @@ namespace Job.Admin.User
                Mzp_RoleIsCount Countdown = Bzp_RoleIsCount.Instance.Get(int.Parse(user_id));
 
                //简历浏览次数 为空时为0
-               txtJL.Text = string.IsNullOrEmpty(Countdown.ResumeBrowse.Value.ToString()) ? "0" : Countdown.ResumeBrowse.Value.ToString();
+               txtJL.Text = Countdown.ResumeBrowse.HasValue ? Countdown.ResumeBrowse.Value.ToString() : "0";
 
                 //总共简历浏览次数
                 labBr.Text = ConfigInfo.ResumeBrowse.ToString();
@@ -206,7 +206,7 @@ namespace Job.Admin.User
             dtb2.Dispose();
 
             //公司简介
-            txtInfo.Text = com.Com_Info.Replace("<br />", "\n");
+            txtInfo.Text = HttpUtility.HtmlDecode(com.Com_Info.Replace("<br />", "\n"));
             //联系人
             txtPeople.Text = com.Com_People;
             //联系电话
