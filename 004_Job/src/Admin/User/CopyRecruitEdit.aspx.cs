@@ -76,7 +76,7 @@ namespace Job.Admin.User
             txtNumber.Text = model.Rel_Number;
             // Stored text keeps its line breaks as "<br />", which are turned back into newlines
             // for editing; saving reverses this after HTML encoding.
-            txtDes.Text = model.Rel_Description.Replace("<br />", "\n");
+            txtDes.Text = HttpUtility.HtmlDecode(model.Rel_Description.Replace("<br />", "\n"));
 
             DropdownListBind.ListBind_withValue(biz.GetJobMoney().Tables["zp_JobMoney"], drpMoney, "money_Name", "money_ID", model.Money_ID);
 
@@ -90,7 +90,7 @@ namespace Job.Admin.User
 
             DropdownListBind.ListBind_withValue(biz.GetLanguageQualification().Tables["zp_LanguageQualification"], drpLq, "lq_Name", "lq_ID", model.Lq_ID);
 
-            txtRest.Text = model.Rel_Rest.Replace("<br />", "\n");
+            txtRest.Text = HttpUtility.HtmlDecode(model.Rel_Rest.Replace("<br />", "\n"));
 
             // Age is stored as "min~max". An empty value gives "0" for both boxes, and a value
             // without "~" gives "0" for the upper bound.
