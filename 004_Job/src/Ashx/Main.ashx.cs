@@ -29,7 +29,7 @@ namespace Job.Ashx
                         if (item["job_ID"].ToString() != "1")
                         {
                             cellCount++;
-                            strWhite = strWhite + "<td width=\"200\" align=\"left\"><input type='checkbox' onclick=\"PopFunSort('" + item["job_ID"] + "','" + HttpUtility.UrlEncode(item["job_Name"].ToString()) + "')\"/><a href=\"###\" onclick=\"PopFunSort('" + item["job_ID"] + "','" + HttpUtility.UrlEncode(item["job_Name"].ToString()) + "')\">" + HttpUtility.UrlEncode(item["job_Name"].ToString()) + "</a></td>";
+                            strWhite = strWhite + "<td width=\"200\" align=\"left\"><input type='checkbox' onclick=\"PopFunSort('" + item["job_ID"] + "','" + HttpUtility.UrlEncode(item["job_Name"].ToString()) + "')\"/><a href=\"###\" onclick=\"PopFunSort('" + item["job_ID"] + "','" + HttpUtility.UrlEncode(item["job_Name"].ToString()) + "')\">" + HttpUtility.HtmlEncode(item["job_Name"].ToString()) + "</a></td>";
                         }
                         if (cellCount % 3 == 0)
                         {
@@ -109,18 +109,18 @@ namespace Job.Ashx
                         if (status == "True")  //增值服务
                         {
                             if (!string.IsNullOrEmpty(bf.GetConName(UserBasicInfo.Con1_ID)))
-                                nan = "<div class=\"beijing\"><div class=\"zuo\">" + (bf.GetConName(UserBasicInfo.Con1_ID)) + "：</div><div class=\"you\">" + UserBasicInfo.Ub_ContactNumber1 + "</div></div>";
+                                nan = "<div class=\"beijing\"><div class=\"zuo\">" + (bf.GetConName(UserBasicInfo.Con1_ID)) + "：</div><div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber1) + "</div></div>";
 
 
                             nan = nan + " <div class=\"beijing\"><div class=\"zuo\">邮件地址：</div><div class=\"you\">" +
-                                      UserMail + "</div></div>";
+                                      HttpUtility.HtmlEncode(UserMail) + "</div></div>";
 
                             if (!string.IsNullOrEmpty(UserBasicInfo.Ub_ContactNumber2))
                             {
                                 var jjaa = nan;
                                 nan = jjaa + " <div class=\"beijing\"><div class=\"zuo\">" +
                                       (bf.GetConName(UserBasicInfo.Con2_ID1)) + "：</div><div class=\"you\">" +
-                                      UserBasicInfo.Ub_ContactNumber2 +
+                                      HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber2) +
                                       "</div></div>";
                             }
 
@@ -129,21 +129,21 @@ namespace Job.Ashx
                                 var zz = nan;
                                 nan = zz + " <div class=\"beijing\"><div class=\"zuo\">" +
                                       (bf.GetConName(UserBasicInfo.Con2_ID2)) + "：</div><div class=\"you\">" +
-                                      UserBasicInfo.Ub_ContactNumber3 +
+                                      HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber3) +
                                       "</div></div>";
                             }
 
                             if (!string.IsNullOrEmpty(UserBasicInfo.Ub_Postcode))
                             {
                                 nan = nan + " <div class=\"beijing\"><div class=\"zuo\">邮政编码：</div>" +
-                                "<div class=\"you\">" + UserBasicInfo.Ub_Postcode +
+                                "<div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_Postcode) +
                                 "</div></div>";
                             }
 
                             if (!string.IsNullOrEmpty(UserBasicInfo.Ub_Address))
                             {
                                 nan = nan + " <div class=\"beijing\"><div class=\"zuo\">通讯地址：</div>" +
-                                "<div class=\"you\">" + UserBasicInfo.Ub_Address + "</div></div>";
+                                "<div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_Address) + "</div></div>";
                             }
                         }
                         else
@@ -159,18 +159,18 @@ namespace Job.Ashx
                                 var modeinfo = new Mzp_RoleIsCount { ResumeBrowse = 1, user_ID = int.Parse(com_id) };
                                 Bzp_RoleIsCount.Instance.UpdateCount(modeinfo); //计入数据库
                                 if (!string.IsNullOrEmpty(bf.GetConName(UserBasicInfo.Con1_ID)))
-                                    nan = "<div class=\"beijing\"><div class=\"zuo\">" + (bf.GetConName(UserBasicInfo.Con1_ID)) + "：</div><div class=\"you\">" + UserBasicInfo.Ub_ContactNumber1 + "</div></div>";
+                                    nan = "<div class=\"beijing\"><div class=\"zuo\">" + (bf.GetConName(UserBasicInfo.Con1_ID)) + "：</div><div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber1) + "</div></div>";
 
 
                                 nan = nan + " <div class=\"beijing\"><div class=\"zuo\">邮件地址：</div><div class=\"you\">" +
-                                      UserMail +
+                                      HttpUtility.HtmlEncode(UserMail) +
                                       "</div></div>";
                                 if (!string.IsNullOrEmpty(UserBasicInfo.Ub_ContactNumber2))
                                 {
                                     var jjaa = nan;
                                     nan = jjaa + " <div class=\"beijing\"><div class=\"zuo\">" +
                                                        (bf.GetConName(UserBasicInfo.Con2_ID1)) + "：</div><div class=\"you\">" +
-                                                     UserBasicInfo.Ub_ContactNumber2 +
+                                                     HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber2) +
                                                      "</div></div>";
                                 }
 
@@ -179,21 +179,21 @@ namespace Job.Ashx
                                     var zz = nan;
                                     nan = zz + " <div class=\"beijing\"><div class=\"zuo\">" +
                                                        (bf.GetConName(UserBasicInfo.Con2_ID2)) + "：</div><div class=\"you\">" +
-                                                     UserBasicInfo.Ub_ContactNumber3 +
+                                                     HttpUtility.HtmlEncode(UserBasicInfo.Ub_ContactNumber3) +
                                                      "</div></div>";
                                 }
 
                                 if (!string.IsNullOrEmpty(UserBasicInfo.Ub_Postcode))
                                 {
                                     nan = nan + " <div class=\"beijing\"><div class=\"zuo\">邮政编码：</div>" +
-                                    "<div class=\"you\">" + UserBasicInfo.Ub_Postcode +
+                                    "<div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_Postcode) +
                                     "</div></div>";
                                 }
 
                                 if (!string.IsNullOrEmpty(UserBasicInfo.Ub_Address))
                                 {
                                     nan = nan + " <div class=\"beijing\"><div class=\"zuo\">通讯地址：</div>" +
-                                    "<div class=\"you\">" + UserBasicInfo.Ub_Address + "</div></div>";
+                                    "<div class=\"you\">" + HttpUtility.HtmlEncode(UserBasicInfo.Ub_Address) + "</div></div>";
                                 }
                                 SoftClass.Instance.SetByKey("Coms_ID", com_id, 72d);
                                 SoftClass.Instance.SetByKey("ress_ID", res_ID, 72d);
