@@ -39,7 +39,7 @@ namespace Job.Company
             zp_JobLetterBiz orBiz = new zp_JobLetterBiz();
             zp_JobLetter jm = new zp_JobLetter();
             jm = orBiz.GetJobLetterByJLID(jl_ID);
-            LitTitle.Text = jm.Jl_Title;
+            LitTitle.Text = HttpUtility.HtmlEncode(jm.Jl_Title);
             LitContent.Text = jm.Jl_Content;
         }
 
