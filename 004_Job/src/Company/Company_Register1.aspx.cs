@@ -32,10 +32,10 @@ namespace Job.Company
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    resid = dr["res_ID"].ToString();
-                    username = dr["ub_name"].ToString();
-                    JobSortName = dr["Jw_JobSort"].ToString();
-                    workYearName =dr["wt_Name"].ToString();
+                    resid = HttpUtility.UrlEncode(dr["res_ID"].ToString());
+                    username = HttpUtility.HtmlEncode(dr["ub_name"].ToString());
+                    JobSortName = HttpUtility.HtmlEncode(dr["Jw_JobSort"].ToString());
+                    workYearName = HttpUtility.HtmlEncode(dr["wt_Name"].ToString());
 
                     //新会员
                     newPersonal = newPersonal + " <li class=\"lst1 li0 \" ><a title=\"" + username + "\" href=\"/ResumeDetail_" + resid + ".html\"><span class=\"red\"><b>" + username + "</b></span>期望<span class=\"red\">" +  JobSortName + "</span>职位 <span class=\"red\">" + workYearName + "</span>年工作经验</a></li>";                  
