@@ -144,7 +144,7 @@ namespace Job.Tests
             Assert.Contains("上传照片成功", page);
 
             string path = (string)Site.Scalar("select P_UserPhotoPath from zp_Photo where user_ID=@id", userId);
-            Assert.Matches("^/UpFile/Photo/\\d/\\d+/\\d{4}myphoto\\.png$", path);
+            Assert.Matches("^/UpFile/Photo/\\d/\\d+/[0-9a-f]{32}myphoto\\.png$", path);
             Assert.Contains("src=\"" + path + "\"", browser.Get("/Personal/Personal_Management.aspx"));
             Assert.Contains("src=\"../" + path.Substring(1) + "\"", browser.Get("/Personal/Personal_AccountPicture.aspx"));
             browser.Get(path);

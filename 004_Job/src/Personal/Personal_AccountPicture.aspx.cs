@@ -98,9 +98,9 @@ namespace Job.Personal
                 // Only ASCII letters, digits and dots are kept; "我的 photo.jpg" becomes
                 // "photo.jpg".
                 filename = FormatAZ09(filename);
-                // A 4-digit random prefix lowers the chance of name clashes in the same folder but
-                // does not rule them out; SaveAs overwrites an existing file.
-                SavePath = SavePath + "/" + Number(4) + filename;
+                // A GUID prefix keeps each saved name unique in the folder, so SaveAs does not
+                // overwrite another upload.
+                SavePath = SavePath + "/" + Guid.NewGuid().ToString("N") + filename;
                 try
                 {
                     FileUpload_Movie.SaveAs(GetMapPath(SavePath));
