@@ -32,8 +32,8 @@ namespace Job.Personal
             DataTable dt_Collect = biz.GetJobApplyPage(user_ID, "1", "8", out number).Tables[0];
             foreach (DataRow dr in dt_Collect.Rows)
             {
-                strhtml += "<tr><a target='_blank' href=\"/Job/Job_JobDetail.aspx?com_ID=" + dr["com_ID"] + "&rel_ID=" + dr["rel_ID"].ToString() + "\"><td>" + dr["rel_Name"] + "</a></td>";
-                strhtml += "<td><a href='/Job/Job_CompanyDetail.aspx?com_ID=" + dr["com_ID"] + "'>" + dr["com_Name"] + "</a></td>";
+                strhtml += "<tr><a target='_blank' href=\"/Job/Job_JobDetail.aspx?com_ID=" + dr["com_ID"] + "&rel_ID=" + dr["rel_ID"].ToString() + "\"><td>" + HttpUtility.HtmlEncode(Convert.ToString(dr["rel_Name"])) + "</a></td>";
+                strhtml += "<td><a href='/Job/Job_CompanyDetail.aspx?com_ID=" + dr["com_ID"] + "'>" + HttpUtility.HtmlEncode(Convert.ToString(dr["com_Name"])) + "</a></td>";
                 strhtml += "<td>" + Convert.ToDateTime(dr["ja_ApplyTime"]).ToString("yyyy-MM-dd") + "</td>";
                 strhtml += "<td>" + Convert.ToDateTime(dr["rel_EndTime"]).ToString("yyyy-MM-dd") + "</td>";
                 strhtml += "<td><a onclick=\"JavaScript:return confirm('确定删除吗？')\" href=\"Personal_DeleteJobAppList.aspx?ja_ID=" + dr["ja_ID"] + "\" >删除</a></td></tr>";
