@@ -88,7 +88,7 @@ namespace Job.Personal
             {
                 string comIdParam = HttpUtility.UrlEncode(this.com_ID);
                 string relIdParam = HttpUtility.UrlEncode(this.rel_ID);
-                return ("<tr><td><a target='_blank' href='/Job/Job_JobDetail.aspx?com_ID=" + comIdParam + "&rel_ID=" + relIdParam + "'>" + set.Tables["zp_ReleaseJob"].Rows[0]["rel_Name"].ToString() + "</a></td><td><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID=" + comIdParam + "'>" + set.Tables["zp_ReleaseJob"].Rows[0]["com_Name"].ToString() + "</a></td></tr>");
+                return ("<tr><td><a target='_blank' href='/Job/Job_JobDetail.aspx?com_ID=" + comIdParam + "&rel_ID=" + relIdParam + "'>" + HttpUtility.HtmlEncode(set.Tables["zp_ReleaseJob"].Rows[0]["rel_Name"].ToString()) + "</a></td><td><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID=" + comIdParam + "'>" + HttpUtility.HtmlEncode(set.Tables["zp_ReleaseJob"].Rows[0]["com_Name"].ToString()) + "</a></td></tr>");
             }
             return string.Empty;
         }
