@@ -16,7 +16,7 @@ namespace Job
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            var jumUserName = context.Request.QueryString["Name"].ToString();
+            var jumUserName = context.Request.QueryString["Name"] ?? string.Empty;
                                if (jumUserName.Trim().Length < 3)
                                {
                                    context.Response.Write("Duan");
