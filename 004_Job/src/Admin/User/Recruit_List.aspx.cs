@@ -38,10 +38,7 @@ namespace Job.Admin.User
             // Runs on every request, postbacks included, so each admin action is checked before
             // its handler runs.
             ValidatorPage.CheakAdmin(Request.RawUrl);
-            if (!IsPostBack)
-            {
-                GetConditon();
-            }
+            GetConditon();
         }
 
         private void GetConditon()
@@ -53,7 +50,7 @@ namespace Job.Admin.User
                 // linkSearch_Click URL-encodes the keyword, so it is decoded here before it is
                 // shown and searched.
                 ViewKey = HttpUtility.UrlDecode(Request.QueryString["ViewKey"]);
-                this.txtSearch.Text = ViewKey;
+                if (!IsPostBack) this.txtSearch.Text = ViewKey;
             }
         }
 

@@ -28,10 +28,7 @@ public class Person_List : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         ValidatorPage.CheakAdmin(Request.RawUrl);
-        if (!IsPostBack)
-        {
-            GetConditon();
-        }
+        GetConditon();
     }
 
     /// <summary>
@@ -42,7 +39,7 @@ public class Person_List : System.Web.UI.Page
         if (!string.IsNullOrEmpty(Request.QueryString["ViewKey"]))
         {
             ViewKey = HttpUtility.UrlDecode(Request.QueryString["ViewKey"]);
-            txtSearch.Text = ViewKey;
+            if (!IsPostBack) txtSearch.Text = ViewKey;
         }
     }
 

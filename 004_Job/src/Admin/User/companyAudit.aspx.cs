@@ -32,7 +32,7 @@ namespace Job.Admin.User
             if (!string.IsNullOrEmpty(Request.QueryString["ViewKey"]))
             {
                 ViewKey = HttpUtility.UrlDecode(Request.QueryString["ViewKey"]);
-                txtSearch.Text = ViewKey;
+                if (!IsPostBack) txtSearch.Text = ViewKey;
             }
         }
         private void GetRes()
@@ -76,10 +76,7 @@ namespace Job.Admin.User
         protected void Page_Load(object sender, EventArgs e)
         {
             ValidatorPage.CheakAdmin(Request.RawUrl);
-            if (!IsPostBack)
-            {
-                GetConditon();
-            }
+            GetConditon();
         }
         protected void PageAspx_PageChanged(object sender, EventArgs e)
         {
