@@ -44,7 +44,7 @@ namespace Job.Ashx
                     context.Response.Write("{\"success\":true,\"list\":" + Newtonsoft.Json.JsonConvert.SerializeObject(strWhite) + "}");
                     break;
                 case "Email":
-                      var emName = context.Request.QueryString["emName"].ToString();
+                      var emName = context.Request.QueryString["emName"] ?? string.Empty;
                       var mzp_User = new zp_User(){User_Email=emName};
                       var user=new zp_UserBiz();
                       var emsta = user.User_EmailRepeat(mzp_User);
