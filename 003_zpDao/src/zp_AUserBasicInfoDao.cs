@@ -27,6 +27,8 @@ namespace zp_Dao
             SqlDataReader dr = SqlHelper.ExecuteReader(sql, CommandType.Text, new SqlParameter("@user_ID",userid));
 
             //处理数据区域
+            try
+            {
             if (dr.Read())
             {
                 userInfo.Ub_ID = Convert.ToInt32(dr["ub_ID"].ToString());
@@ -57,8 +59,12 @@ namespace zp_Dao
                 //分隔年月日格式
                 userInfo.Ub_BirthdayStr = userInfo.Ub_Birthday.ToString("yyyy-MM-dd");
             }
-            dr.Close();
-            dr.Dispose();
+            }
+            finally
+            {
+                dr.Close();
+                dr.Dispose();
+            }
             return userInfo;
         }
 

@@ -172,6 +172,8 @@ namespace zp_Dao
                 new SqlParameter("@user_ID",userid)
             };
             SqlDataReader read = SqlHelper.ExecuteReader(sql,CommandType.Text,parms);
+            try
+            {
             if (read.Read())
             {
                 // Each Convert.ToInt32 and Convert.ToDateTime goes through ToString, so a NULL
@@ -206,10 +208,12 @@ namespace zp_Dao
                 // display.
                 be.Ub_BirthdayStr = be.Ub_Birthday.ToString("yyyy-MM-dd");
             }
-            // The reader is closed explicitly; if a conversion above throws, these lines are
-            // skipped and the reader stays open.
-            read.Close();
-            read.Dispose();
+            }
+            finally
+            {
+                read.Close();
+                read.Dispose();
+            }
             return be;
         }
         /// <summary>
