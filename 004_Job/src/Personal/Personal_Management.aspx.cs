@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Data;
 using zp_Model;
 using zp_Biz;
@@ -34,8 +35,8 @@ namespace Job.Personal
                 }
                 html +="<p class='special'>";
                 html += "<span style='margin-right: 10px;'><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID="
-                        + dr["com_ID"] + "'>" + dr["com_Name"] + "</a></span>";
-                html += "<span style='margin-right: 10px;'>职位-" + relname + "</span>";
+                        + dr["com_ID"] + "'>" + HttpUtility.HtmlEncode(dr["com_Name"].ToString()) + "</a></span>";
+                html += "<span style='margin-right: 10px;'>职位-" + HttpUtility.HtmlEncode(relname) + "</span>";
                 html += "<span>邀请时间-" + Convert.ToDateTime(dr["send_Date"]).ToString("yyyy/M/d") + "</span>";
                 html +="</p><div class='linedashed'></div>";
             }
@@ -53,8 +54,8 @@ namespace Job.Personal
             {
                 html += "<p class='special'>";
                 html += "<span style='margin-right: 10px;'><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID="
-                        + dr["com_ID"] + "'>" + dr["com_Name"] + "</a></span>";
-                html += "<span style='margin-right: 10px;'>职位-" + dr["rel_Name"] + "</span>";
+                        + dr["com_ID"] + "'>" + HttpUtility.HtmlEncode(dr["com_Name"].ToString()) + "</a></span>";
+                html += "<span style='margin-right: 10px;'>职位-" + HttpUtility.HtmlEncode(dr["rel_Name"].ToString()) + "</span>";
                 html += "<span>收藏时间-" + Convert.ToDateTime(dr["js_StowTime"]).ToString("yyyy/M/d") + "</span>";
                 html += "</p><div class='linedashed'></div>";
             }
@@ -72,8 +73,8 @@ namespace Job.Personal
             {
                 html += "<p class='special'>";
                 html += "<span style='margin-right: 10px;'><a target='_blank' href='/Job/Job_CompanyDetail.aspx?com_ID=" 
-                        + dr["com_ID"] + "'>" + dr["com_Name"] + "</a></span>";
-                html += "<span style='margin-right: 10px;'>职位-" + dr["rel_Name"] + "</span>";
+                        + dr["com_ID"] + "'>" + HttpUtility.HtmlEncode(dr["com_Name"].ToString()) + "</a></span>";
+                html += "<span style='margin-right: 10px;'>职位-" + HttpUtility.HtmlEncode(dr["rel_Name"].ToString()) + "</span>";
                 html += "<span>申请时间-" + Convert.ToDateTime(dr["ja_ApplyTime"]).ToString("yyyy/M/d") + "</span>";
                 html += "</p><div class='linedashed'></div>";
             }
