@@ -17,11 +17,11 @@ namespace Job.Admin.User
         private int userid;
         protected void Page_Load(object sender, EventArgs e)
         {
+            ValidatorPage.CheakAdmin();
             userid = int.Parse(Request.QueryString["pid"]);
             if (!IsPostBack)
             {
               
-                ValidatorPage.CheakAdmin();
                 zp_UserBasicInfoBiz ubc = new zp_UserBasicInfoBiz();
                 if (IsFlag())
                 {
