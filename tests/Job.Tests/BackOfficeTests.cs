@@ -231,6 +231,17 @@ namespace Job.Tests
         }
 
         [Fact]
+        public void CompanyListKeepsItsSearchOnTheNextPage()
+        {
+            var b = Make.Admin();
+            string key = Site.Unique("pg");
+            Make.Company();
+            for (int i = 0; i < 21; i++) Make.Company(key + i);
+            string page = b.PostBackFrom(b.Get("/Admin/User/CompanyUser.aspx?ViewKey=" + key), "__EVENTTARGET", "PageAspx", "__EVENTARGUMENT", "2");
+            Assert.Single(Regex.Matches(page, "\\$CheckSingle\""));
+        }
+
+        [Fact]
         public void CompanyIsDeletedWithItsRowsAndItsPasswordIsReset()
         {
             var b = Make.Admin();
@@ -258,7 +269,8 @@ namespace Job.Tests
             string page = b.Get("/Admin/User/Company_Edit.aspx?cid=" + c.User_ID);
             Assert.Contains("<span id=\"labBr\">" + Bzp_CompanyConfig.Instance.Get(1).ResumeBrowse + "</span>", page);
             Assert.Contains("保存成功", b.PostBackFrom(page, "txtCompany", c.Com_Name + "改", "txtEmail", "new" + c.User_ID + "@example.com",
-                "selArea", "1000", "txtJL", "5", "BtnSave", "保存"));
+                "selArea", "1000", "txtJL", "5", "txtInfo", "公司 & <简介>", "BtnSave", "保存"));
+            Assert.Contains("公司 &amp; &lt;简介&gt;</textarea>", b.Get("/Admin/User/Company_Edit.aspx?cid=" + c.User_ID));
             zp_Company saved = new zp_CompanyBiz().GetCompanyByUserID(c.User_ID.ToString());
             Assert.Equal(new object[] { c.Com_Name + "改", 1000 }, new object[] { saved.Com_Name, saved.City_Code });
             Assert.Equal("new" + c.User_ID + "@example.com", new zp_UserBiz().GetUserAllInfo(c.User_ID.ToString()).User_Email);
@@ -301,7 +313,8 @@ namespace Job.Tests
             int rel = Make.Job(c, job);
             Site.Scalar("update zp_ReleaseJob set rel_EditTime=@t where rel_ID=@id", new SqlParameter("@t", new DateTime(2020, 1, 1)), new SqlParameter("@id", rel));
             Assert.Contains("修改成功", b.PostBack("/Admin/User/CopyRecruitEdit.aspx?rid=" + c.User_ID + "&rel_ID=" + rel,
-                "txtName", job + "改", "txtNumber", "4", "txtEndTime", "2099-01-01", "BtnSave", "保存"));
+                "txtName", job + "改", "txtNumber", "4", "txtEndTime", "2099-01-01", "txtDes", "C# & <数据库>", "BtnSave", "保存"));
+            Assert.Contains("C# &amp; &lt;数据库&gt;</textarea>", b.Get("/Admin/User/CopyRecruitEdit.aspx?rid=" + c.User_ID + "&rel_ID=" + rel));
             Assert.Equal(job + "改", Site.Scalar("select rel_Name from zp_ReleaseJob where rel_ID=@id", rel));
 
             string page = b.Get("/Admin/User/Recruit_List.aspx?ViewKey=" + job);

@@ -65,6 +65,7 @@ namespace Job.Tests
 
             Assert.Equal("You", browser.Get("/Search.ashx?Name=" + Uri.EscapeDataString(name)));
             Assert.Equal("Wu", browser.Get("/Search.ashx?Name=" + Uri.EscapeDataString(other)));
+            Assert.Equal("Duan", browser.Get("/Search.ashx"));
             Assert.Equal("1", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + Uri.EscapeDataString(email)));
             Assert.Equal("2", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + Uri.EscapeDataString(other + "@example.com")));
         }

@@ -62,8 +62,10 @@ namespace Job.Tests
         {
             string top = Fair(5, "综合招聘会", new DateTime(2002, 3, 4, 9, 30, 0), 1);
             string other = Fair(7, "校园招聘会", DateTime.Now.AddDays(10), 0);
+            string noKind = Fair(999, "招聘会", DateTime.Now.AddDays(10), 0);
             var browser = new Browser();
             string home = browser.Get("/zhaopinhui/Index.aspx");
+            Assert.Contains("地点：会展中心", browser.Get("/zhaopinhui/Show_" + noKind + ".html"));
             Assert.Contains("时间：2002年03月04日 9 时 30 分", home);
             Assert.Contains("/zhaopinhui/Show_" + other + ".html", home);
             Assert.Contains("/zhaopinhui/Show_" + top + ".html", browser.Get("/zhaopinhui/List_5.html"));
@@ -176,7 +178,9 @@ namespace Job.Tests
         public void MainHandlerAnswersJobsAndJobSorts()
         {
             var browser = new Browser();
-            Assert.Contains("PopFunSort('3','" + Uri.EscapeDataString("销售/市场").ToLower() + "')", browser.Get("/Ashx/Main.ashx?MainTy=JobZy"));
+            string jobs = browser.Get("/Ashx/Main.ashx?MainTy=JobZy");
+            Assert.Contains("PopFunSort('3','" + Uri.EscapeDataString("销售/市场").ToLower() + "')", jobs);
+            Assert.Contains("')\\\">销售/市场</a>", jobs);
             Assert.Contains("{\"sort_ID\":2,\"sort_Name\":\"软件工程师\",\"job_id\":2}", browser.Post("/Ashx/Main.ashx?MainTy=JobSort", "jobid", "2"));
             Assert.Equal("{\"success\":true,\"list\":[]}", browser.Post("/Ashx/Main.ashx?MainTy=JobSort", "jobid", "999"));
         }
