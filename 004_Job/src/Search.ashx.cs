@@ -16,8 +16,8 @@ namespace Job
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            var jumUserName = context.Request.QueryString["Name"] ?? string.Empty;
-                               if (jumUserName.Trim().Length < 3)
+            var userName = context.Request.QueryString["Name"] ?? string.Empty;
+                               if (userName.Trim().Length < 3)
                                {
                                    context.Response.Write("Duan");
                                }
@@ -25,10 +25,10 @@ namespace Job
                                {
                                   
                                    var modeluser = new zp_User();
-                                   modeluser.User_Name = jumUserName;
-                                   zp_UserBiz myIsHave = new zp_UserBiz();
-                                   bool flat = myIsHave.User_Repeat(modeluser);
-                                   if (flat)
+                                   modeluser.User_Name = userName;
+                                   zp_UserBiz userBiz = new zp_UserBiz();
+                                   bool taken = userBiz.User_Repeat(modeluser);
+                                   if (taken)
                                    {
                                        context.Response.Write("You");
 
