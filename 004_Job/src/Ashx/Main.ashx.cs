@@ -56,10 +56,10 @@ namespace Job.Ashx
                       context.Response.Write("2");
                       break;
                 case "JobSort":
-                      string ff = context.Request.Form["jobid"];
-                      DataTable sss = basicbiz.GetJobSort(ff).Tables["zp_JobSort"];
+                      string jobId = context.Request.Form["jobid"];
+                      DataTable jobSorts = basicbiz.GetJobSort(jobId).Tables["zp_JobSort"];
 
-                      context.Response.Write("{\"success\":true,\"list\":" + Newtonsoft.Json.JsonConvert.SerializeObject(sss) + "}");
+                      context.Response.Write("{\"success\":true,\"list\":" + Newtonsoft.Json.JsonConvert.SerializeObject(jobSorts) + "}");
 
                     break;
                 case "ResumeContact":
