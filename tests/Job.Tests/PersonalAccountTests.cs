@@ -65,6 +65,7 @@ namespace Job.Tests
 
             Assert.Equal("You", browser.Get("/Search.ashx?Name=" + Uri.EscapeDataString(name)));
             Assert.Equal("Wu", browser.Get("/Search.ashx?Name=" + Uri.EscapeDataString(other)));
+            Assert.Equal("Duan", browser.Get("/Search.ashx"));
             Assert.Equal("1", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + Uri.EscapeDataString(email)));
             Assert.Equal("2", browser.Get("/Ashx/Main.ashx?MainTy=Email&emName=" + Uri.EscapeDataString(other + "@example.com")));
         }
@@ -144,7 +145,7 @@ namespace Job.Tests
             Assert.Contains("上传照片成功", page);
 
             string path = (string)Site.Scalar("select P_UserPhotoPath from zp_Photo where user_ID=@id", userId);
-            Assert.Matches("^/UpFile/Photo/\\d/\\d+/\\d{4}myphoto\\.png$", path);
+            Assert.Matches("^/UpFile/Photo/\\d/\\d+/[0-9a-f]{32}myphoto\\.png$", path);
             Assert.Contains("src=\"" + path + "\"", browser.Get("/Personal/Personal_Management.aspx"));
             Assert.Contains("src=\"../" + path.Substring(1) + "\"", browser.Get("/Personal/Personal_AccountPicture.aspx"));
             browser.Get(path);
