@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
@@ -124,39 +125,8 @@ namespace Job.Common
         {
             // Every null token outside string values becomes "". For example,
             // {"a":null} is read as {"a":""}.
-            json = ReplaceNullTokens(json);
+            json = Regex.Replace(json, "\"(?:[^\"\\\\]|\\\\.)*\"|\\bnull\\b", m => m.Value == "null" ? "\"\"" : m.Value);
             return JsonConvert.DeserializeObject<T>(json, converts);
-        }
-
-        private static string ReplaceNullTokens(string json)
-        {
-            StringBuilder builder = new StringBuilder(json.Length);
-            bool inString = false;
-            for (int i = 0; i < json.Length; i++)
-            {
-                char c = json[i];
-                if (inString)
-                {
-                    builder.Append(c);
-                    if (c == '\\' && i + 1 < json.Length) builder.Append(json[++i]);
-                    else if (c == '"') inString = false;
-                }
-                else if (c == '"')
-                {
-                    inString = true;
-                    builder.Append(c);
-                }
-                else if (string.CompareOrdinal(json, i, "null", 0, 4) == 0)
-                {
-                    builder.Append("\"\"");
-                    i += 3;
-                }
-                else
-                {
-                    builder.Append(c);
-                }
-            }
-            return builder.ToString();
         }
 
         /// <summary>

@@ -37,7 +37,8 @@ namespace Job.Personal.ajax
                 case "resumeRefreshAll":
                     {
                         zp_ResumeBiz dal = new zp_ResumeBiz();
-                        if (IsOwnResumeAll(dal, ResumeId) && dal.ResEditTimeAll(ResumeId))
+                        string[] ids = (ResumeId ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (ids.Length > 0 && Array.TrueForAll(ids, id => IsOwnResume(dal, id.Trim())) && dal.ResEditTimeAll(ResumeId))
                             return DateTime.Now.ToString("yyyy/M/d HH:mm:ss");
                         else
                             return "Flase";
@@ -112,20 +113,6 @@ namespace Job.Personal.ajax
                     return true;
             }
             return false;
-        }
-        private static bool IsOwnResumeAll(zp_ResumeBiz dal, string resumeIds)
-        {
-            if (string.IsNullOrEmpty(resumeIds))
-                return false;
-            string[] ids = resumeIds.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            if (ids.Length == 0)
-                return false;
-            foreach (string id in ids)
-            {
-                if (!IsOwnResume(dal, id.Trim()))
-                    return false;
-            }
-            return true;
         }
         private string GetCityId(string AreaS, string AreaC, string AreaX)
         {
