@@ -90,6 +90,14 @@ namespace Job
         }
 
         /// <summary>
+        /// 求职信未投递给该企业用户
+        /// </summary>
+        public static bool ValidateComLetterID(string user_ID, string jl_ID)
+        {
+            return !Exists("select count(*) from zp_CompanyResume where jl_ID=@id and user_ID=@user_ID", user_ID, jl_ID);
+        }
+
+        /// <summary>
         /// 面试邀请不属于该个人用户
         /// </summary>
         public static bool ValidatePersonalinterview(string user_ID, string ID)

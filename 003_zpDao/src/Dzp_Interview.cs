@@ -118,7 +118,7 @@ namespace zp_Dao
         /// <returns></returns>
         public DataSet GetDataSet(string id)
         {
-            sql = "select Contents from zp_Interview where id=@id ";
+            sql = "select Contents,Company_ID from zp_Interview where id=@id ";
 
             SqlParameter[] sparams ={
                 new SqlParameter("@id",id)

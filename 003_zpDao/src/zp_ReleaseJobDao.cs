@@ -236,14 +236,14 @@ namespace zp_Dao
                 SqlHelper.ExecuteNonQuery(sql, CommandType.Text, param);
 
 
-                string sqlCompanyResume = "delete from zp_CompanyResume where rel_ID in (" + rel_ID + ")";
+                string sqlCompanyResume = "delete from zp_CompanyResume where rel_ID in (" + rel_ID + ") and rel_ID not in (select rel_ID from zp_ReleaseJob)";
                 SqlHelper.ExecuteNonQuery(sqlCompanyResume, CommandType.Text, new SqlParameter("@rel_ID", rel_ID));
                 //删除职位申请表
-                string sqlZPJobApply = "delete from zp_JobApply where rel_ID in (" + rel_ID + ")";
+                string sqlZPJobApply = "delete from zp_JobApply where rel_ID in (" + rel_ID + ") and rel_ID not in (select rel_ID from zp_ReleaseJob)";
                 SqlHelper.ExecuteNonQuery(sqlZPJobApply, CommandType.Text, new SqlParameter("@rel_ID", rel_ID));
 
                 //删除职位收藏表
-                string sqlZPJobStow = "delete from zp_JobStow where rel_ID in (" + rel_ID + ")";
+                string sqlZPJobStow = "delete from zp_JobStow where rel_ID in (" + rel_ID + ") and rel_ID not in (select rel_ID from zp_ReleaseJob)";
                 SqlHelper.ExecuteNonQuery(sqlZPJobStow, CommandType.Text, new SqlParameter("@rel_ID", rel_ID));
 
                 del = true;

@@ -212,7 +212,7 @@ namespace Job
             }
             else
             {
-                this.LitGoal.Text = "<div class=\"xinxi\"><div class=\"zuo\">自我评价：</div><div class=\"you\">" + str + "</div><div class=\"zsy\"></div></div><div class=\"xinxi\"><div class=\"zuo\">职业目标：</div><div class=\"you\">" + str2 + "</div><div class=\"zsy\"></div></div>";
+                this.LitGoal.Text = "<div class=\"xinxi\"><div class=\"zuo\">自我评价：</div><div class=\"you\">" + HttpUtility.HtmlEncode(str) + "</div><div class=\"zsy\"></div></div><div class=\"xinxi\"><div class=\"zuo\">职业目标：</div><div class=\"you\">" + HttpUtility.HtmlEncode(str2) + "</div><div class=\"zsy\"></div></div>";
             }
         }
 
@@ -353,7 +353,7 @@ namespace Job
             }
             else
             {
-                this.LitSkill.Text = str13;
+                this.LitSkill.Text = HttpUtility.HtmlEncode(str13);
             }
         }
 

@@ -198,6 +198,8 @@ namespace Job.Tests
             var b = Make.Admin();
             string name = Site.Unique("co");
             zp_Company c = Make.Company(name);
+            new Browser().Post(Sys + "ComStatus", "comid", c.User_ID.ToString(), "coms", "1");
+            Assert.Equal("ok", CompanyLogin(name, Make.Password));
             b.Post(Sys + "ComStatus", "comid", c.User_ID.ToString(), "coms", "1");
             Assert.Contains("锁定", CompanyLogin(name, Make.Password));
             Assert.Contains("已锁定", b.Get("/Admin/User/CompanyUser.aspx?ViewKey=" + name));

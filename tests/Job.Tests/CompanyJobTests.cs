@@ -122,9 +122,14 @@ namespace Job.Tests
             Assert.Equal("<font color=red>暂停</font>", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", first.ToString()));
             Assert.Equal(2, Site.Count("select IsLock from zp_ReleaseJob where rel_ID=@id", first));
             Assert.Equal("<font color=Green>正常</font>", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", first.ToString()));
-            Assert.Equal("error", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", Make.Job(Make.Company(), "别人的").ToString()));
+            zp_Company other = Make.Company();
+            int theirs = Make.Job(other, "别人的");
+            Apply(other, theirs, Seeker(Site.Unique("p")), 0);
+            Assert.Equal("error", browser.Post(JobInfo, "ver", "pauseJob", "rel_id", theirs.ToString()));
 
-            Assert.Equal("ok", browser.Post("/Ashx/Company/ComJobPublish.ashx?ver=deleteComJob", "sd", first + "," + second));
+            Assert.Equal("ok", browser.Post("/Ashx/Company/ComJobPublish.ashx?ver=deleteComJob", "sd", first + "," + second + "," + theirs));
+            Assert.Equal(1, Site.CountRows("zp_CompanyResume where user_ID=@id", other.User_ID));
+            Assert.Equal(1, Site.CountRows("zp_JobApply where rel_ID=@id", theirs));
             Assert.Equal(0, Site.CountRows("zp_ReleaseJob where user_ID=@id", company.User_ID));
             Assert.Equal(0, Site.CountRows("zp_CompanyResume where user_ID=@id", company.User_ID));
             Assert.Equal(0, Site.CountRows("zp_JobStow where rel_ID=@id", second));
@@ -146,6 +151,8 @@ namespace Job.Tests
             Assert.Contains("Company_Letter.aspx?jl_ID=" + letter + "\">应聘软件工程师", rows);
             Assert.DoesNotContain(name, browser.Get(list + "7"));
             Assert.Contains("我对贵公司的职位很感兴趣", browser.Get("/Company/Company_Letter.aspx?jl_ID=" + letter));
+            Browser another = LogIn(out zp_Company _);
+            Assert.DoesNotContain("我对贵公司的职位很感兴趣", another.Get("/Company/Company_Letter.aspx?jl_ID=" + letter));
 
             int row = Site.Count("select cr_ID from zp_CompanyResume where user_ID=@id", company.User_ID);
             Assert.Equal("ok", browser.Post("/Ashx/Company/CompanyResume.ashx", "ver", "deleteComResume", "sd", row.ToString(), "stow", "0"));
@@ -220,6 +227,7 @@ namespace Job.Tests
             Assert.Contains(name, browser.Get(ComPage + "comInterviewPage&keys="));
             int sent = Site.Count("select ID from zp_Interview where InType=1 and Company_ID=@id", company.User_ID);
             Assert.Contains("测试工程师", browser.Post("/Ashx/Company/ComInterview.ashx?ver=contentShow", "showid", sent.ToString()));
+            Assert.Equal("", LogIn(out zp_Company _).Post("/Ashx/Company/ComInterview.ashx?ver=contentShow", "showid", sent.ToString()));
             Assert.Equal("ok", browser.Get("/Ashx/Company/ComInterview.ashx?ver=deleteInterview&sd=" + sent));
             Assert.Equal(0, Site.CountRows("zp_Interview where InType=1 and Company_ID=@id", company.User_ID));
             Assert.Equal(1, Site.CountRows("zp_Interview where InType=0 and Company_ID=@id", company.User_ID));

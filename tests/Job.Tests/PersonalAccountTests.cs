@@ -92,7 +92,7 @@ namespace Job.Tests
         public void MemberHomeShowsTheAccountResumesSavedJobsAndNewestJobs()
         {
             var browser = Seeker(out string name, out int userId);
-            string resumeId = new zp_ResumeBiz().Add_ResumeName1(new zp_Resume { Res_Name = "我的简历" + name, User_ID = userId, Res_State = 1 });
+            string resumeId = new zp_ResumeBiz().Add_ResumeName1(new zp_Resume { Res_Name = "我的简历<" + name + ">", User_ID = userId, Res_State = 1 });
             zp_Company company = Make.Company();
             string job = Site.Unique("会计");
             int relId = Make.Job(company, job);
@@ -101,7 +101,7 @@ namespace Job.Tests
 
             string page = browser.Get("/Personal/Personal_Management.aspx");
             Assert.Contains(name.Substring(1) + "@example.com", page);
-            Assert.Contains("我的简历" + name, page);
+            Assert.Contains("我的简历&lt;" + name + "&gt;", page);
             Assert.Contains("ResumeID=" + resumeId, page);
             Assert.Contains("职位-" + job + "</span><span>收藏时间-", page);
             Assert.Contains("职位-" + job + "</span><span>申请时间-", page);
@@ -120,20 +120,20 @@ namespace Job.Tests
             string cities = browser.Get("/Ashx/Comm/CommonRequest.aspx?ver=verArea&pid=1000");
             Assert.Contains("\"city_Name\":\"成都市\"", cities);
 
-            string answer = browser.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "editBasicInfo", "UserName", "李小龙", "UserSex", "1",
+            string answer = browser.Post("/Personal/ajax/PersonalAjax.ashx", "operation", "editBasicInfo", "UserName", "李<小龙>", "UserSex", "1",
                 "Marriage", "2", "UserBirthday", "1990-05-06", "UserHight", "175", "Countrylevel", "中国", "currentAreaS", "1000", "currentAreaC", "1001",
                 "currentAreaX", "", "accountAreaS", "1100", "accountAreaC", "", "accountAreaX", "", "IdcardType", "1", "IdcardCode", "510101199005060011",
                 "Education", "6", "GraduationTime", "2012-07-01", "PoliticalFace", "2", "Mobilehones", "13800000000", "Telephone", "028-1234567",
-                "PostCode", "610000", "AddressInfo", "成都市武侯区");
+                "PostCode", "610000", "AddressInfo", "成都市武侯区'A'座");
             Assert.Equal("True", answer);
-            Assert.Equal("李小龙", Site.Scalar("select ub_Name from zp_UserBasicInfo where user_ID=@id", userId));
+            Assert.Equal("李<小龙>", Site.Scalar("select ub_Name from zp_UserBasicInfo where user_ID=@id", userId));
 
             string page = browser.Get("/Personal/Personal_AccountBasic.aspx");
-            Assert.Contains("value='李小龙'", page);
-            Assert.Contains("value='成都市武侯区'", page);
+            Assert.Contains("value='李&lt;小龙&gt;'", page);
+            Assert.Contains("value='成都市武侯区&#39;A&#39;座'", page);
             Assert.Contains("value='1990-05-06'", page);
             Assert.Contains("<option value='1001' selected='selected'>成都市</option>", page);
-            Assert.Contains("李小龙", browser.Get("/Personal/Personal_Management.aspx"));
+            Assert.Contains("李&lt;小龙&gt;", browser.Get("/Personal/Personal_Management.aspx"));
         }
 
         [Fact]

@@ -17,25 +17,28 @@ namespace Job.Tests
         public void ASeekerWritesEveryResumeSectionInChineseAndTheEditPageShowsIt()
         {
             Browser b = Seeker(out int uid);
-            int rid = Resume(b, "软件工程师简历");
+            int rid = Resume(b, "软件工程师<简历>");
             Assert.Equal("基本信息 求职意向 教育背景 ", Save(b, rid, "CheckResume"));
 
-            Assert.Contains("张三", BaseInfo(b, rid, "张三"));
+            Assert.Contains("张&lt;三&gt;", BaseInfo(b, rid, "张<三>"));
             Assert.Contains("互联网/电子商务", Save(b, rid, "jobstatus", "CurrentTrade", "3", "CurrentJob", "2", "currentJobLevel", "3", "currentWorkTime", "4",
                 "foreignWork", "0", "currentMoney", "8000", "WishTrade", "4", "WishJobSort", "2", "wishJobNature", "7", "WishAddress", "1001", "wishjobMoney", "12000", "wishWorkTime", "3"));
-            Save(b, rid, "anchorself", "goalScore", "踏实肯干，善于沟通", "GoalName", "成为架构师");
-            Save(b, rid, "jobskill", "ResSkill", "熟悉C#和数据库");
+            Assert.Contains("踏实肯干 &amp; &lt;善于沟通&gt;", Save(b, rid, "anchorself", "goalScore", "踏实肯干 & <善于沟通>", "GoalName", "成为架构师"));
+            Assert.Contains("熟悉C#和&lt;数据库&gt;", Save(b, rid, "jobskill", "ResSkill", "熟悉C#和<数据库>"));
             Save(b, rid, "languageAdd", "languageName", "2", "languageQuali", "4");
-            Education(b, rid, "四川大学");
-            Work(b, rid, "成都某某科技有限公司");
+            Assert.Contains("四川大学&lt;华西&gt;", Education(b, rid, "四川大学<华西>"));
+            Assert.Contains("成都&amp;某某科技有限公司", Work(b, rid, "成都&某某科技有限公司"));
             Assert.Equal("true", Save(b, rid, "CheckResume"));
 
             string page = b.Get("/Personal/Personal_Edit.aspx?ResumeID=" + rid);
-            foreach (string text in new[] { "软件工程师简历", "张三", "四川省成都市武侯区", "计算机软件", "主管", "成都市", "踏实肯干，善于沟通", "成为架构师",
-                "熟悉C#和数据库", "英语", "熟练", "四川大学", "本科", "成都某某科技有限公司", "民营企业" })
+            foreach (string text in new[] { "软件工程师&lt;简历&gt;", "张&lt;三&gt;", "四川省成都市武侯区", "计算机软件", "主管", "成都市", "踏实肯干 &amp; &lt;善于沟通&gt;", "成为架构师",
+                "熟悉C#和&lt;数据库&gt;", "英语", "熟练", "四川大学&lt;华西&gt;", "本科", "成都&amp;某某科技有限公司", "民营企业" })
             {
                 Assert.Contains(text, page);
             }
+            page = b.Get("/ResumeDetail_" + rid + ".html");
+            Assert.Contains("踏实肯干 &amp; &lt;善于沟通&gt;", page);
+            Assert.Contains("熟悉C#和&lt;数据库&gt;", page);
             Assert.Equal("1001", Site.Scalar("select WishAddressId from zp_ResumeId where rid=@id", rid.ToString()));
         }
 
@@ -51,6 +54,12 @@ namespace Job.Tests
             Work(b, rid, "成都甲公司");
             Work(b, rid, "重庆乙公司");
             int[] lan = Ids("rl_ID", "zp_ResumeLanguage", rid), edu = Ids("edu_ID", "zp_Education", rid), exp = Ids("exp_ID", "zp_ResumeJobExperience", rid);
+            Browser other = Seeker(out int otherUid);
+            int otherRid = Resume(other, "别人的简历");
+            Assert.Equal("", Form(other, rid, "resumeName"));
+            Assert.Equal("", Form(other, otherRid, "education-" + edu[1]));
+            Assert.StartsWith("falsemsg", Save(other, rid, "jobskill", "ResSkill", "别人的技能"));
+            Assert.StartsWith("falsemsg", Save(other, otherRid, "work-" + exp[0], "action", "delete"));
 
             Assert.Contains("<option selected='selected' value='4'>熟练</option>", Form(b, rid, "language-" + lan[0]));
             Assert.Contains("精通", Save(b, rid, "language-" + lan[0], "languageName", "2", "languageQuali", "5"));
@@ -91,6 +100,8 @@ namespace Job.Tests
             b.Get("/Personal/Personal_DeleteMyResume.aspx?ResumeID=" + other);
             Assert.Equal("/Personal/Personal_Error.aspx", b.Location.AbsolutePath);
             Assert.Single(Ids("res_ID", "zp_Resume", other));
+            b.Get("/Personal/Personal_Edit.aspx?ResumeID=" + other);
+            Assert.Equal("/Personal/Personal_Error.aspx", b.Location.AbsolutePath);
             Assert.Contains("Personal_MyResume.aspx", b.Get("/Personal/Personal_DeleteMyResume.aspx?ResumeID=" + rid));
             Assert.Empty(Ids("res_ID", "zp_Resume", rid));
         }
@@ -122,7 +133,7 @@ namespace Job.Tests
             string jobName = Site.Unique("职位");
             int rel = Make.Job(company, jobName);
             Browser b = Seeker(out int uid);
-            int rid = Resume(b, "应聘用简历");
+            int rid = Resume(b, "应聘用<简历>");
             BaseInfo(b, rid, "王五");
             new zp_JobLetterBiz().Insert_JobLetter(new zp_JobLetter { User_ID = uid, Jl_Title = "致贵公司", Jl_Content = "您好", Jl_Time = DateTime.Now.ToString("yyyy-MM-dd") });
             string jl = Site.Scalar("select jl_ID from zp_JobLetter where user_ID=@id", uid).ToString();
@@ -130,7 +141,7 @@ namespace Job.Tests
 
             string page = b.Get(url);
             Assert.Contains(jobName, page);
-            Assert.Contains("应聘用简历", page);
+            Assert.Contains("应聘用&lt;简历&gt;", page);
             Assert.Contains("请选择简历", b.PostBack(url));
             Assert.Equal(0, Site.CountRows("zp_JobApply where user_ID=@id", uid));
 
@@ -140,7 +151,7 @@ namespace Job.Tests
             var rows = new zp_CompanyResumeBiz().GetComResPage("8", "1", company.User_ID.ToString(), "", "-1", "1", "1", out total, out pages).Tables[0];
             Assert.Equal(1, total);
             Assert.Equal("王五", rows.Rows[0]["ub_Name"]);
-            Assert.Equal("应聘用简历", rows.Rows[0]["res_Name"]);
+            Assert.Equal("应聘用<简历>", rows.Rows[0]["res_Name"]);
             Assert.Equal("致贵公司", rows.Rows[0]["jl_Title"]);
             Assert.Contains(jobName, b.Get("/Personal/Personal_JobAppList.aspx"));
         }

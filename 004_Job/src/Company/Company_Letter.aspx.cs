@@ -25,6 +25,10 @@ namespace Job.Company
             {
                 Response.Redirect("Company_Login.aspx");
             }
+            else if (ValidatorPage.ValidateComLetterID(SoftClass.Instance.GetByKey("UserID"), jl_ID))
+            {
+                Response.Redirect("/Error.aspx?id=3");
+            }
             else
             {
                 if (!IsPostBack)

@@ -68,6 +68,10 @@ namespace Job.Personal
                 string rid = Request.QueryString["ResumeID"];
                 if (!string.IsNullOrEmpty(rid))
                 {
+                    if (ValidatorPage.ValidateID(uid, rid))
+                    {
+                        Response.Redirect("Personal_Error.aspx");
+                    }
                     ResumeId.Value = rid;
                     GetJobStatus(rid);
                     GetLanguage(rid);
@@ -117,7 +121,7 @@ namespace Job.Personal
             {
                 zp_ResumeBiz rBiz = new zp_ResumeBiz();
                 DataSet ds = rBiz.GetResumeInfo(rid);
-                htmlResumeName = "<div class='delete_special'><a href='javascript:void(0)' class='itemedit btn2' url-key='resumeName'><span>编辑</span></a></div><h3>" + ds.Tables[0].Rows[0]["res_Name"].ToString() + "</h3>";
+                htmlResumeName = "<div class='delete_special'><a href='javascript:void(0)' class='itemedit btn2' url-key='resumeName'><span>编辑</span></a></div><h3>" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[0]["res_Name"].ToString()) + "</h3>";
                 textResumeName = ds.Tables[0].Rows[0]["res_Name"].ToString();
             }
         }
@@ -129,7 +133,7 @@ namespace Job.Personal
         {
             zp_UserBasicInfoBiz uBiz = new zp_UserBasicInfoBiz();
             zp_UserBasicInfo uType = uBiz.Select_UserBasicInfo(uid);
-            labName.Text = uType.Ub_Name;
+            labName.Text = HttpUtility.HtmlEncode(uType.Ub_Name);
             if (uType.Ub_ID != 0)
             {
                 labSex.Text = uType.Ub_Sex == 0 ? "男" : "女";
@@ -139,8 +143,8 @@ namespace Job.Personal
                 zp_BasicTableBiz bBiz = zp_BasicTableBiz.Instance;
                 labEducation.Text = bBiz.GetQuaName(uType.Qua_ID);
                 labGraduationTime.Text = uType.Ub_GraduationTime;
-                labHeight.Text = uType.Ub_Hight;
-                labCountry.Text = uType.Ub_Contry;
+                labHeight.Text = HttpUtility.HtmlEncode(uType.Ub_Hight);
+                labCountry.Text = HttpUtility.HtmlEncode(uType.Ub_Contry);
                 labEthnic.Text = uBiz.GetMinZuByID(uType.Mz_ID);
                 string strmarry = string.Empty;
                 if (uType.Ub_MarryState == 0)
@@ -161,7 +165,7 @@ namespace Job.Personal
                 }
                 labMarriage.Text = strmarry;
                 labIdcardType.Text = uBiz.GetCardTypeById(uType.Cer_ID);
-                labIdcardCode.Text = uType.Ub_Certificate;
+                labIdcardCode.Text = HttpUtility.HtmlEncode(uType.Ub_Certificate);
                 if (uType.City_CodeHK != 0)
                 {
                     labAccountArea.Text = uBiz.GetCityName(uType.City_CodeHK.ToString());
@@ -171,11 +175,11 @@ namespace Job.Personal
                     labCurrentArea.Text = uBiz.GetCityName(uType.City_CodeJZ.ToString());
                 }
 
-                labMobilehones.Text = uType.Ub_ContactNumber1;
-                labTelephone.Text = uType.Ub_ContactNumber2;
-                labAddressInfo.Text = uType.Ub_Address;
+                labMobilehones.Text = HttpUtility.HtmlEncode(uType.Ub_ContactNumber1);
+                labTelephone.Text = HttpUtility.HtmlEncode(uType.Ub_ContactNumber2);
+                labAddressInfo.Text = HttpUtility.HtmlEncode(uType.Ub_Address);
 
-                labPostCode.Text = uType.Ub_Postcode;
+                labPostCode.Text = HttpUtility.HtmlEncode(uType.Ub_Postcode);
             }
 
         }
@@ -212,9 +216,9 @@ namespace Job.Personal
                 ResWillMoy.Text = jw_WillMoney == "0.00" ? "" : jw_WillMoney;
                 ResDaoGang.Text = bBiz.GetDaoGangByID("dg_ID", dg_id).Tables["zp_DaoGang"].Rows[0]["dg_DaoGang"].ToString();
             }
-            labGoalScore.Text = ds.Tables["ResumeInfo"].Rows[0]["res_GoalScore"].ToString();
-            labGoalName.Text = ds.Tables["ResumeInfo"].Rows[0]["res_GoalName"].ToString();
-            labResSkill.Text = ds.Tables["ResumeInfo"].Rows[0]["res_Skill"].ToString();
+            labGoalScore.Text = HttpUtility.HtmlEncode(ds.Tables["ResumeInfo"].Rows[0]["res_GoalScore"].ToString());
+            labGoalName.Text = HttpUtility.HtmlEncode(ds.Tables["ResumeInfo"].Rows[0]["res_GoalName"].ToString());
+            labResSkill.Text = HttpUtility.HtmlEncode(ds.Tables["ResumeInfo"].Rows[0]["res_Skill"].ToString());
             ds.Tables["ResumeInfo"].Dispose();
         }
 
@@ -245,7 +249,7 @@ namespace Job.Personal
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    htmlEducation += "<div class='edit_content'>\r\n                  <div class='delete_special'><a href='javascript:void(0)' class='btn2 itemedit' url-Key='education-" + dr["edu_ID"] + "'><span>编辑</span></a></div>\r\n                    <ul>\r\n                      <li class='both'><span>开始时间：</span>" + dr["edu_BeginTime"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>截止时间：</span>" + dr["edu_EndTime"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学校名称：</span>" + dr["edu_School"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学校所在地：</span>" + dr["edu_SchoolAddress"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业类别：</span>" + dr["pro_Name"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业名称：</span>" + dr["edu_ProName"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学历：</span>" + dr["qua_Name"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业描述：</span>" + dr["edu_ProRemark"] + "<div class='clear'></div></li>\r\n                    </ul>\r\n                  </div>";
+                    htmlEducation += "<div class='edit_content'>\r\n                  <div class='delete_special'><a href='javascript:void(0)' class='btn2 itemedit' url-Key='education-" + dr["edu_ID"] + "'><span>编辑</span></a></div>\r\n                    <ul>\r\n                      <li class='both'><span>开始时间：</span>" + dr["edu_BeginTime"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>截止时间：</span>" + dr["edu_EndTime"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学校名称：</span>" + HttpUtility.HtmlEncode(dr["edu_School"].ToString()) + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学校所在地：</span>" + HttpUtility.HtmlEncode(dr["edu_SchoolAddress"].ToString()) + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业类别：</span>" + dr["pro_Name"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业名称：</span>" + HttpUtility.HtmlEncode(dr["edu_ProName"].ToString()) + "<div class='clear'></div></li>\r\n                      <li class='both'><span>学历：</span>" + dr["qua_Name"] + "<div class='clear'></div></li>\r\n                      <li class='both'><span>专业描述：</span>" + dr["edu_ProRemark"] + "<div class='clear'></div></li>\r\n                    </ul>\r\n                  </div>";
                 }
             }
             else
@@ -271,7 +275,7 @@ namespace Job.Personal
             {
                 foreach (DataRow dr in dt.Rows)
                 {
-                    htmlWork += "<div class='edit_content'>\r\n                      <div class='delete_special'><a href='javascript:void(0)' class='btn2 itemedit' url-Key='work-" + dr["exp_ID"] + "'><span>编辑</span></a></div>\r\n                        <ul>\r\n                          <li class='both'><span>开始日期：</span>" + dr["exp_BeginTime"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>截止日期：</span>" + dr["exp_EndTime"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司名称：</span>" + dr["exp_CompanyName"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>所属行业：</span>" + dr["trade_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司性质：</span>" + dr["pro_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司规模：</span>" + dr["size_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>工作地点：</span>" + dr["exp_CompanyAddress"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>所在部门：</span>" + dr["exp_Part"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>职位名称：</span>" + dr["Exp_Job"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>工作描述：</span>" + dr["Exp_Des"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>离职原因：</span>" + dr["Exp_Reason"] + "<div class='clear'></div></li>\r\n                        </ul>\r\n                      </div>";
+                    htmlWork += "<div class='edit_content'>\r\n                      <div class='delete_special'><a href='javascript:void(0)' class='btn2 itemedit' url-Key='work-" + dr["exp_ID"] + "'><span>编辑</span></a></div>\r\n                        <ul>\r\n                          <li class='both'><span>开始日期：</span>" + dr["exp_BeginTime"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>截止日期：</span>" + dr["exp_EndTime"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司名称：</span>" + HttpUtility.HtmlEncode(dr["exp_CompanyName"].ToString()) + "<div class='clear'></div></li>\r\n                          <li class='both'><span>所属行业：</span>" + dr["trade_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司性质：</span>" + dr["pro_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>公司规模：</span>" + dr["size_Name"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>工作地点：</span>" + HttpUtility.HtmlEncode(dr["exp_CompanyAddress"].ToString()) + "<div class='clear'></div></li>\r\n                          <li class='both'><span>所在部门：</span>" + HttpUtility.HtmlEncode(dr["exp_Part"].ToString()) + "<div class='clear'></div></li>\r\n                          <li class='both'><span>职位名称：</span>" + HttpUtility.HtmlEncode(dr["Exp_Job"].ToString()) + "<div class='clear'></div></li>\r\n                          <li class='both'><span>工作描述：</span>" + dr["Exp_Des"] + "<div class='clear'></div></li>\r\n                          <li class='both'><span>离职原因：</span>" + dr["Exp_Reason"] + "<div class='clear'></div></li>\r\n                        </ul>\r\n                      </div>";
                 }
             }
         }

@@ -101,7 +101,7 @@ namespace Job.Personal
             string str2 = string.Empty;
             foreach (DataRow row in table.Rows)
             {
-                str2 = str2 + "<tr><td><input name='checkedResume' type='radio' value='" + row["res_ID"].ToString() + "'/><span>" + row["res_Name"].ToString() + "</span></td>" + "<td><a target='_blank' href='/ResumeDetail.aspx?user_ID=" + str + "&res_ID=" + row["res_ID"].ToString() + "'> 预览</a></td></tr>";
+                str2 = str2 + "<tr><td><input name='checkedResume' type='radio' value='" + row["res_ID"].ToString() + "'/><span>" + HttpUtility.HtmlEncode(row["res_Name"].ToString()) + "</span></td>" + "<td><a target='_blank' href='/ResumeDetail.aspx?user_ID=" + str + "&res_ID=" + row["res_ID"].ToString() + "'> 预览</a></td></tr>";
             }
             return str2;
         }

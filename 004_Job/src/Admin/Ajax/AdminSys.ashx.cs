@@ -10,6 +10,7 @@ namespace Job.Admin.Ajax
 
         public void ProcessRequest(HttpContext context)
         {
+            ValidatorPage.CheakAdmin();
             context.Response.ContentType = "text/json";
             switch (context.Request.QueryString["ty"])
             {

@@ -33,7 +33,7 @@ namespace Job.Ashx.Company
                 case "contentShow":
                     Bzp_Interview gm = new Bzp_Interview();
                     DataTable jm = gm.GetDataSet(Request.Form["showid"]).Tables[0];
-                    if (jm.Rows.Count > 0)
+                    if (jm.Rows.Count > 0 && jm.Rows[0]["Company_ID"].ToString() == cID)
                         Response.Write(jm.Rows[0]["Contents"].ToString());
                     else
                         Response.Write("");

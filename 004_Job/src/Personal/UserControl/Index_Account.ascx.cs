@@ -24,9 +24,9 @@ namespace Job.Personal.UserControl
                 labName.Text = Common.SoftClass.Instance.GetByKey("UserName");
                 if (!string.IsNullOrEmpty(UserBasic.Ub_Name))
                 {
-                    labName.Text = UserBasic.Ub_Name;
-                    mobile.Text = UserBasic.Ub_ContactNumber1;
-                    labTele.Text = UserBasic.Ub_ContactNumber2;
+                    labName.Text = HttpUtility.HtmlEncode(UserBasic.Ub_Name);
+                    mobile.Text = HttpUtility.HtmlEncode(UserBasic.Ub_ContactNumber1);
+                    labTele.Text = HttpUtility.HtmlEncode(UserBasic.Ub_ContactNumber2);
                 }
                 #endregion
 

@@ -4,7 +4,7 @@
 <table>
 <tr><th>简历名称</th><th>更新时间</th><th>浏览次数</th><th>操作</th></tr>
 <% foreach (var m in Models) { %>
-<tr><td><%= m.ResumeName %></td><td id="time<%= m.ResumeId %>"><%= m.res_EditTime.ToString("yyyy/M/d HH:mm:ss") %></td><td><%= m.res_Count %></td>
+<tr><td><%= HttpUtility.HtmlEncode(m.ResumeName) %></td><td id="time<%= m.ResumeId %>"><%= m.res_EditTime.ToString("yyyy/M/d HH:mm:ss") %></td><td><%= m.res_Count %></td>
 <td><a href="javascript:void(0)" onclick="resumeRefresh('<%= m.ResumeId %>')">刷新</a> <a href="/Personal/Personal_Edit.aspx?ResumeID=<%= m.ResumeId %>">修改</a> <a target="_blank" href="/ResumeDetail.aspx?user_ID=<%= xid %>&res_ID=<%= m.ResumeId %>">预览</a></td></tr>
 <% } %>
 </table>

@@ -31,6 +31,10 @@ namespace Job.Personal.ajax
         {
             string strOperation = context.Request.Form["operation"];
             string strRID = context.Request.Form["ResumeId"];
+            if (!string.IsNullOrEmpty(strRID) && ValidatorPage.ValidateID(SoftClass.Instance.GetByKey("UserID"), strRID))
+            {
+                return "";
+            }
 
             switch (strOperation)
             {
@@ -396,6 +400,10 @@ namespace Job.Personal.ajax
             string rlid = operation.Substring(9);
             zp_ResumeLanguageBiz reb = new zp_ResumeLanguageBiz();
             zp_ResumeLanguage resume = reb.GetResLanByRLID(rlid);
+            if (resume.Res_ID.ToString() != rid)
+            {
+                return "";
+            }
             DataTable dtResumeLan = reb.GetResLanByResID(rid).Tables["zp_ResumeLanguage"];
 
             BasicTableBiz btb = BasicTableBiz.Instance;
@@ -449,6 +457,10 @@ namespace Job.Personal.ajax
             string eduID = operation.Substring(10);//分割出教育经历ID
             zp_EducationBiz eb = new zp_EducationBiz();
             zp_Education edu = eb.GetEducationByEduID(eduID);
+            if (edu.Res_ID.ToString() != rid)
+            {
+                return "";
+            }
 
             BasicTableBiz btb = BasicTableBiz.Instance;
             DataTable zp_Professional = btb.GetProfessional().Tables["zp_Professional"];
@@ -502,6 +514,10 @@ namespace Job.Personal.ajax
             string expID = operation.Substring(5);//分割出工作ID
             zp_ResumeJobExperienceBiz be = new zp_ResumeJobExperienceBiz();
             zp_ResumeJobExperience exp = be.GetResJobExpByExpID(expID);
+            if (exp.Res_ID.ToString() != rid)
+            {
+                return "";
+            }
 
             BasicTableBiz btb = BasicTableBiz.Instance;
             string strTrade = GetListName(btb.GetTrade().Tables["zp_Trade"], "trade_ID", "trade_Name", exp.Trade_ID.ToString());
