@@ -94,9 +94,9 @@ namespace zp_Dao
             {
                 result = false;
             }
-            // Complete is called even after a SqlException, so whatever delete already ran is
-            // committed while false is returned.
-            scope.Complete();
+            // Complete is called only when both deletes succeeded; otherwise they are rolled back.
+            if (result)
+                scope.Complete();
             scope.Dispose();
             return result;
         }

@@ -252,7 +252,8 @@ namespace zp_Dao
             {
                 del = false;
             }
-            scope.Complete();
+            if (del)
+                scope.Complete();
             scope.Dispose();
             return del;
         }
@@ -826,7 +827,7 @@ namespace zp_Dao
         /// <returns></returns>
         public DataSet GetHotSort()
         {
-            sql = "select top 15 b.job_ID, j.sort_ID,j.sort_Name from zp_JobSort j,zp_ReleaseJob r,zp_Job b where r.sort_ID=j.sort_ID and j.sort_id!=1 and j.job_ID=b.job_ID order by r.rel_Count desc";
+            sql = "select top 15 b.job_ID, j.sort_ID,j.sort_Name from zp_JobSort j,zp_ReleaseJob r,zp_Job b where r.sort_ID=j.sort_ID and j.sort_id!=1 and j.job_ID=b.job_ID group by b.job_ID, j.sort_ID,j.sort_Name order by max(r.rel_Count) desc";
             SqlDataAdapter da = new SqlDataAdapter(sql, con);
             DataSet ds = new DataSet();
             da.Fill(ds, "zp_ReleaseJob");

@@ -43,6 +43,10 @@ namespace Job.Tests
             int paused = Make.Job(company, name + "暂停");
             new zp_ReleaseJobBiz().IsLock(paused.ToString(), "2");
             Assert.DoesNotContain(name + "暂停", b.Get("/Job/JobList_1.html"));
+            // The hot categories name each category once, however many jobs it has.
+            var hot = new zp_ReleaseJobBiz().GetHotSort().Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => r["sort_ID"].ToString()).ToList();
+            Assert.Contains("2", hot);
+            Assert.Equal(hot.Distinct().Count(), hot.Count);
             b.Get("/Job/Job_SearchJob_999.html");
             Assert.Equal("/Error.aspx?id=4", b.Location.PathAndQuery);
         }
